@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Redirects every button to the popup controller and registers this panel's group there.
+/// </summary>
+public class AutoReleaser_Panel : MonoBehaviour {
+
+	public Class_Popup_AutoReleaser_Panel Popup_AutoReleaser_Panel=null;
+
+	public UIButtonMessage[] btn_message=null;
+
+	// Use this for initialization
+	void Awake () 
+	{
+		for(int i=0; i<btn_message.Length; i++)
+		{
+			btn_message[i].target=RF2UI_Control.instance().popup_control.gameObject;
+			btn_message[i].functionName="OnClickAutoReleaser";
+            
+		}
+
+		RF2UI_Control.instance().popup_control.Popup_AutoReleaser_Panel=Popup_AutoReleaser_Panel;
+
+	}
+	
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

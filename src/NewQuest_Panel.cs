@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Redirects every button to OnClickNewQuest and registers this panel's group with the popup
+/// controller.
+/// </summary>
+public class NewQuest_Panel : MonoBehaviour {
+
+	public Class_Popup_NewQuest_Panel Popup_NewQuest_Panel=null;
+
+	public UIButtonMessage[] btn_message=null;
+
+	// Use this for initialization
+	void Awake () 
+	{
+		for(int i=0; i<btn_message.Length; i++)
+		{
+			btn_message[i].target=RF2UI_Control.instance().popup_control.gameObject;
+			btn_message[i].functionName="OnClickNewQuest";
+            
+		}
+
+		RF2UI_Control.instance().popup_control.Popup_NewQuest_Panel=Popup_NewQuest_Panel;
+
+	}
+	
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
