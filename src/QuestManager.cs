@@ -469,15 +469,15 @@ public class QuestManager : MonoBehaviour{
 	/// </summary>
 	public void NewQuestStart(){
 		if(nQuestType1Index >= 0 && nQuestType1Index < questData1.Length && 
-		   questData1[nQuestType1Index].questChecker.questState == QuestState.QUEST_STATE_READY){
+		   questData1[nQuestType1Index].questChecker.questState == QuestInfoData.QuestState.READY){
 			questData1[nQuestType1Index].questChecker.QuestStart();
 		}
 		if(nQuestType2Index >= 0 && nQuestType2Index < questData2.Length && 
-		   questData2[nQuestType2Index].questChecker.questState == QuestState.QUEST_STATE_READY){
+		   questData2[nQuestType2Index].questChecker.questState == QuestInfoData.QuestState.READY){
 			questData2[nQuestType2Index].questChecker.QuestStart();
 		}
 		if(nQuestType3Index >= 0 && nQuestType3Index < questData3.Length && 
-		   questData3[nQuestType3Index].questChecker.questState == QuestState.QUEST_STATE_READY){
+		   questData3[nQuestType3Index].questChecker.questState == QuestInfoData.QuestState.READY){
 			questData3[nQuestType3Index].questChecker.QuestStart();
 		}
 	}

@@ -141,7 +141,7 @@ public partial class RF2Facebook_Json : MonoBehaviour
 				yield return www;
 				if (string.IsNullOrEmpty(www.error))
 				{
-					Result_GoogleProfile result = JsonReader.Deserialize<Result_GoogleProfile>(www.text);	
+					Result_GoogleProfile result = JsonFx.Json.JsonReader.Deserialize<Result_GoogleProfile>(www.text);	
 					pUrl = result.image.url;
 				}
 			}

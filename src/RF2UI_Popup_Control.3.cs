@@ -38,9 +38,9 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 			}
 			// Turns off the collider of the second button so a second tap cannot fire the same
 			// confirmation twice while the popup is closing.
-			if (RF2UI_Popup_Control.Popup_General_Panel.btn_grp[1].activeSelf)
+			if (Popup_General_Panel.btn_grp[1].activeSelf)
 			{
-				RF2UI_Popup_Control.Popup_General_Panel.btn_grp[1].GetComponent<BoxCollider>().enabled = false;
+				Popup_General_Panel.btn_grp[1].GetComponent<BoxCollider>().enabled = false;
 			}
 			break;
 		}
@@ -57,7 +57,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 		// them.
 		if (this.m_iGeneral_kind == 10126 || this.m_iGeneral_kind == 10127)
 		{
-			RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+			Popup_General_Panel.Root.SetActive(false);
 			this.Popup_Account.GetComponent<AccountMgr>().OnPopupYes(flag);
 			return;
 		}
@@ -65,7 +65,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 		// or no.
 		if (this.m_iGeneral_kind == 10129 || this.m_iGeneral_kind == 10130)
 		{
-			RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+			Popup_General_Panel.Root.SetActive(false);
 			RF2UI_Control.instance().FishTank_grp.goToAqua.GetComponent<FishTankToAquaPanel>().OnClickPoup(flag);
 			return;
 		}
@@ -113,7 +113,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 				MonoSingleton<NowPlay>.Instance.CheckNowPlayMission(3);
 				break;
 			case 92:
-				RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+				Popup_General_Panel.Root.SetActive(false);
 				// Closes the quest window before leaving. With an empty tank the guide skips
 				// selling and goes to map select (step 2). Otherwise the sell-fish window opens
 				// (step 1).
@@ -139,7 +139,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 			case 1:
 				break;
 			case 29:
-				RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+				Popup_General_Panel.Root.SetActive(false);
 				return;
 			case 4:
 				// In a failed battle the recharge opened is the one tied to the failure screen.
@@ -230,7 +230,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 				}
 				break;
 			case 46:
-				RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+				Popup_General_Panel.Root.SetActive(false);
 				ShopInvenMgr.Instance.CloseAll();
 				// Queues a quest-list entry after closing the shop, instead of showing it at once.
 				this.showQuestList.Add(new Class_QuestShowLIst(1, 0, 0));
@@ -245,11 +245,11 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 				break;
 			case 10107:
 			case 10108:
-				RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+				Popup_General_Panel.Root.SetActive(false);
 				this.ShowFishTankUpgrade(0);
 				return;
 			case 10109:
-				RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+				Popup_General_Panel.Root.SetActive(false);
 				return;
 			}
 			// m_iPopupComplete of 0 means a normal confirmation. A nonzero value (1 to 4) means an
@@ -263,7 +263,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 					// before each one so the delayed close coroutine cannot be started twice.
 					if (this.m_iEuqip_buy_kind >= 0)
 					{
-						RF2UI_Popup_Control.Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
+						Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
 						switch (this.m_iEquip_buy_type)
 						{
 						case 0:
@@ -277,7 +277,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 					}
 					else if (this.m_iBuyGet_effect_kind >= 0)
 					{
-						RF2UI_Popup_Control.Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
+						Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
 						switch (this.m_iBuyGet_effect_kind)
 						{
 						case 0:
@@ -297,47 +297,47 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 					}
 					else if (this.isBuyBucks)
 					{
-						RF2UI_Popup_Control.Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
+						Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
 						this.spendBucks.ShowSpendEneryg(this.PopupOkPos);
 						base.StartCoroutine(this.VFX_BtnEquipBuy_OK());
 						this.isBuyBucks = false;
 					}
 					else if (this.isBuyConis)
 					{
-						RF2UI_Popup_Control.Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
+						Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
 						this.spendCoins.ShowSpendEneryg(this.PopupOkPos);
 						base.StartCoroutine(this.VFX_BtnEquipBuy_OK());
 						this.isBuyConis = false;
 					}
 					else
 					{
-						RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+						Popup_General_Panel.Root.SetActive(false);
 					}
 				}
 				else if (this.m_iGeneral_kind == 3 || this.m_iGeneral_kind == 7 || this.m_iGeneral_kind == 90 || this.m_iGeneral_kind == 91)
 				{
 					if (this.isBuyBucks)
 					{
-						RF2UI_Popup_Control.Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
+						Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
 						this.spendBucks.ShowSpendEneryg(this.PopupOkPos);
 						base.StartCoroutine(this.VFX_BtnEquipBuy_OK());
 						this.isBuyBucks = false;
 					}
 					else if (this.isBuyConis)
 					{
-						RF2UI_Popup_Control.Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
+						Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
 						this.spendCoins.ShowSpendEneryg(this.PopupOkPos);
 						base.StartCoroutine(this.VFX_BtnEquipBuy_OK());
 						this.isBuyConis = false;
 					}
 					else
 					{
-						RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+						Popup_General_Panel.Root.SetActive(false);
 					}
 				}
 				else if (this.m_iGeneral_kind == 72 || this.m_iGeneral_kind == 73 || this.m_iGeneral_kind == 74)
 				{
-					RF2UI_Popup_Control.Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
+					Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
 					switch (this.m_iGeneral_kind)
 					{
 					case 72:
@@ -354,11 +354,11 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 				}
 				else if (this.m_iGeneral_kind == 88)
 				{
-					RF2UI_Popup_Control.Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
+					Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
 					// A type of -1 means the mail has no reward item, so the popup only closes.
 					if (this.m_iInbox_Mail_RewardItemType == -1)
 					{
-						RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+						Popup_General_Panel.Root.SetActive(false);
 					}
 					else
 					{
@@ -372,31 +372,31 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 						{
 						case 408:
 							this.mPlayer.AddItem(408, this.m_iInbox_Mail_RewardItmeCount);
-							RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+							Popup_General_Panel.Root.SetActive(false);
 							break;
 						case 409:
 							this.mPlayer.AddItem(409, this.m_iInbox_Mail_RewardItmeCount);
-							RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+							Popup_General_Panel.Root.SetActive(false);
 							break;
 						case 410:
 							this.mPlayer.AddItem(410, this.m_iInbox_Mail_RewardItmeCount);
-							RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+							Popup_General_Panel.Root.SetActive(false);
 							break;
 						case 417:
 							// The Obscured counters are read as int, added to, and wrapped again.
 							// No cap is applied to the count.
 							this.mPlayer.QuickItemCount417 = (ObscuredInt)((int)this.mPlayer.QuickItemCount417 + this.m_iInbox_Mail_RewardItmeCount);
-							RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+							Popup_General_Panel.Root.SetActive(false);
 							break;
 						case 418:
 							this.mPlayer.QuickItemCount418 = (ObscuredInt)((int)this.mPlayer.QuickItemCount418 + this.m_iInbox_Mail_RewardItmeCount);
-							RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+							Popup_General_Panel.Root.SetActive(false);
 							break;
 						case 903:
 						{
 							int val = Player.Instance().FriendPoint + this.m_iInbox_Mail_RewardItmeCount;
 							RF2UI_Control.instance().facebook_json.mFriendEvent.SetFriendship_Point(val);
-							RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+							Popup_General_Panel.Root.SetActive(false);
 							break;
 						}
 						case 900:
@@ -419,7 +419,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 							break;
 						case 419:
 							RF2UI_Control.instance().facebook_json.SetSyncMembership();
-							RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+							Popup_General_Panel.Root.SetActive(false);
 							break;
 						}
 					}
@@ -427,7 +427,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 				else if (this.m_iGeneral_kind == 10120)
 				{
 					RF2UI_Control.instance().facebook_json.SetSyncMembership();
-					RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+					Popup_General_Panel.Root.SetActive(false);
 				}
 				else if (this.m_iGeneral_kind == 10100)
 				{
@@ -439,11 +439,11 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 				else if (this.m_iGeneral_kind == 10122)
 				{
 					DailyAlbum.Instance.RenewBucks();
-					RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+					Popup_General_Panel.Root.SetActive(false);
 				}
 				else
 				{
-					RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+					Popup_General_Panel.Root.SetActive(false);
 				}
 			}
 			else
@@ -452,17 +452,17 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 				// which keep the panel up to play the spend effect.
 				if (this.m_iGeneral_kind != 12 && this.m_iGeneral_kind != 36)
 				{
-					RF2UI_Popup_Control.Popup_General_Panel.Tween_scale_panel.gameObject.SetActive(false);
+					Popup_General_Panel.Tween_scale_panel.gameObject.SetActive(false);
 				}
 				if (this.m_iGeneral_kind == 12 || this.m_iGeneral_kind == 36)
 				{
 					// The root may already have been hidden by an earlier step, so it is turned
 					// back on to show the effect.
-					if (!RF2UI_Popup_Control.Popup_General_Panel.Root.activeSelf)
+					if (!Popup_General_Panel.Root.activeSelf)
 					{
-						RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(true);
+						Popup_General_Panel.Root.SetActive(true);
 					}
-					RF2UI_Popup_Control.Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
+					Popup_General_Panel.btn_grp[2].GetComponent<BoxCollider>().enabled = false;
 					switch (this.m_iPopupComplete)
 					{
 					// Completion states 1 and 3 spend coins, and states 2 and 4 spend bucks.
@@ -479,7 +479,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 				}
 				else
 				{
-					RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+					Popup_General_Panel.Root.SetActive(false);
 				}
 			}
 			// General kinds from 100 to 199 are rod actions, 200 to 299 are line actions, and 300
@@ -548,14 +548,14 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 			else if (this.m_iGeneral_kind >= 300 && this.m_iGeneral_kind < 400)
 			{
 				// Lures are logged with the multiple-buy count, while rods and lines always use 1.
-				RF2UI_Control.instance().facebook_json.Equip_Buy(2, (int)this.lureData.id, 0, RF2UI_Popup_Control.Popup_General_Panel.Multiple_BuyCount, (int)this.lureData.id + 1000000);
+				RF2UI_Control.instance().facebook_json.Equip_Buy(2, (int)this.lureData.id, 0, Popup_General_Panel.Multiple_BuyCount, (int)this.lureData.id + 1000000);
 				this.m_iEquip_kind = 2;
 			}
 			else if (this.m_iGeneral_kind >= 799 && this.m_iGeneral_kind < 900)
 			{
 				this.mPlayer.Change_Coins(-this.m_iCoins_cost);
 				RF2UI_Control.instance().ChangeSelectMapToBattleMap();
-				RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+				Popup_General_Panel.Root.SetActive(false);
 			}
 			// Forwards the answer to at most one open result window. The recharge window takes
 			// precedence.
@@ -584,11 +584,11 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 			// base tutorial has finished. During the tutorial it stays open.
 			if ((int)GameMain.Instance().CurrentScene == 0 || GameMain.Instance().CurrentScene == GameMain.SceneNum.Title)
 			{
-				RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+				Popup_General_Panel.Root.SetActive(false);
 			}
 			else if (HelpMgr.Instance().IsEndBaseTutorial())
 			{
-				RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+				Popup_General_Panel.Root.SetActive(false);
 			}
 			switch (this.m_iGeneral_kind)
 			{
@@ -688,7 +688,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.5f);
 		this.ChangeTempPlayerCoinsBucks();
-		RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+		Popup_General_Panel.Root.SetActive(false);
 		this.m_iPopupComplete = 0;
 		RF2UI_Control.instance().rankQuest_Mamanger.QuestCheck_Type7(Player.Instance().Power);
 		yield break;
@@ -700,7 +700,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 	private IEnumerator VFX_BtnEquipBuy_OK_GetReward()
 	{
 		yield return new WaitForSeconds(1.5f);
-		RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+		Popup_General_Panel.Root.SetActive(false);
 		this.ChangeTempPlayerCoinsBucks();
 		yield break;
 	}
@@ -708,7 +708,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 	private IEnumerator VFX_BtnEquipBuy_OK()
 	{
 		yield return new WaitForSeconds(0.5f);
-		RF2UI_Popup_Control.Popup_General_Panel.Root.SetActive(false);
+		Popup_General_Panel.Root.SetActive(false);
 		this.ChangeTempPlayerCoinsBucks();
 		if (this.m_iEquip_kind >= 0)
 		{
@@ -793,8 +793,8 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 		{
 			num = RF2UI_Control.instance().selectMapControl.MapIndex * 2 + RF2UI_Control.instance().selectMapControl.CURR_MODE;
 		}
-		QuestWindow component = RF2UI_Popup_Control.Popup_030_Queset_Panel.Root.GetComponent<QuestWindow>();
-		if (!RF2UI_Popup_Control.Popup_030_Queset_Panel.Root.activeSelf)
+		QuestWindow component = Popup_030_Queset_Panel.Root.GetComponent<QuestWindow>();
+		if (!Popup_030_Queset_Panel.Root.activeSelf)
 		{
 			if (showKind == 0 || showKind == 2)
 			{
@@ -867,9 +867,9 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 		{
 			this.pause_end = false;
 			this.pause_end_destory_lure = false;
-			RF2UI_Popup_Control.Popup_Pause_Panel.Root.SetActive(true);
-			RF2UI_Popup_Control.Popup_Pause_Panel.Tween_scale_panel.ResetToBeginning();
-			RF2UI_Popup_Control.Popup_Pause_Panel.Tween_scale_panel.PlayForward();
+			Popup_Pause_Panel.Root.SetActive(true);
+			Popup_Pause_Panel.Tween_scale_panel.ResetToBeginning();
+			Popup_Pause_Panel.Tween_scale_panel.PlayForward();
 			try
 			{
 				SoundManager.Instance().StopSnd();
@@ -896,24 +896,24 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 
 	public void ShowQuestInfoWindow_Pause_Update()
 	{
-		if (RF2UI_Popup_Control.Popup_Pause_Panel.CoinBucks_Label != null && RF2UI_Popup_Control.Popup_Pause_Panel.CoinBucks_Label.Length > 1)
+		if (Popup_Pause_Panel.CoinBucks_Label != null && Popup_Pause_Panel.CoinBucks_Label.Length > 1)
 		{
-			RF2UI_Popup_Control.Popup_Pause_Panel.CoinBucks_Label[0].text = this.mPlayer.Coins.ToString();
-			RF2UI_Popup_Control.Popup_Pause_Panel.CoinBucks_Label[1].text = this.mPlayer.Bucks.ToString();
+			Popup_Pause_Panel.CoinBucks_Label[0].text = this.mPlayer.Coins.ToString();
+			Popup_Pause_Panel.CoinBucks_Label[1].text = this.mPlayer.Bucks.ToString();
 		}
 		// Polled each update. pause_end resumes the game at Idle. pause_end_destory_lure ends the
 		// battle as failed. Each flag is cleared before it is acted on, so it runs once.
 		if (this.pause_end)
 		{
 			this.pause_end = false;
-			RF2UI_Popup_Control.Popup_Pause_Panel.Root.SetActive(false);
+			Popup_Pause_Panel.Root.SetActive(false);
 			this.SetDestoryPopup(2);
 			StateManager.Instance().ChangeState(eState.state_Idle);
 		}
 		if (this.pause_end_destory_lure)
 		{
 			this.pause_end_destory_lure = false;
-			RF2UI_Popup_Control.Popup_Pause_Panel.Root.SetActive(false);
+			Popup_Pause_Panel.Root.SetActive(false);
 			this.SetDestoryPopup(2);
 			this.m_iPopupState_Battle = 3;
 			RF2UI_Control.instance().facebook_json.BattleLogFailCause(0);
@@ -931,9 +931,9 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 	public bool CheckBackKeyQuest_030()
 	{
 		bool result = false;
-		if (RF2UI_Popup_Control.Popup_030_Queset_Panel.Root.activeSelf)
+		if (Popup_030_Queset_Panel.Root.activeSelf)
 		{
-			RF2UI_Popup_Control.Popup_030_Queset_Panel.Root.SetActive(false);
+			Popup_030_Queset_Panel.Root.SetActive(false);
 			if (GameMain.Instance().CurrentScene == GameMain.SceneNum.Battle)
 			{
 				RF2UI_Control.instance().showBattleMapButton();

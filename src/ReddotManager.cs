@@ -67,7 +67,7 @@ public class ReddotManager : MonoBehaviour
 
     void OnGotchaSync(string wwwdata)
     {
-        Result_5016 result = JsonReader.Deserialize<Result_5016>(wwwdata);
+        Result_5016 result = JsonFx.Json.JsonReader.Deserialize<Result_5016>(wwwdata);
         // Unlock times are compared with the current UTC in milliseconds, the same unit as the
         // server times.
         long now = GotchaUI.UtcNowMilliseconds;

@@ -392,8 +392,8 @@ public class ShopInvenMgr : MonoBehaviour
             player.GetTempBucks = buyPackageResult.data.myBucks;
             
 
-            RF2UI_Control.instance().facebook_json.Equip_List_Add(0, buyPackageResult.data.rod_id, buyPackageResult.data.rod_index);
-            RF2UI_Control.instance().facebook_json.Equip_List_Add(1, buyPackageResult.data.line_id, buyPackageResult.data.line_index);
+            RF2UI_Control.instance().facebook_json.Equip_List_Add(0, buyPackageResult.data.rod_id, buyPackageResult.data.rod_index, 0);
+            RF2UI_Control.instance().facebook_json.Equip_List_Add(1, buyPackageResult.data.line_id, buyPackageResult.data.line_index, 0);
             RF2UI_Control.instance().facebook_json.Equip_List_Add(2, buyPackageResult.data.lure_id, buyPackageResult.data.lure_index, buyPackageResult.data.lure_count);
 
             // Starts at -1 so the first step below raises it to 0 and shows the rod.

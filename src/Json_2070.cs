@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Json_2070 : UnityJsonDataHeader
+{
+	public int today { get; set; }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Json_4000 : UnityJsonDataHeader
+{
+	public long userid { get; set; }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Json_4011 : UnityJsonDataHeader
+{
+	public long mailIndex { get; set; }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Json_5002 : UnityJsonDataHeader
+{
+	public int type { get; set; }
+}

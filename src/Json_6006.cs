@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Json_6006 : UnityJsonDataHeader
+{
+	public int fishid { get; set; }
+}

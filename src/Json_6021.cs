@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Json_6021 : UnityJsonDataHeader
+{
+	public int today { get; set; }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Json_7101 : UnityJsonDataHeader
+{
+	public int mapNum { get; set; }
+}

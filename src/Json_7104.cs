@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Json_7104 : UnityJsonDataHeader
+{
+	public int mapNum { get; set; }
+	public int type { get; set; }
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Json_7301 : UnityJsonDataHeader
+{
+}

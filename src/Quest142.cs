@@ -1,0 +1,1 @@
+public class Quest142 : QuestChecker {}

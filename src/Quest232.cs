@@ -1,0 +1,1 @@
+public class Quest232 : QuestChecker {}

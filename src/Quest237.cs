@@ -1,0 +1,1 @@
+public class Quest237 : QuestChecker {}

@@ -1,0 +1,1 @@
+public class Quest312 : QuestChecker {}

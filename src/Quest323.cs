@@ -1,0 +1,1 @@
+public class Quest323 : QuestChecker {}

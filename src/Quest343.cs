@@ -1,0 +1,1 @@
+public class Quest343 : QuestChecker {}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Result_2040 : Result_JsonBase
+{
+}

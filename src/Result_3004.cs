@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Result_3004 : Result_JsonBase
+{
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Result_3012 : Result_JsonBase
+{
+}

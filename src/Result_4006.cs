@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Result_4006 : Result_JsonBase
+{
+}

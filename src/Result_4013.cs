@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Result_4013 : Result_JsonBase
+{
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Result_5011 : Result_JsonBase
+{
+}

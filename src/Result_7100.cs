@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Result_7100 : Result_JsonBase
+{
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Result_7104 : Result_JsonBase
+{
+}

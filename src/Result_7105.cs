@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Result_7105 : Result_JsonBase
+{
+}

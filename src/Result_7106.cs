@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Result_7106 : Result_JsonBase
+{
+}

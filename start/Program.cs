@@ -1,0 +1,46 @@
+// The start program. Unity is the host that calls the game's scripts, and the scenes are not in
+// the tree, so this does the host's part and no more: it runs the stand-in game server on this
+// machine, creates the objects the game's scenes hold with their scripts, runs the engine
+// stand-in's frame loop, prints what the game logs, and ends by itself after a bounded time of
+// game time or when the game quits.
+//   dotnet run --project start [-- --seconds N] [--fresh]
+using System;
+using System.IO;
+using GameServerStandIn;
+using UnityEngine;
+
+namespace Start
+{
+	public static class Program
+	{
+		public static int Main(string[] args)
+		{
+			float seconds = 60f;
+			bool fresh = false;
+			for (int i = 0; i < args.Length; i++)
+			{
+				if (args[i] == "--seconds" && i + 1 < args.Length) seconds = float.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture);
+				else if (args[i] == "--fresh") fresh = true;
+			}
+
+			string run = Path.Combine(Directory.GetCurrentDirectory(), ".run");
+			if (fresh && Directory.Exists(run)) Directory.Delete(run, true);
+			Application.persistentDataPath = Path.Combine(run, "persistent");
+
+			using (StandInServer server = new StandInServer(Path.Combine(Resources.RootPath, "Data", "ItemData"), Path.Combine(run, "server.json")))
+			{
+				server.Start();
+				PlayerLoop.LevelLoaded = Scenes.Load;
+				Scenes.Load(0, "", false);
+				int frames = PlayerLoop.Run(seconds);
+				PlayerPrefs.Save();
+
+				Console.WriteLine();
+				Console.WriteLine("[host] ran " + frames + " frames, " + Time.time.ToString("0.0") + " s of game time" + (PlayerLoop.QuitRequested ? "; the game quit" : ""));
+				Console.WriteLine("[host] levels loaded: " + string.Join(", ", Scenes.Loaded));
+				Console.WriteLine("[host] server answered: " + string.Join(" ", server.Answered));
+			}
+			return 0;
+		}
+	}
+}

@@ -1,0 +1,97 @@
+// Stand-in for the game's server: its shop, built from the game's own item tables, and the few
+// prices that are the server's alone (packs, tank upgrades).
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+
+namespace GameServerStandIn
+{
+	public sealed class ShopEntry
+	{
+		public int shopindex;
+		public int sales;
+		public int price;
+		public int rangeIndex;
+		public bool bucks;       // paid in bucks rather than coins
+		public int itemId;
+		public int durability;
+		public int quantity = 1;
+		public int repairMaxPrice;
+	}
+
+	sealed class Catalog
+	{
+		public readonly SortedDictionary<int, ShopEntry> Shop = new SortedDictionary<int, ShopEntry>();
+		public readonly List<int> FishIds = new List<int>();
+
+		public Catalog(string folder)
+		{
+			string fish = Path.Combine(folder, "Fish.txt");
+			if (File.Exists(fish))
+				using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(fish)))
+					foreach (JsonProperty p in doc.RootElement.EnumerateObject())
+						if (int.Parse(p.Name) < 700) FishIds.Add(int.Parse(p.Name));
+			Table(folder, "Rod", r => Gear(r, 5, 18));
+			Table(folder, "Line", r => Gear(r, 5, 22));
+			Table(folder, "Lure", r => Gear(r, -1, -1));
+			Table(folder, "Item", r => new ShopEntry { price = Pick(Num(r[2]), Num(r[3])), bucks = Num(r[3]) > 0, quantity = Num(r[4]) });
+			for (int i = 1; i <= 4; i++) Add(1000400 + i, 800 + i, 20 * i, true);        // reels
+			for (int i = 0; i < 8; i++) Add(1000500 + i, 0, 10 + 5 * i, true);           // tackle boxes
+			for (int i = 0; i < 6; i++) Add(1000600 + i, 0, 10 * (i + 1), true);         // coin packs
+			for (int i = 0; i < 6; i++) Add(1000610 + i, 0, 5 * (i + 1), true);          // energy
+			for (int i = 0; i <= 18; i++) if (i != 6) Add(1000700 + i, 408 + i % 11, 5 + i, true);   // consumables
+			for (int i = 0; i < 6; i++) Add(1001000 + i, 0, 1000 * (i + 1), false);      // tank upgrades
+			for (int i = 0; i < 10; i++) Add(1002000 + i, 0, 3 + i, true);               // instant tank slots
+			Add(1003000, 417, 5, true);
+			Add(1003001, 418, 5, true);
+			Add(1004004, 0, 100, false);                                                   // friend-point draw
+		}
+
+		void Add(int shopIndex, int itemId, int price, bool bucks)
+		{
+			Shop[shopIndex] = new ShopEntry { shopindex = shopIndex, itemId = itemId, price = price, bucks = bucks };
+		}
+
+		static int Pick(int coins, int bucks) { return bucks > 0 ? bucks : coins; }
+
+		static ShopEntry Gear(JsonElement[] r, int durCol, int repairCol)
+		{
+			return new ShopEntry
+			{
+				price = Pick(Num(r[3]), Num(r[4])),
+				bucks = Num(r[4]) > 0,
+				durability = durCol >= 0 ? Num(r[durCol]) : 0,
+				repairMaxPrice = repairCol >= 0 && repairCol < r.Length ? Num(r[repairCol]) : 0,
+			};
+		}
+
+		void Table(string folder, string name, System.Func<JsonElement[], ShopEntry> row)
+		{
+			string file = Path.Combine(folder, name + ".txt");
+			if (!File.Exists(file)) return;
+			using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
+			{
+				foreach (JsonProperty p in doc.RootElement.EnumerateObject())
+				{
+					ShopEntry e = row(new List<JsonElement>(p.Value.EnumerateArray()).ToArray());
+					e.itemId = int.Parse(p.Name);
+					e.shopindex = 1000000 + e.itemId;
+					Shop[e.shopindex] = e;
+				}
+			}
+		}
+
+		static int Num(JsonElement e)
+		{
+			return e.ValueKind == JsonValueKind.Number ? (int)e.GetDouble() : int.TryParse(e.ToString(), out int v) ? v : 0;
+		}
+
+		public ShopEntry Entry(int shopIndex)
+		{
+			ShopEntry e;
+			return Shop.TryGetValue(shopIndex, out e) ? e : null;
+		}
+
+		public ShopEntry Item(int itemId) { return Entry(1000000 + itemId); }
+	}
+}

@@ -1,0 +1,45 @@
+// Stand-in for the game's server: which answer each request code gets.
+namespace GameServerStandIn
+{
+	public sealed partial class StandInServer
+	{
+		Reply Dispatch(int code, Request r, Account a)
+		{
+			switch (code)
+			{
+				case 2050: case 2010: case 2020: return ServerCheck(code, r);
+				case 7100: return new Reply(0);                      // no tournament is open
+				case 4023: return CheckSocialAccount(r);
+				case 4021: return CheckAccount(r);
+				case 4022: return GameLogin(r);
+				case 2001: return new Reply(1, D("version", 1, "WordList", new object[0]));
+			}
+			if (a == null) return new Reply(0);
+			switch (code)
+			{
+				case 5017: return MapList(a);
+				case 4013: return HelpList(a);
+				case 4014: return HelpDone(a, r);
+				case 2040: return new Reply(1, D("notice", new object[0]));
+				case 6019: return QuestList(a);
+				case 4017: return new Reply(1, D("q_list", new object[0]));
+				case 6002: return FishRecords(a);
+				case 5002: return GearList(a);
+				case 5003: return Equip(a, r);
+				case 4009: return ShopVersion();
+				case 4008: return ShopPrices();
+				case 6022: return DailyAlbumCheck(a);
+				case 4000: return EnergySync(a);
+				case 6012: return DailyMissions(a);
+				case 4012: return new Reply(0);                      // no attendance reward today
+				case 7303: return ChampionTop();
+				case 2090: return NowPlayMission(a);
+				case 2070: return MessageCount(a);
+				case 4015: return new Reply(1, D("f_list", new object[0]));
+				case 5016: return new Reply(1, D("t1000_time", 0L, "t1001_time", 0L));
+			}
+			System.Console.Error.WriteLine("[stand-in server] no answer for code " + code);
+			return new Reply(0);
+		}
+	}
+}

@@ -1,0 +1,58 @@
+// Stand-in for the Unity engine: Resources reads the game's data files from the Resources folder
+// beside the program (src/Resources in the project). Prefabs are engine assets that do not exist
+// here, so asking for one gives null.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+	public static class Resources
+	{
+		static readonly string[] textExtensions = { ".txt", ".json", ".bytes", ".xml", ".csv" };
+
+		/// <summary>The folder Load reads; the host may point it elsewhere.</summary>
+		public static string RootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+
+		public static Object Load(string path)
+		{
+			return Load(path, typeof(Object));
+		}
+
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
+			foreach (string ext in textExtensions)
+			{
+				string file = Path.Combine(RootPath, path + ext);
+				if (File.Exists(file))
+					return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(path) };
+			}
+			return null;
+		}
+
+		public static AsyncOperation UnloadUnusedAssets()
+		{
+			return new AsyncOperation { readyFrame = PlayerLoop.frameCount + 1 };
+		}
+	}
+
+	public class TextAsset : Object
+	{
+		readonly byte[] data;
+
+		public TextAsset() : this(new byte[0]) { }
+
+		internal TextAsset(byte[] data)
+		{
+			this.data = data;
+		}
+
+		public string text { get { return new System.Text.UTF8Encoding(false).GetString(data).TrimStart('\uFEFF'); } }
+		public byte[] bytes { get { return data; } }
+
+		public override string ToString()
+		{
+			return text;
+		}
+	}
+}
