@@ -20,6 +20,7 @@ public class GameMain : MonoBehaviour
 
 	void Awake()
 	{
+		AssetBundleMgr.bundle = AssetBundle.CreateFromFile(Application.streamingAssetsPath + "/AB_Prefab.unity3d");
 		AssetBundleMgr.LoadABPrefab("Assets/AB_Prefab/Scene/", "SceneMain");
 	
 		Application.LoadLevelAdditive("logo");

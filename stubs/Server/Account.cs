@@ -108,6 +108,8 @@ namespace GameServerStandIn
 
 		public IEnumerable<Account> All { get { return accounts; } }
 
+		public void Clear() { accounts.Clear(); }
+
 		public void Save()
 		{
 			if (path == null) return;

@@ -106,9 +106,12 @@ namespace GameServerStandIn
 			return null;
 		}
 
+		/// <summary>review_flag_check.php: "0" while the player has not been rewarded for a review.</summary>
 		string ReviewCheck(string userIndex)
 		{
-			return "0";
+			int index;
+			lock (gate)
+				return int.TryParse(userIndex, out index) && store.ByIndex(index) != null ? "0" : "1";
 		}
 	}
 }

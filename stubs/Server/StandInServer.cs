@@ -133,6 +133,16 @@ namespace GameServerStandIn
 			return null;
 		}
 
+		/// <summary>Forgets every player (between tests).</summary>
+		public void Reset()
+		{
+			lock (gate)
+			{
+				store.Clear();
+				Answered.Clear();
+			}
+		}
+
 		public void Dispose()
 		{
 			try { listener.Stop(); listener.Close(); } catch (ObjectDisposedException) { }

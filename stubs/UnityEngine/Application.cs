@@ -47,6 +47,9 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>The files the game ships beside its build (src/StreamingAssets in the project).</summary>
+		public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
+
 		public static void LoadLevel(int index) { PlayerLoop.LoadLevel(index, "", false); }
 		public static void LoadLevel(string name) { PlayerLoop.LoadLevel(-1, name, false); }
 		public static AsyncOperation LoadLevelAsync(int index) { return PlayerLoop.LoadLevel(index, "", false); }

@@ -114,7 +114,10 @@ namespace UnityEngine
 
 		public static Object[] FindObjectsOfType(Type type)
 		{
-			return new List<Object>(PlayerLoop.FindObjects(type)).ToArray();
+			List<Object> found = new List<Object>(PlayerLoop.FindObjects(type));
+			Array typed = Array.CreateInstance(type, found.Count);
+			for (int i = 0; i < found.Count; i++) typed.SetValue(found[i], i);
+			return (Object[])typed;
 		}
 	}
 }

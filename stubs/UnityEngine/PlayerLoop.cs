@@ -27,6 +27,10 @@ namespace UnityEngine
 		}
 
 		internal static int frameCount;
+		static float fixedTime;
+
+		/// <summary>Unity's physics step: FixedUpdate runs this often in game time.</summary>
+		const float FixedStep = 0.02f;
 
 		/// <summary>The engine's own per-frame work on its built-in components (animations, audio,
 		/// particles), run after the scripts' Update.</summary>
@@ -337,6 +341,13 @@ namespace UnityEngine
 				mb.started = true;
 				Message(mb, "Start");
 			}
+			for (fixedTime += deltaTime; fixedTime >= FixedStep; fixedTime -= FixedStep)
+			{
+				Time.Advance(FixedStep, false);
+				foreach (MonoBehaviour mb in live)
+					if (mb.started && mb.live && !mb.destroyed) Message(mb, "FixedUpdate");
+				Time.Advance(deltaTime, false);
+			}
 			foreach (MonoBehaviour mb in live)
 				if (mb.started && mb.live && !mb.destroyed) Message(mb, "Update");
 			if (BuiltinFrame != null) BuiltinFrame(deltaTime);
@@ -395,6 +406,7 @@ namespace UnityEngine
 			invokes.Clear();
 			levelLoads.Clear();
 			QuitRequested = false;
+			fixedTime = 0f;
 			Time.Reset();
 			Application.loadedLevelValue = 0;
 			Application.loadedLevelNameValue = "";

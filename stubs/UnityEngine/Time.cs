@@ -11,10 +11,12 @@ namespace UnityEngine
 		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
 		public static int frameCount { get { return PlayerLoop.frameCount; } }
 
-		internal static void Advance(float dt)
+		/// <summary>Starts a frame of dt seconds (or, with advance false, only sets deltaTime, as
+		/// Unity does around FixedUpdate).</summary>
+		internal static void Advance(float dt, bool advance = true)
 		{
 			deltaTime = dt;
-			time += dt;
+			if (advance) time += dt;
 		}
 
 		internal static void Reset()

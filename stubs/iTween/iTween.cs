@@ -55,8 +55,6 @@ public class iTween : MonoBehaviour
 		"time", "delay", "x", "y", "z", "amount", "pitch", "volume", "from", "to",
 	};
 
-	private static readonly System.Random shakeRandom = new System.Random();
-
 	// The object CameraFadeAdd made, and how opaque it is (0 clear .. 1 covering). Nothing is drawn
 	// here, so the amount is only state that CameraFadeTo tweens.
 	private static GameObject cameraFade;
@@ -106,13 +104,13 @@ public class iTween : MonoBehaviour
 	/// <summary>Sends a value going from "from" to "to" (floats or Vector2s) to the "onupdate" method each frame.</summary>
 	public static void ValueTo(GameObject target, Hashtable args)
 	{
-		Launch(target, args, Kind.Value);
+		Launch(target, args, Kind.Value, "ValueTo");
 	}
 
 	/// <summary>Moves the object to "x"/"y"/"z" (or "position"); missing axes stay. Local with "islocal".</summary>
 	public static void MoveTo(GameObject target, Hashtable args)
 	{
-		Launch(target, args, Kind.Move);
+		Launch(target, args, Kind.Move, "MoveTo");
 	}
 
 	/// <summary>Puts the object at "x"/"y"/"z" (or "position") at once and moves it back to where it was.</summary>
@@ -139,26 +137,26 @@ public class iTween : MonoBehaviour
 	/// <summary>Scales the object (local scale) to "x"/"y"/"z"; missing axes stay.</summary>
 	public static void ScaleTo(GameObject target, Hashtable args)
 	{
-		Launch(target, args, Kind.Scale);
+		Launch(target, args, Kind.Scale, "ScaleTo");
 	}
 
 	/// <summary>Turns the object by "x"/"y"/"z" whole turns (local angles with "islocal").</summary>
 	public static void RotateBy(GameObject target, Hashtable args)
 	{
-		Launch(target, args, Kind.Rotate);
+		Launch(target, args, Kind.Rotate, "RotateBy");
 	}
 
 	/// <summary>Shakes the position by up to "x"/"y"/"z", fading out over the time, and puts it back at the end.</summary>
 	public static void ShakePosition(GameObject target, Hashtable args)
 	{
-		Launch(target, args, Kind.Shake);
+		Launch(target, args, Kind.Shake, "ShakePosition");
 	}
 
 	/// <summary>Plays "audioclip" with "volume" and "pitch" on the object's AudioSource (added if missing)
 	/// after the delay; it lasts the clip's length, so "oncomplete" comes when the sound ends.</summary>
 	public static void Stab(GameObject target, Hashtable args)
 	{
-		Launch(target, args, Kind.Stab);
+		Launch(target, args, Kind.Stab, "Stab");
 	}
 
 	/// <summary>Removes every tween on the object, running or waiting.</summary>
@@ -195,14 +193,14 @@ public class iTween : MonoBehaviour
 			Debug.LogError("iTween.CameraFadeTo: there is no camera fade object; call CameraFadeAdd first.");
 			return;
 		}
-		Launch(cameraFade, args, Kind.CameraFade);
+		Launch(cameraFade, args, Kind.CameraFade, "CameraFadeTo");
 	}
 
 	// ---- setting up ----
 
-	private static void Launch(GameObject target, Hashtable args, Kind kind)
+	private static void Launch(GameObject target, Hashtable args, Kind kind, string call)
 	{
-		Dictionary<string, object> clean = Clean(target, args, kind.ToString());
+		Dictionary<string, object> clean = Clean(target, args, call);
 		if (clean != null)
 			Add(target, clean, kind);
 	}
@@ -257,12 +255,16 @@ public class iTween : MonoBehaviour
 			return SetupValue();
 		if (kind == Kind.Stab)
 		{
-			// TODO: AudioClip/AudioSource are not in stubs/UnityEngine yet. Once they are, the default
-			// time is the clip's length divided by the pitch, and PlaySound plays it.
-			if (Get(args, "audioclip") == null)
+			// Unless "time" says otherwise, the tween lasts as long as the sound.
+			AudioClip clip = Get(args, "audioclip") as AudioClip;
+			if (clip == null)
 				Debug.LogError("iTween.Stab: no \"audioclip\" was given; nothing will play.");
 			if (!args.ContainsKey("time"))
-				time = 0f;
+			{
+				float pitch = GetFloat(args, "pitch", 1f);
+				float length = clip == null ? 0f : clip.length;
+				time = pitch > 0f ? length / pitch : length;
+			}
 		}
 		return true;
 	}
@@ -480,9 +482,16 @@ public class iTween : MonoBehaviour
 
 	private void PlaySound()
 	{
-		// TODO: needs AudioClip and AudioSource (clip, volume, pitch, Play) from stubs/UnityEngine:
-		// get or add the AudioSource of this object, set clip, volume ("volume", default 1) and pitch
-		// ("pitch", default 1), then Play().
+		AudioClip clip = Get(args, "audioclip") as AudioClip;
+		if (clip == null)
+			return;
+		AudioSource source = gameObject.GetComponent<AudioSource>();
+		if (source == null)
+			source = gameObject.AddComponent<AudioSource>();
+		source.clip = clip;
+		source.volume = GetFloat(args, "volume", 1f);
+		source.pitch = GetFloat(args, "pitch", 1f);
+		source.Play();
 	}
 
 	/// <summary>Ends the tween: sends "oncomplete" when it ran to its end, then removes the component.</summary>
@@ -568,7 +577,7 @@ public class iTween : MonoBehaviour
 
 	private static float RandomSigned()
 	{
-		return (float)(shakeRandom.NextDouble() * 2.0 - 1.0);
+		return UnityEngine.Random.Range(-1f, 1f);
 	}
 
 	private static string TypeName(object value)
