@@ -532,7 +532,7 @@ public class DailyAlbum : MonoBehaviour {
 			// Opens only in a normal battle state when quest popups are allowed; otherwise the
 			// pending flag stays set for a later check.
 			if(GameMain.Instance().CurrentScene == GameMain.SceneNum.Battle && StateManager.Instance() != null
-			   && StateManager.Instance().gameState == StateManager.STATE_TYPE.NORMAL && RF2UI_Control.instance().IsPossQeustCompletePop()){
+			   && StateManager.Instance().gameState == eState.state_Idle && RF2UI_Control.instance().IsPossQeustCompletePop()){
 				CheckDailyAlbum(-1);
 				return true;
 			}

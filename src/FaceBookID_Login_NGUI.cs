@@ -485,7 +485,7 @@ public class FaceBookID_Login_NGUI : MonoBehaviour
         bool isPopKey= false;
         if (RF2UI_Control.instance().popup_control.Popup_General_Panel.Root.activeSelf)
         {
-            if (RF2UI_Control.instance().popup_control.Popup_General_Panel.btn_grp[(int)PACKETINFO.PopupType.PB_YESNO].activeSelf)
+            if (RF2UI_Control.instance().popup_control.Popup_General_Panel.btn_grp[(int)RF2UI_Popup_Control.PopupType.PB_YESNO].activeSelf)
             {
                 RF2UI_Control.instance().popup_control.SetPopup_KeyPressEvent("2_positive_btn"); //Yes
             }
@@ -511,7 +511,7 @@ public class FaceBookID_Login_NGUI : MonoBehaviour
 
     private void Login_Start2()
     {
-        if (GameMain.Instance().CurrentScene > GameMain.SceneNum.Login) return; //로그인 화면이 아니면 리턴.
+        if (GameMain.Instance().CurrentScene > GameMain.SceneNum.Title) return; //로그인 화면이 아니면 리턴.
 
         string strIDFA = Support.GetIDFA();
 

@@ -5,6 +5,12 @@ using UnityEngine;
 /// </summary>
 public class FishMaterial : MonoBehaviour {
 	
+	public enum eMeshMatrialType
+	{
+		SOURCE = 0,		// 프리팹 재질 유지
+		NULL = 1,
+	}
+
 	public int matType;
 	public GameObject body;
 	public GameObject fin;

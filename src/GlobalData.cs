@@ -11,6 +11,8 @@ public class GlobalData : MonoBehaviour{
     // 스트링팩 경로설정
     public static string[] langStrPath = {"Kr", "En", "Cs", "Ct", "Ja", "De", "Fr", "Es", "Pt", "Ru" };
     public static string[] LangCode = { "KO", "EN", "CS", "CT", "JA", "DE", "FR", "ES", "PT", "RU" };
+    // AppLanguage 값 (LangCode 순서)
+    public enum eLanguage { KR = 0, US = 1, CN = 2, TW = 3, JP = 4 }
     public static string[] SERVER_IP = { "game-server-1.example", "game-server-2.example", "game-server-3.example" };
 
     private int m_iLureBuyAmount = 50;

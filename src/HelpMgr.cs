@@ -71,6 +71,15 @@ public class HelpMgr : MonoBehaviour, TouchObject {
 
     public bool[] isCompleteHelp;
 
+    /// <summary>
+    /// Talk numbers by their use: HELP_SHORTCAST is the first-battle talk 4 (reel in until the
+    /// bite, then the battle starts), see IsPossReelPress and IsTalkInBattle.
+    /// </summary>
+    public static class AI_Type
+    {
+        public const int HELP_SHORTCAST = 4;
+    }
+
     private static HelpMgr inst = null;
     /// <summary>
     /// Lazy lookup, so callers that run before Start still get the scene instance.

@@ -11,7 +11,7 @@ public class Player : MonoBehaviour
 {
 	private static Player inst = null;
 
-	public const int MAP_COUNT = 7;			// maps per mode (5007: map0..6 normal, map7..13 expert)
+	private const int MAP_COUNT = 7;			// maps per mode (5007: map0..6 normal, map7..13 expert)
 
 	public RankUpManager rankMan;			// rank, rank points
 
@@ -221,7 +221,7 @@ public class Player : MonoBehaviour
 	{
 		get
 		{
-			float power = (int)GetSelectRodData().power + (int)GetSelectReelData().powerPlus;
+			float power = (int)GetSelectRodData().power + RF2UI_Control.instance().GetReelPlus(0);
 			LureData lure = GetSelectLureData();
 			if (lure != null)
 				power += (int)lure.powerPlus;
@@ -236,7 +236,7 @@ public class Player : MonoBehaviour
 	{
 		get
 		{
-			float tension = (float)GetSelectLineData().tension + (int)GetSelectReelData().tensionPlus;
+			float tension = (float)GetSelectLineData().tension + RF2UI_Control.instance().GetReelPlus(1);
 			LureData lure = GetSelectLureData();
 			if (lure != null)
 				tension += (int)lure.tensionPlus;
@@ -322,14 +322,15 @@ public class Player : MonoBehaviour
 	//----------------------------------
 
 	/// <summary>
-	/// Milliseconds until the next energy point, counted on the server's clock from the last sync.
+	/// Milliseconds until the next energy point, counted on the server's clock from the last sync
+	/// (on the device's clock before the first one).
 	/// </summary>
 	private long GetEnergyRemainMilliseconds()
 	{
 		long period = EnergyReccoverMinute * 60000L;
 		if (period <= 0)
 			return 0;
-		long serverNow = EnergyTimeServer + (long)(EnergyDeltaTime * 1000f);
+		long serverNow = (EnergyTimeServer > 0) ? EnergyTimeServer + (long)(EnergyDeltaTime * 1000f) : GotchaUI.UtcNowMilliseconds;
 		return EnergyTime + period - serverNow;
 	}
 
@@ -455,14 +456,6 @@ public class Player : MonoBehaviour
 	public LureData GetSelectLureData()
 	{
 		return inventory.GetLureDataFromIndex(SelectedLureIndex);
-	}
-
-	/// <summary>
-	/// The reel of the reel skin in use (SettingData.reelSkinType).
-	/// </summary>
-	private ReelData GetSelectReelData()
-	{
-		return RF2UI_Control.instance().mReelData.transform.GetChild(SettingData.Instance().reelSkinType).GetComponent<ReelData>();
 	}
 
 	public void SelectRodID(int id)

@@ -78,6 +78,7 @@ public class QuestInfoData
 	/// </summary>
 	public enum QuestState
 	{
+		NONE,
 		READY,
 		PROGRESS,	
 		DONE,

@@ -156,6 +156,8 @@ public partial class RF2Facebook_Json : MonoBehaviour
     private bool isBuyRechargeBuck;
     private string url = string.Empty;
     private bool NetworkLocked;
+    public bool getNetworkLocks() { return NetworkLocked; }
+    public void setNetworkLocks(bool bLock) { NetworkLocked = bLock; }
     [NonSerialized]
     public bool isFirstRanking;
     [NonSerialized]

@@ -293,7 +293,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
     public void ShowBucksSyncPopup(int kind, PopupType Popup_type)
     {
         bBucksSync = false;
-        if (Popup_type == PopupType.PB_NORMAL)
+        if (Popup_type == PopupType.PB_YESNO)
         {
             Popup_General_Panel.btn_grp[0].SetActive(true);
             Popup_General_Panel.btn_grp[1].SetActive(true);
@@ -693,7 +693,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
         // not carry into this one.
         m_ibucks_sIndex = 0;
         bBucksSync = false;
-        if (Popup_type == PopupType.PB_NORMAL)
+        if (Popup_type == PopupType.PB_YESNO)
         {
             Popup_General_Panel.btn_grp[0].SetActive(true);
             Popup_General_Panel.btn_grp[1].SetActive(true);
@@ -741,7 +741,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
     {
         m_ibucks_sIndex = 0;
         bBucksSync = false;
-        if (Popup_type == PopupType.PB_NORMAL)
+        if (Popup_type == PopupType.PB_YESNO)
         {
             Popup_General_Panel.btn_grp[0].SetActive(true);
             Popup_General_Panel.btn_grp[1].SetActive(true);

@@ -467,13 +467,13 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 				bRankUp = false;
 				ShowQuestRankUP(0);
 			}
-			if (GameMain.Instance().CurrentScene == GameMain.SceneNum.Battle && StateManager.Instance().gameState == StateManager.SUB_STATE.Normal_Fishing && RF2UI_Control.instance().IsEnableEzguiTouchEvent())
+			if (GameMain.Instance().CurrentScene == GameMain.SceneNum.Battle && StateManager.Instance().gameState == eState.state_Idle && RF2UI_Control.instance().IsEnableEzguiTouchEvent())
 			{
 				bRankUp = false;
 				ShowQuestRankUP(0);
 			}
 		}
-		if (HelpMgr.Instance().IsEndBaseTutorial() && MonoSingleton<NowPlay>.Instance.GetExistSendResult() && RF2UI_Control.instance().IsEnableEzguiTouchEvent() && !RF2UI_Control.instance().m_bBlockCheck && (GameMain.Instance().CurrentScene == GameMain.SceneNum.MapSelect || (GameMain.Instance().CurrentScene == GameMain.SceneNum.Battle && StateManager.Instance().gameState == StateManager.SUB_STATE.Normal_Fishing)))
+		if (HelpMgr.Instance().IsEndBaseTutorial() && MonoSingleton<NowPlay>.Instance.GetExistSendResult() && RF2UI_Control.instance().IsEnableEzguiTouchEvent() && !RF2UI_Control.instance().m_bBlockCheck && (GameMain.Instance().CurrentScene == GameMain.SceneNum.MapSelect || (GameMain.Instance().CurrentScene == GameMain.SceneNum.Battle && StateManager.Instance().gameState == eState.state_Idle)))
 		{
 			MonoSingleton<NowPlay>.Instance.SendMissionResult();
 		}
@@ -514,7 +514,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 				showQuestList.Clear();
 				return true;
 			}
-			if (GameMain.Instance().CurrentScene == GameMain.SceneNum.Battle && StateManager.Instance() != null && StateManager.Instance().gameState == StateManager.SUB_STATE.Normal_Fishing && RF2UI_Control.instance().IsPossQeustCompletePop() && showQuestList.Count > 0)
+			if (GameMain.Instance().CurrentScene == GameMain.SceneNum.Battle && StateManager.Instance() != null && StateManager.Instance().gameState == eState.state_Idle && RF2UI_Control.instance().IsPossQeustCompletePop() && showQuestList.Count > 0)
 			{
 				if (ShopInvenMgr.Instance.IsActive)
 				{

@@ -63,7 +63,7 @@ public class RankUpManager : MonoBehaviour {
             if (rank > nCurRank)
             {
                 // The rank-up effect is shown only in scenes after the map.
-                if (GameMain.Instance().CurrentScene > GameMain.eScene.Map)
+                if (GameMain.Instance().CurrentScene > GameMain.SceneNum.MapSelect)
                     RF2UI_Control.instance().popup_control.SetRankUpEffect(true, rank, nCurRank);
 
                 MonoSingleton<Analytics.Adbrix>.Instance.AdbrixSetCustomCohort(1, "" + (rank + 1));

@@ -61,6 +61,14 @@ public class RechargePurchase : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Products of the last 6015 reply, every tab.
+	/// </summary>
+	public List<BucksShopData> ShopList
+	{
+		get { return shopList; }
+	}
+
 	public bool IsActive
 	{
 		get { return goRechargeWindow.activeSelf; }

@@ -41,6 +41,13 @@ public class ReelControl : MonoBehaviour, TouchObject
     {
         get { return reelState; }
     }
+    /// <summary>
+    /// ReelState values: LEVERSHAKE is the released reel whose handle spins back (ReleaseReel).
+    /// </summary>
+    public static class REELSTATE
+    {
+        public const int LEVERSHAKE = 0;
+    }
     void Awake()
     {
         reelPos = transform.position;

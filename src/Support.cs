@@ -29,6 +29,7 @@ public class Support
 	static string androidClassName = "kr.co.galnora.StoryOfSea.UnityPlayerNativeActivity";
 
 	public static bool B_ZENMETOR = true;
+	public static bool B_GLU = true;
 
 	public static void InitSupport()
 	{

@@ -25,7 +25,7 @@ public class YesNoPopupBtnResetScale : MonoBehaviour {
 		transform.localScale = Vector3.one;
 		// In Game and Title both kinds get their collider re-enabled. Elsewhere only kind 1 does.
 		// Kind 2 hides 6_PushArrow_grp in every scene.
-		if(GameMain.Instance().CurrentScene == GameMain.SceneNum.Game 
+		if(GameMain.Instance().CurrentScene == GameMain.SceneNum.Battle 
 			|| GameMain.Instance().CurrentScene == GameMain.SceneNum.Title)
 		{
 				if( gameObject.GetComponent<BoxCollider>().enabled == false )

@@ -8,6 +8,7 @@ using System;
 using System.IO;
 using GameServerStandIn;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 namespace Start
 {
@@ -27,17 +28,36 @@ namespace Start
 			if (fresh && Directory.Exists(run)) Directory.Delete(run, true);
 			Application.persistentDataPath = Path.Combine(run, "persistent");
 
+			// What the game logs goes to the console; a line that repeats every frame is shown once.
+			Debug.ToConsole = false;
+			System.Collections.Generic.Dictionary<string, int> seen = new System.Collections.Generic.Dictionary<string, int>();
+			Application.logMessageReceived += (text, stack, type) =>
+			{
+				string key = type + text + stack;
+				int n;
+				seen.TryGetValue(key, out n);
+				seen[key] = n + 1;
+				if (n > 0) return;
+				string line = type == LogType.Log ? text : type + ": " + text;
+				if (type == LogType.Exception)
+					foreach (string frame in stack.Split('\n'))
+						if (!frame.Trim().StartsWith("at System.")) { line += Environment.NewLine + frame; break; }
+				Console.WriteLine(line);
+			};
+
 			using (StandInServer server = new StandInServer(Path.Combine(Resources.RootPath, "Data", "ItemData"), Path.Combine(run, "server.json")))
 			{
 				server.Start();
-				PlayerLoop.LevelLoaded = Scenes.Load;
+				Scenes.Install();
 				Scenes.Load(0, "", false);
+				Object.DontDestroyOnLoad(new GameObject("ScriptedPlayer").AddComponent<ScriptedPlayer>());
 				int frames = PlayerLoop.Run(seconds);
 				PlayerPrefs.Save();
 
 				Console.WriteLine();
 				Console.WriteLine("[host] ran " + frames + " frames, " + Time.time.ToString("0.0") + " s of game time" + (PlayerLoop.QuitRequested ? "; the game quit" : ""));
 				Console.WriteLine("[host] levels loaded: " + string.Join(", ", Scenes.Loaded));
+				if (GameMain.Instance() != null) Console.WriteLine("[host] the game's scene: " + GameMain.Instance().CurrentScene);
 				Console.WriteLine("[host] server answered: " + string.Join(" ", server.Answered));
 			}
 			return 0;

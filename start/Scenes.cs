@@ -1,8 +1,11 @@
-// The host's part: what each scene of the game holds. The scene files are engine assets that are
-// not in the tree; Unity would load them, the host creates their objects with their scripts.
+// The host's part: what the game's scenes and the prefabs of its asset bundle hold. The scene
+// files and prefabs are engine assets that are not in the tree; Unity would load them, the host
+// creates their objects with their scripts. A prefab the host does not build is a blank
+// placeholder (missing art).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 namespace Start
 {
@@ -10,6 +13,17 @@ namespace Start
 	{
 		/// <summary>The levels loaded so far, in order, for the summary.</summary>
 		public static readonly List<string> Loaded = new List<string>();
+
+		static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+
+		/// <summary>Hands the engine stand-in the host's part: levels and prefabs.</summary>
+		public static void Install()
+		{
+			Loaded.Clear();
+			prefabs.Clear();
+			PlayerLoop.LevelLoaded = Load;
+			PlayerLoop.Assets = Asset;
+		}
 
 		public static void Load(int index, string name, bool additive)
 		{
@@ -19,15 +33,69 @@ namespace Start
 			switch (level)
 			{
 				case "0":
-					Placeholders.SceneObject("Logo", typeof(csLogo), typeof(StartUp));
+					Placeholders.Scene(typeof(csLogo), typeof(StartUp));
 					break;
 				case "1":
-					Placeholders.SceneObject("GameMain", typeof(GameMain));
-					Placeholders.SceneObject("SceneMain", typeof(GlobalData), typeof(FileIO), typeof(SettingData));
+					Placeholders.Scene(typeof(GameMain));
 					break;
 				case "logo":
-					Placeholders.SceneObject("Logo", typeof(LogoUI));
+					Placeholders.Scene(typeof(LogoUI));
 					break;
+				case "maintitle":
+					Dictionary<Type, Component> title = Placeholders.Scene(typeof(Title), typeof(TermPolicy));
+					GameObject terms = title[typeof(TermPolicy)].gameObject;
+					terms.SetActive(false);
+					((Title)title[typeof(Title)]).termPolicy = terms;
+					break;
+			}
+		}
+
+		static Object Asset(string name, Type type)
+		{
+			if (!typeof(GameObject).IsAssignableFrom(type) && type != typeof(Object)) return null;
+			GameObject prefab;
+			if (!prefabs.TryGetValue(name, out prefab))
+			{
+				prefab = BuildPrefab(name);
+				prefabs[name] = prefab;
+			}
+			return prefab;
+		}
+
+		static GameObject BuildPrefab(string name)
+		{
+			switch (name)
+			{
+				case "SceneMain":
+					// The game's managers and its UI hub.
+					GameObject main = Placeholders.Prefab(name, typeof(GlobalData), typeof(FileIO), typeof(SettingData), typeof(Player),
+						typeof(SoundManager), typeof(PopupManager), typeof(HelpMgr), typeof(NoticeMgr), typeof(DailyAlbum),
+						typeof(ShopInvenMgr), typeof(ReddotManager), typeof(RF2UI_Control), typeof(RF2UI_Popup_Control),
+						typeof(RF2Facebook_Json), typeof(FriendEvent), typeof(UI_SystemFont), typeof(SourceTextData),
+						typeof(MemberShipMgr), typeof(SpotAlbumQuestMgr), typeof(RankUpManager),
+						typeof(ResultFPandPT), typeof(Friend_Panel), typeof(Popup_Message), typeof(Quest_Quest), typeof(Ready_Prepare),
+						typeof(RechargePurchase), typeof(RetriveTension), typeof(Popup_LureRecoverFont), typeof(SelectMap_UnlockRank),
+						typeof(TournamentMgr), typeof(Store_Equip), typeof(FishingStore), typeof(DailyBonusEvent), typeof(AquariumUI), typeof(AquaDetail));
+					Reels(main.GetComponentsInChildren<RF2UI_Control>(true)[0].mReelData.transform);
+					return main;
+				case "UI Root_prefab_Title":
+					return Placeholders.Prefab(name, typeof(FaceBookID_Login_NGUI), typeof(AudioSource));
+				default:
+					GameObject blank = PlayerLoop.Prefab(name);
+					PlayerLoop.MakePlaceholder(blank);
+					return blank;
+			}
+		}
+
+		/// <summary>The reels under RF2UI_Control.mReelData, one ReelData per reel type (0-4; the
+		/// reel items are 800-804), in their plainest form: no bonuses.</summary>
+		static void Reels(Transform holder)
+		{
+			for (int i = 0; i < 5; i++)
+			{
+				GameObject reel = new GameObject("Reel" + i);
+				reel.transform.parent = holder;
+				reel.AddComponent<ReelData>().id = i;
 			}
 		}
 	}

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: AssetBundle. The bundles' prefabs are engine assets that are not
-// in the tree: a bundle file opens (a blank placeholder ships with the game), and each asset asked
-// of it is missing, so it loads as null.
+// in the tree: a bundle file opens (a blank placeholder ships with the game), and an asset asked
+// of it is what the host makes of that prefab (PlayerLoop.Assets), or null.
 using System;
 using System.IO;
 
@@ -17,7 +17,8 @@ namespace UnityEngine
 
 		public Object Load(string name, Type type)
 		{
-			return null;
+			Object asset = PlayerLoop.Assets == null ? null : PlayerLoop.Assets(name, type);
+			return asset != null && type.IsInstanceOfType(asset) ? asset : null;
 		}
 
 		public void Unload(bool unloadAllLoadedObjects)

@@ -73,6 +73,7 @@ namespace UnityEngine
 			dst.tag = src.tag;
 			dst.layer = src.layer;
 			dst.activeSelfFlag = src.activeSelfFlag;
+			dst.placeholder = src.placeholder;
 			map[src] = dst;
 			map[src.transform] = dst.transform;
 			dst.transform.localPositionValue = src.transform.localPositionValue;

@@ -9,6 +9,8 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelfFlag = true;
+		internal bool asset;
+		internal bool placeholder;
 		Transform tr;
 
 		public GameObject() : this("New Game Object") { }
@@ -42,7 +44,7 @@ namespace UnityEngine
 			{
 				if (destroyed) return false;
 				for (Transform t = tr; t != null; t = t.parentTransform)
-					if (!t.go.activeSelfFlag) return false;
+					if (!t.go.activeSelfFlag || t.go.asset) return false;
 				return true;
 			}
 		}
@@ -73,14 +75,22 @@ namespace UnityEngine
 		{
 			foreach (Component c in components)
 				if (!c.destroyed && c is T t) return t;
-			return default(T);
+			return (T)(object)Blank(typeof(T));
 		}
 
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components)
 				if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return null;
+			return Blank(type);
+		}
+
+		/// <summary>On a placeholder, an engine or UI component asked for is there, blank.</summary>
+		Component Blank(Type type)
+		{
+			if (!placeholder || type.Assembly != typeof(GameObject).Assembly || type.IsAbstract || !typeof(Component).IsAssignableFrom(type) || type == typeof(Component))
+				return null;
+			return AddComponent(type);
 		}
 
 		public T[] GetComponents<T>()

@@ -40,6 +40,10 @@ namespace UnityEngine
 		/// what that scene holds. Arguments: level index (-1 when loaded by name), level name, additive.</summary>
 		public static Action<int, string, bool> LevelLoaded;
 
+		/// <summary>The host's part for the engine assets that are not in the tree (the prefabs of
+		/// the asset bundle and of Resources): the asset of that name and type, or null.</summary>
+		public static Func<string, Type, Object> Assets;
+
 		/// <summary>Set by Application.Quit.</summary>
 		public static bool QuitRequested { get; internal set; }
 
@@ -164,6 +168,41 @@ namespace UnityEngine
 				Message(mb, "OnDisable");
 				if (!mb.gameObject.activeInHierarchy) StopCoroutines(mb, null);
 			}
+		}
+
+		/// <summary>What a scene load does with its objects: they all become active together, then
+		/// their scripts wake (so one script's Awake can find the others).</summary>
+		public static void Activate(IEnumerable<GameObject> roots)
+		{
+			List<GameObject> list = new List<GameObject>(roots);
+			foreach (GameObject g in list) g.activeSelfFlag = true;
+			foreach (GameObject g in list) RefreshTree(g);
+		}
+
+		/// <summary>A blank stand-in for a part of a scene or prefab that is not in the tree: any
+		/// child asked of it by name or index, and any engine or UI component asked of it, is there
+		/// (blank, and a placeholder in turn).</summary>
+		public static GameObject Placeholder(string name, Transform parent)
+		{
+			GameObject go = new GameObject(name);
+			go.placeholder = true;
+			if (parent != null) go.transform.parent = parent;
+			return go;
+		}
+
+		public static void MakePlaceholder(GameObject go)
+		{
+			go.placeholder = true;
+		}
+
+		/// <summary>A prefab: an asset, not a scene object. Its scripts do not run and the Find
+		/// functions do not see it; Instantiate makes scene objects of it.</summary>
+		public static GameObject Prefab(string name, params Type[] components)
+		{
+			GameObject go = new GameObject(name, false);
+			go.asset = true;
+			foreach (Type t in components) go.AddComponent(t);
+			return go;
 		}
 
 		// ---- destruction ----

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: Resources reads the game's data files from the Resources folder
-// beside the program (src/Resources in the project). Prefabs are engine assets that do not exist
-// here, so asking for one gives null.
+// beside the program (src/Resources in the project). Prefabs are engine assets that are not in the
+// tree: asking for one gives what the host makes of it (PlayerLoop.Assets), or null.
 using System;
 using System.IO;
 
@@ -20,7 +20,11 @@ namespace UnityEngine
 
 		public static Object Load(string path, Type systemTypeInstance)
 		{
-			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
+			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
+			{
+				Object asset = PlayerLoop.Assets == null ? null : PlayerLoop.Assets(path, systemTypeInstance);
+				return asset != null && systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
+			}
 			foreach (string ext in textExtensions)
 			{
 				string file = Path.Combine(RootPath, path + ext);

@@ -118,6 +118,7 @@ namespace UnityEngine
 
 		public Transform GetChild(int index)
 		{
+			while (go.placeholder && index >= childList.Count && index < 256) PlayerLoop.Placeholder("Child" + childList.Count, this);
 			return childList[index];
 		}
 
@@ -130,6 +131,7 @@ namespace UnityEngine
 				Transform found = null;
 				foreach (Transform c in t.childList)
 					if (c.go.name == part) { found = c; break; }
+				if (found == null && t.go.placeholder) found = PlayerLoop.Placeholder(part, t).transform;
 				if (found == null) return null;
 				t = found;
 			}
