@@ -64,6 +64,13 @@ namespace Start
 			return made;
 		}
 
+		/// <summary>Wires a script a placeholder turned out to hold: references to scripts point at
+		/// the ones loaded, the rest get blanks.</summary>
+		public static void Wire(Component script)
+		{
+			FillObject(script, script.transform, null, 0);
+		}
+
 		static bool IsScript(Type t)
 		{
 			return t.Assembly.GetName().Name == "Game";
@@ -90,8 +97,10 @@ namespace Start
 						if ((value as Component) != null || ft.IsAbstract || ft == typeof(Component)) continue;
 						if (IsScript(ft))
 						{
-							foreach (Component c in scene.Values)
-								if (ft.IsInstanceOfType(c) && c != target) { f.SetValue(target, c); break; }
+							if (scene == null) f.SetValue(target, Object.FindObjectOfType(ft));
+							else
+								foreach (Component c in scene.Values)
+									if (ft.IsInstanceOfType(c) && (object)c != target) { f.SetValue(target, c); break; }
 							if (f.GetValue(target) == null && prefabScripts.Contains(ft))
 								f.SetValue(target, PlayerLoop.Prefab(f.Name, ft).GetComponent(ft));
 							continue;

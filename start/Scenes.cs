@@ -23,6 +23,7 @@ namespace Start
 			prefabs.Clear();
 			PlayerLoop.LevelLoaded = Load;
 			PlayerLoop.Assets = Asset;
+			PlayerLoop.WireScript = Placeholders.Wire;
 		}
 
 		public static void Load(int index, string name, bool additive)

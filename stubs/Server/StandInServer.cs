@@ -30,8 +30,13 @@ namespace GameServerStandIn
 		readonly Random random;
 		Task loop;
 
-		/// <summary>Every request code answered, in order (for the start program's summary).</summary>
-		public readonly List<int> Answered = new List<int>();
+		readonly List<int> answered = new List<int>();
+
+		/// <summary>Every request code answered so far, in order.</summary>
+		public int[] Answered
+		{
+			get { lock (gate) return answered.ToArray(); }
+		}
 
 		/// <param name="itemDataFolder">The game's item tables (Resources/Data/ItemData), for prices and gear.</param>
 		/// <param name="stateFile">Where the players' state is kept between runs; null keeps it in memory.</param>
@@ -99,7 +104,7 @@ namespace GameServerStandIn
 			JsonObject req = Parse(json);
 			lock (gate)
 			{
-				Answered.Add(code);
+				answered.Add(code);
 				Account a = Find(req);
 				Reply reply = Dispatch(code, new Request(req), a);
 				store.Save();
@@ -139,7 +144,7 @@ namespace GameServerStandIn
 			lock (gate)
 			{
 				store.Clear();
-				Answered.Clear();
+				answered.Clear();
 			}
 		}
 

@@ -85,12 +85,21 @@ namespace UnityEngine
 			return Blank(type);
 		}
 
-		/// <summary>On a placeholder, an engine or UI component asked for is there, blank.</summary>
+		/// <summary>On a placeholder, a component asked for is there: an engine or UI component
+		/// blank, a game script as the host wires it (PlayerLoop.WireScript).</summary>
 		Component Blank(Type type)
 		{
-			if (!placeholder || type.Assembly != typeof(GameObject).Assembly || type.IsAbstract || !typeof(Component).IsAssignableFrom(type) || type == typeof(Component))
+			if (!placeholder || type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type) || type == typeof(Component))
 				return null;
-			return AddComponent(type);
+			if (type.Assembly == typeof(GameObject).Assembly) return AddComponent(type);
+			if (PlayerLoop.WireScript == null) return null;
+			Component c = (Component)Activator.CreateInstance(type, true);
+			Cloner.InitSerializedFields(c);
+			c.go = this;
+			components.Add(c);
+			PlayerLoop.WireScript(c);
+			PlayerLoop.Added(c);
+			return c;
 		}
 
 		public T[] GetComponents<T>()

@@ -44,6 +44,10 @@ namespace UnityEngine
 		/// the asset bundle and of Resources): the asset of that name and type, or null.</summary>
 		public static Func<string, Type, Object> Assets;
 
+		/// <summary>The host's part when a game script is asked of a placeholder: it sets the
+		/// script's Inspector references before the script wakes.</summary>
+		public static Action<Component> WireScript;
+
 		/// <summary>Set by Application.Quit.</summary>
 		public static bool QuitRequested { get; internal set; }
 
