@@ -146,9 +146,12 @@ namespace Start
 			return go;
 		}
 
+		/// <summary>A blank with a blank parent of its own (a label's button, a button's group), so
+		/// that code reaching "x.transform.parent" stays inside the placeholder.</summary>
 		static Transform Blank(string name, Transform parent)
 		{
-			return PlayerLoop.Placeholder(name, parent).transform;
+			Transform holder = PlayerLoop.Placeholder(name + "_parent", parent).transform;
+			return PlayerLoop.Placeholder(name, holder).transform;
 		}
 	}
 }

@@ -10,8 +10,14 @@ namespace Tests
 		public static void ToTitle()
 		{
 			Host.Fresh();
+			StartGame();
+		}
+
+		/// <summary>The start, keeping the server's players (set up by the test).</summary>
+		public static void StartGame()
+		{
 			Start.Scenes.Load(0, "", false);
-			Assert(Host.RunUntil(() => Title.Instance != null && FaceBookID_Login_NGUI.Instance != null), "the title");
+			Assert(Host.RunUntil(() => Title.Instance != null && Object.FindObjectOfType(typeof(TermPolicy)) != null), "the title's terms");
 		}
 
 		public static void AgreeTerms()
@@ -41,7 +47,13 @@ namespace Tests
 		/// <summary>Up to the login buttons (no saved login).</summary>
 		public static FaceBookID_Login_NGUI ToLoginButtons()
 		{
-			ToTitle();
+			Host.Fresh();
+			return ToLoginButtonsKeepingServer();
+		}
+
+		public static FaceBookID_Login_NGUI ToLoginButtonsKeepingServer()
+		{
+			StartGame();
 			AgreeTerms();
 			FaceBookID_Login_NGUI login = FaceBookID_Login_NGUI.Instance;
 			Assert(Host.RunUntil(() => login.Login_Btn_grp.activeSelf), "the login buttons");
