@@ -9,8 +9,19 @@ using Object = UnityEngine.Object;
 
 namespace Start
 {
-	public static class Scenes
+	public static partial class Scenes
 	{
+		/// <summary>The prefabs the host builds, by name. Each part of the game adds its own in a file
+		/// of its own (Scenes.<Part>.cs), from a static field's initializer: static readonly bool x = Add(...).</summary>
+		static Dictionary<string, Func<string, GameObject>> builders;
+
+		static bool Add(string prefab, Func<string, GameObject> build)
+		{
+			if (builders == null) builders = new Dictionary<string, Func<string, GameObject>>();
+			builders[prefab] = build;
+			return true;
+		}
+
 		/// <summary>The levels loaded so far, in order, for the summary.</summary>
 		public static readonly List<string> Loaded = new List<string>();
 
@@ -82,6 +93,8 @@ namespace Start
 				case "UI Root_prefab_Title":
 					return Placeholders.Prefab(name, typeof(FaceBookID_Login_NGUI), typeof(AudioSource));
 				default:
+					Func<string, GameObject> build;
+					if (builders != null && builders.TryGetValue(name, out build)) return build(name);
 					GameObject blank = PlayerLoop.Prefab(name);
 					PlayerLoop.MakePlaceholder(blank);
 					return blank;

@@ -3,6 +3,12 @@ namespace GameServerStandIn
 {
 	public sealed partial class StandInServer
 	{
+		/// <summary>The answers of one part of the game (fishing, shop, ...): true when it knows the code.</summary>
+		delegate bool Area(int code, Request r, Account a, out Reply reply);
+
+		/// <summary>The parts' answers: every method named Answer<Part> (one file per part).</summary>
+		readonly System.Collections.Generic.List<Area> areas = new System.Collections.Generic.List<Area>();
+
 		Reply Dispatch(int code, Request r, Account a)
 		{
 			switch (code)
@@ -38,6 +44,9 @@ namespace GameServerStandIn
 				case 4015: return new Reply(1, D("f_list", new object[0]));
 				case 5016: return new Reply(1, D("t1000_time", 0L, "t1001_time", 0L));
 			}
+			Reply reply;
+			foreach (Area area in areas)
+				if (area(code, r, a, out reply)) return reply;
 			System.Console.Error.WriteLine("[stand-in server] no answer for code " + code);
 			return new Reply(0);
 		}

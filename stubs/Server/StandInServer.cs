@@ -48,6 +48,10 @@ namespace GameServerStandIn
 			random = seed == 0 ? new Random() : new Random(seed);
 			foreach (int port in Ports)
 				listener.Prefixes.Add("http://" + Address + ":" + port + "/");
+			// Each part of the game answers in its own file, in a method named Answer<Part>.
+			foreach (System.Reflection.MethodInfo m in typeof(StandInServer).GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+				if (m.Name.StartsWith("Answer", StringComparison.Ordinal))
+					areas.Add((Area)Delegate.CreateDelegate(typeof(Area), this, m));
 		}
 
 		public void Start()
