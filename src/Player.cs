@@ -33,7 +33,7 @@ public class Player : MonoBehaviour
 
 	// 에너지
 	public ObscuredInt Energy;
-	public int MaxEnergy;
+	public int MaxEnergy = 50;				// energy cap (the server refills up to it)
 	public long EnergyTime;					// server time (ms) of the last energy charge
 	public long EnergyTimeServer;			// server time (ms) at the last energy sync (4000)
 	public float EnergyDeltaTime;			// seconds since the last energy sync

@@ -48,6 +48,12 @@ namespace GameServerStandIn
 		public List<float> tankWeight { get; set; } = new List<float>();
 		public long vipEndTime { get; set; }
 		public long vipFreeEndTime { get; set; }
+		public int vipMax { get; set; }                    // days of the last membership bought
+		public int energyBuyCount { get; set; }
+		public long energyBuyDay { get; set; }
+		public long gachaNormalTime { get; set; }          // the next free normal draw (ms)
+		public long gachaSpecialTime { get; set; }
+		public bool tutorialBucks { get; set; }
 		public int message { get; set; }
 		public List<Gear> gear { get; set; } = new List<Gear>();
 		public long[] equipped { get; set; } = new long[4];

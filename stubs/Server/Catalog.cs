@@ -44,6 +44,10 @@ namespace GameServerStandIn
 			for (int i = 0; i < 10; i++) Add(1002000 + i, 0, 3 + i, true);               // instant tank slots
 			Add(1003000, 417, 5, true);
 			Add(1003001, 418, 5, true);
+			Add(1004000, 0, 500, false);                                                   // gacha: normal, normal x10,
+			Add(1004001, 0, 4500, false);
+			Add(1004002, 0, 30, true);                                                     // special, special x5
+			Add(1004003, 0, 135, true);
 			Add(1004004, 0, 100, false);                                                   // friend-point draw
 		}
 

@@ -42,7 +42,6 @@ namespace GameServerStandIn
 				case 2090: return NowPlayMission(a);
 				case 2070: return MessageCount(a);
 				case 4015: return new Reply(1, D("f_list", new object[0]));
-				case 5016: return new Reply(1, D("t1000_time", 0L, "t1001_time", 0L));
 			}
 			Reply reply;
 			foreach (Area area in areas)

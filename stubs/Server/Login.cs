@@ -76,7 +76,7 @@ namespace GameServerStandIn
 				{ "fishwe", string.Join(",", a.tankWeight.ConvertAll(w => w.ToString(System.Globalization.CultureInfo.InvariantCulture))) },
 				{ "tEnd", 0 }, { "syncData", Rules.SyncData },
 				{ "vipUse", a.vipEndTime > NowMs() || a.vipFreeEndTime > NowMs() ? 1 : 0 }, { "vipEndTime", a.vipEndTime },
-				{ "vipFreeEndTime", a.vipFreeEndTime }, { "remainDay", RemainDays(a) }, { "vipMax", 0 },
+				{ "vipFreeEndTime", a.vipFreeEndTime }, { "remainDay", RemainDays(a) }, { "vipMax", a.vipMax },
 			};
 			for (int id = 408; id <= 418; id++) d["item" + id] = a.Item(id);
 			return new Reply(1, d);
