@@ -1,0 +1,139 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>Jobs J22-J27 (issue 6): bucks for money, the recharge shop, energy, membership,
+	/// the gacha and free bucks, and the rules they rest on.</summary>
+	public class PurchaseTests
+	{
+		static RF2UI_Control Hub { get { return RF2UI_Control.instance(); } }
+		static RF2Facebook_Json Net { get { return Hub.facebook_json; } }
+		static RechargePurchase Shop { get { return RechargePurchase.Instance; } }
+		static Player Me { get { return Player.Instance(); } }
+
+		/// <summary>On the map select once the requests of the login have all been answered, with
+		/// what the popup controller's prefab holds for these jobs: the membership popup (closed)
+		/// and the spend effects of the OK button.</summary>
+		static void ToMapSelect()
+		{
+			Play.ToMapSelect();
+			Host.RunUntil(() => false, 2f);
+			System.Collections.Generic.Dictionary<System.Type, Component> made = Start.Placeholders.Scene(typeof(MembershipPopup), typeof(VFX_Spend));
+			RF2UI_Popup_Control popups = Hub.popup_control;
+			popups.popup_Membership = (MembershipPopup)made[typeof(MembershipPopup)];
+			popups.popup_Membership.gameObject.SetActive(false);
+			popups.spendBucks = popups.spendCoins = (VFX_Spend)made[typeof(VFX_Spend)];
+		}
+
+		/// <summary>Waits for a request's answer to be handled (the block panel goes).</summary>
+		static void Answered(int code)
+		{
+			Assert.True(Host.RunUntil(() => Play.Answered(code) && !Hub.blockPanel.activeSelf && !Net.getNetworkLocks()), "no answer to " + code);
+		}
+
+		/// <summary>The recharge window opened at a tab by the entry point, with its rows.</summary>
+		static BucksShopItem[] OpenShop(System.Action open)
+		{
+			open();
+			Answered(6015);
+			return Shop.ItemGrid.GetComponentsInChildren<BucksShopItem>(true);
+		}
+
+		/// <summary>The store took the money for the product (the test's own call) and handed the
+		/// client its receipt; the controller sends it as it does once the store is done.</summary>
+		static void SendReceipt(string receipt)
+		{
+			int before = Host.Server.Answered.Count(c => c == 8001);
+			Shop.msBuyReceiptdata = receipt;
+			Net.SendBuyCompleteCashItem();
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 8001) > before && !Hub.blockPanel.activeSelf));
+		}
+
+		static void PressOk()
+		{
+			Hub.popup_control.SetPopup_KeyPressEvent("3_positive_btn_ok");
+			Host.RunUntil(() => false, 2f);
+		}
+
+		[Fact]
+		public void J22_bucks_for_money_go_to_the_store_which_reports_nothing_paid_and_the_server_refuses_the_receipt()
+		{
+			ToMapSelect();
+			BucksShopItem[] rows = OpenShop(Hub.ShowRechargeBucks);
+			Assert.Equal(5, rows.Length);
+
+			rows[0].OnClickBuy(new GameObject("220_btn_cash"));
+			Assert.Equal(1, Shop.miBuyProductID);
+			Host.RunUntil(() => false, 2f);
+			Assert.False(Play.Answered(8001));
+
+			SendReceipt(Shop.msBuyReceiptdata);
+			Assert.Equal(50, (int)Me.Bucks);
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(32), Hub.popup_control.Popup_General_Panel.text_Label.text);
+		}
+
+		[Fact]
+		public void A_receipt_grants_bucks_only_when_paid_for_that_product_and_only_once()
+		{
+			ToMapSelect();
+			BucksShopItem[] rows = OpenShop(Hub.ShowRechargeBucks);
+			rows[1].OnClickBuy(new GameObject("220_btn_cash"));
+
+			SendReceipt(Host.Server.Billing.Pay(1));
+			Assert.Equal(50, (int)Me.Bucks);
+
+			string paid = Host.Server.Billing.Pay(2);
+			SendReceipt(paid);
+			Assert.Equal(160, (int)Me.Bucks);
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(40), Hub.popup_control.Popup_General_Panel.text_Label.text);
+
+			SendReceipt(paid);
+			Assert.Equal(160, (int)Me.Bucks);
+		}
+
+		[Fact]
+		public void J23_coins_bought_with_bucks_in_the_recharge_shop_take_the_servers_balances()
+		{
+			ToMapSelect();
+			BucksShopItem[] rows = OpenShop(Hub.ShowRechargeCoin);
+			Assert.Equal(3, rows.Length);
+
+			rows[0].OnClickBuy(new GameObject("220_btn_bucks"));
+			Hub.popup_control.SetPopup_KeyPressEvent("2_positive_btn");
+			Answered(6017);
+			PressOk();
+
+			Assert.Equal(40, (int)Me.Bucks);
+			Assert.Equal(2000, (int)Me.Coins);
+		}
+
+		[Fact]
+		public void The_shop_refuses_what_the_bucks_or_the_days_energy_purchases_do_not_cover()
+		{
+			ToMapSelect();
+			BucksShopItem[] coins = OpenShop(Hub.ShowRechargeCoin);
+			coins[2].OnClickBuy(new GameObject("220_btn_bucks"));
+			Hub.popup_control.SetPopup_KeyPressEvent("2_positive_btn");
+			Host.RunUntil(() => false, 1f);
+			Assert.False(Play.Answered(6017));
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(4), Hub.popup_control.Popup_General_Panel.text_Label.text);
+
+			OpenShop(Hub.ShowRechargeBucks)[4].OnClickBuy(new GameObject("220_btn_cash"));
+			SendReceipt(Host.Server.Billing.Pay(5));
+			BucksShopItem[] energy = OpenShop(Hub.ShowRechargeEnergy);
+			for (int i = 0; i <= 5; i++)
+			{
+				energy[0].OnClickBuy(new GameObject("220_btn_bucks"));
+				Hub.popup_control.SetPopup_KeyPressEvent("2_positive_btn");
+				Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 6017) == i + 1 && !Hub.blockPanel.activeSelf));
+				PressOk();
+			}
+			Assert.Equal(100, (int)Me.Energy);
+			Assert.Equal(1250, (int)Me.Bucks);
+			Assert.Equal("Today: 0 left", energy[0].labTodayRemain.text);
+			Assert.False(energy[0].goButtonBucks.collider.enabled);
+		}
+	}
+}
