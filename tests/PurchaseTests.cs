@@ -135,5 +135,77 @@ namespace Tests
 			Assert.Equal("Today: 0 left", energy[0].labTodayRemain.text);
 			Assert.False(energy[0].goButtonBucks.collider.enabled);
 		}
+
+		[Fact]
+		public void J24_energy_syncs_at_login_counts_down_to_the_next_point_and_is_asked_again_then()
+		{
+			ToMapSelect();
+			InfoMoneyBar bar = (InfoMoneyBar)Start.Placeholders.Scene(typeof(InfoMoneyBar))[typeof(InfoMoneyBar)];
+			Host.RunUntil(() => false, 0.1f);
+			Assert.Equal(new[] { 1, 2, 2, 3 }, Hub.spendEnergy);
+			Assert.Equal(5, Me.EnergyReccoverMinute);
+			Assert.Equal("50/50", bar.lb_ticketCount.text);
+			Assert.Equal("MAX", bar.lb_ticketTimer.text);
+
+			// Five points spent; the last one came back 4 min 50 s ago on the server's clock.
+			int syncs = Host.Server.Answered.Count(c => c == 4000);
+			Me.Energy = 45;
+			Me.EnergyTime = Me.EnergyTimeServer + (long)(Me.EnergyDeltaTime * 1000f) - 290000L;
+			Host.RunUntil(() => false, 0.1f);
+			Assert.Equal("45/50", bar.lb_ticketCount.text);
+			Assert.Equal("00:09", bar.lb_ticketTimer.text);
+			Host.RunUntil(() => false, 8f);
+			Assert.Equal(syncs, Host.Server.Answered.Count(c => c == 4000));
+
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 4000) == syncs + 1, 3f));
+			Host.RunUntil(() => false, 0.5f);
+			Assert.Equal("50/50", bar.lb_ticketCount.text);
+			Assert.Equal(syncs + 1, Host.Server.Answered.Count(c => c == 4000));
+		}
+
+		/// <summary>The membership tab of the shop loaded, the membership popup open, and the 30-day
+		/// plan paid for at the store (the test's own call) and its receipt sent.</summary>
+		static MembershipPopup BuyMembership30()
+		{
+			ToMapSelect();
+			Assert.Equal(2, OpenShop(() => Shop.OpenRecharge(ConstValue.RECHARGE_MEMBERSHIP)).Length);
+			MembershipPopup popup = Hub.popup_control.popup_Membership;
+			Hub.popup_control.OpenMembershipPopup();
+			Assert.True(popup.buyContents.activeSelf);
+
+			popup.OnClickBuy30();
+			Assert.Equal(6, Shop.miBuyProductID);
+			SendReceipt(Host.Server.Billing.Pay(6));
+			return popup;
+		}
+
+		[Fact]
+		public void J25_a_paid_membership_makes_the_player_a_member_for_30_days()
+		{
+			MembershipPopup popup = BuyMembership30();
+
+			Assert.True(Me.IsVIP && Me.IsTotalVIP);
+			Assert.Equal(30, Me.VipRemainDays);
+			Assert.Equal(100, Me.VipEnergy);
+			Assert.InRange(Me.VipEndTime - GotchaUI.UtcNowMilliseconds, 29 * 86400000L, 30 * 86400000L);
+			Assert.True(popup.remainContents.activeSelf);
+			Assert.Equal("100 x 30" + Hub.m_SourceTextData.Get_TimeName(0), popup.remainEnergyDayValue.text);
+		}
+
+		[Fact]
+		public void Membership_ends_on_the_clock_and_is_taken_again_from_the_servers_reply()
+		{
+			MembershipPopup popup = BuyMembership30();
+			long end = Me.VipEndTime;
+
+			Me.VipEndTime = GotchaUI.UtcNowMilliseconds - 1;
+			Host.RunUntil(() => false, 0.1f);
+			Assert.False(Me.IsTotalVIP);
+			Assert.True(popup.buyContents.activeSelf);
+
+			Net.SetSyncMembership();
+			Assert.True(Host.RunUntil(() => Me.IsVIP));
+			Assert.Equal(end, Me.VipEndTime);
+		}
 	}
 }
