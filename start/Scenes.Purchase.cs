@@ -1,9 +1,21 @@
 // The host's part for purchases, energy, membership and the gacha: what their prefabs hold.
+using UnityEngine;
+
 namespace Start
 {
 	public static partial class Scenes
 	{
-		/// <summary>The gacha screen (GotchaUI.OpenGotchaUI) with its result screen and the box's sounds.</summary>
-		static readonly bool purchasePrefabs = Add("UI Root_prefab_Gotcha", name => Placeholders.Prefab(name, typeof(GotchaUI), typeof(GotchaResultUI), typeof(GotchaSound)));
+		/// <summary>The gacha screen (GotchaUI.OpenGotchaUI) with its result screen (touched through its
+		/// collider; the item icon sits in a frame widget; five grade stars), its effects and the
+		/// box's sounds.</summary>
+		static readonly bool purchasePrefabs = Add("UI Root_prefab_Gotcha", name =>
+		{
+			GameObject prefab = Placeholders.Prefab(name, typeof(GotchaUI), typeof(GotchaResultUI), typeof(BoxCollider), typeof(EffectPlayer), typeof(GotchaSound));
+			GotchaResultUI result = prefab.GetComponentsInChildren<GotchaResultUI>(true)[0];
+			result.itemIcon.transform.parent.gameObject.AddComponent<UISprite>();
+			result.starSprites = new UISprite[5];
+			for (int i = 0; i < 5; i++) result.starSprites[i] = PlayerLoop.Placeholder("Star" + i, result.starSpot.transform).AddComponent<UISprite>();
+			return prefab;
+		});
 	}
 }

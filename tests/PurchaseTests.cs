@@ -207,5 +207,55 @@ namespace Tests
 			Assert.True(Host.RunUntil(() => Me.IsVIP));
 			Assert.Equal(end, Me.VipEndTime);
 		}
+
+		/// <summary>Gear and consumables held (a new lure counts once).</summary>
+		static int Held()
+		{
+			Equipment inv = Me.Inventory;
+			int n = inv.GetRodCount() + inv.GetLineCount() + inv.GetLureCount();
+			for (int i = 0; i < inv.GetItemCount(); i++) n += (int)inv.GetItemDataFromIndex(i).Quantity;
+			return n;
+		}
+
+		/// <summary>The gacha opened once the free-draw times are synced (after 2070, as the map
+		/// select asks), and one draw made with the button of that name.</summary>
+		static GotchaUI Draw(string button, int draws = 1)
+		{
+			if (GotchaUI.Instance == null)
+			{
+				Net.CheckMessageCount();
+				Answered(5016);
+				GotchaUI.OpenGotchaUI();
+				Host.RunUntil(() => false, 0.1f);
+			}
+			GotchaUI gotcha = GotchaUI.Instance;
+			int before = Host.Server.Answered.Count(c => c == 5015 || c == 5019);
+			gotcha.OnGotcha(new GameObject(button));
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 5015 || c == 5019) > before && !Net.getNetworkLocks()));
+			Host.RunUntil(() => false, 0.1f);
+			return gotcha;
+		}
+
+		[Fact]
+		public void J26_the_daily_free_draw_gives_a_prize_and_starts_the_wait_for_the_next()
+		{
+			ToMapSelect();
+			Net.CheckMessageCount();
+			Answered(5016);
+			Host.RunUntil(() => false, 0.2f);
+			Assert.True(ReddotManager.Instance.gotchaReddot.activeSelf);
+			int held = Held();
+
+			GotchaUI gotcha = Draw("NormalGotchaBtn");
+			Assert.Equal(1000, (int)Me.Coins);
+			Assert.False(gotcha.normalGotchaFreeBtn.activeSelf);
+			Assert.True(gotcha.normalGotchaBtn.activeSelf);
+			Assert.Equal(string.Format(Hub.m_SourceTextData.GetGotchaTime("Hm"), 23, 59), gotcha.normalTimer.text);
+
+			Assert.True(gotcha.result.gameObject.activeSelf);
+			gotcha.result.SendMessage("OnClick");
+			gotcha.result.SendMessage("OnClick");
+			Assert.Equal(held + 1, Held());
+		}
 	}
 }
