@@ -257,5 +257,30 @@ namespace Tests
 			gotcha.result.SendMessage("OnClick");
 			Assert.Equal(held + 1, Held());
 		}
+
+		[Fact]
+		public void Only_one_normal_draw_a_day_is_free_and_paid_draws_need_the_balance_and_fill_the_bonus_gauge()
+		{
+			ToMapSelect();
+			Draw("NormalGotchaBtn");
+			long nextFree = ReddotManager.Instance.normalGotchaTime;
+			GotchaUI gotcha = Draw("NormalGotchaBtn");
+			Assert.Equal(500, (int)Me.Coins);
+			Assert.Equal(10, (int)Me.GaPoint);
+			Draw("NormalGotchaBtn");
+			Assert.Equal(0, (int)Me.Coins);
+
+			int draws = Host.Server.Answered.Count(c => c == 5015 || c == 5019);
+			gotcha.OnGotcha(new GameObject("NormalGotchaBtn"));
+			gotcha.OnGotcha(new GameObject("BonusGotchaBtn"));
+			Host.RunUntil(() => false, 1f);
+			Assert.Equal(draws, Host.Server.Answered.Count(c => c == 5015 || c == 5019));
+
+			Net.CheckMessageCount();
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 5016) == 2));
+			Host.RunUntil(() => false, 1f);
+			Assert.Equal(nextFree, ReddotManager.Instance.normalGotchaTime);
+			Assert.False(gotcha.normalGotchaFreeBtn.activeSelf);
+		}
 	}
 }
