@@ -1,0 +1,305 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>Jobs J22-J27 (issue 6): bucks for money, the recharge shop, energy, membership,
+	/// the gacha and free bucks, and the rules they rest on.</summary>
+	public class PurchaseTests
+	{
+		static RF2UI_Control Hub { get { return RF2UI_Control.instance(); } }
+		static RF2Facebook_Json Net { get { return Hub.facebook_json; } }
+		static RechargePurchase Shop { get { return RechargePurchase.Instance; } }
+		static Player Me { get { return Player.Instance(); } }
+
+		/// <summary>On the map select once the requests of the login have all been answered, with
+		/// what the popup controller's prefab holds for these jobs: the membership popup (closed)
+		/// and the spend effects of the OK button.</summary>
+		static void ToMapSelect()
+		{
+			Play.ToMapSelect();
+			Host.RunUntil(() => false, 2f);
+			System.Collections.Generic.Dictionary<System.Type, Component> made = Start.Placeholders.Scene(typeof(MembershipPopup), typeof(VFX_Spend));
+			RF2UI_Popup_Control popups = Hub.popup_control;
+			popups.popup_Membership = (MembershipPopup)made[typeof(MembershipPopup)];
+			popups.popup_Membership.gameObject.SetActive(false);
+			popups.spendBucks = popups.spendCoins = (VFX_Spend)made[typeof(VFX_Spend)];
+		}
+
+		/// <summary>Waits for a request's answer to be handled (the block panel goes).</summary>
+		static void Answered(int code)
+		{
+			Assert.True(Host.RunUntil(() => Play.Answered(code) && !Hub.blockPanel.activeSelf && !Net.getNetworkLocks()), "no answer to " + code);
+		}
+
+		/// <summary>The recharge window opened at a tab by the entry point, with its rows.</summary>
+		static BucksShopItem[] OpenShop(System.Action open)
+		{
+			open();
+			Answered(6015);
+			return Shop.ItemGrid.GetComponentsInChildren<BucksShopItem>(true);
+		}
+
+		/// <summary>The store took the money for the product (the test's own call) and handed the
+		/// client its receipt; the controller sends it as it does once the store is done.</summary>
+		static void SendReceipt(string receipt)
+		{
+			int before = Host.Server.Answered.Count(c => c == 8001);
+			Shop.msBuyReceiptdata = receipt;
+			Net.SendBuyCompleteCashItem();
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 8001) > before && !Hub.blockPanel.activeSelf));
+		}
+
+		static void PressOk()
+		{
+			Hub.popup_control.SetPopup_KeyPressEvent("3_positive_btn_ok");
+			Host.RunUntil(() => false, 2f);
+		}
+
+		[Fact]
+		public void J22_bucks_for_money_go_to_the_store_which_reports_nothing_paid_and_the_server_refuses_the_receipt()
+		{
+			ToMapSelect();
+			BucksShopItem[] rows = OpenShop(Hub.ShowRechargeBucks);
+			Assert.Equal(5, rows.Length);
+
+			rows[0].OnClickBuy(new GameObject("220_btn_cash"));
+			Assert.Equal(1, Shop.miBuyProductID);
+			Host.RunUntil(() => false, 2f);
+			Assert.False(Play.Answered(8001));
+
+			SendReceipt(Shop.msBuyReceiptdata);
+			Assert.Equal(50, (int)Me.Bucks);
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(32), Hub.popup_control.Popup_General_Panel.text_Label.text);
+		}
+
+		[Fact]
+		public void A_receipt_grants_bucks_only_when_paid_for_that_product_and_only_once()
+		{
+			ToMapSelect();
+			BucksShopItem[] rows = OpenShop(Hub.ShowRechargeBucks);
+			rows[1].OnClickBuy(new GameObject("220_btn_cash"));
+
+			SendReceipt(Host.Server.Billing.Pay(1));
+			Assert.Equal(50, (int)Me.Bucks);
+
+			string paid = Host.Server.Billing.Pay(2);
+			SendReceipt(paid);
+			Assert.Equal(160, (int)Me.Bucks);
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(40), Hub.popup_control.Popup_General_Panel.text_Label.text);
+
+			SendReceipt(paid);
+			Assert.Equal(160, (int)Me.Bucks);
+		}
+
+		[Fact]
+		public void J23_coins_bought_with_bucks_in_the_recharge_shop_take_the_servers_balances()
+		{
+			ToMapSelect();
+			BucksShopItem[] rows = OpenShop(Hub.ShowRechargeCoin);
+			Assert.Equal(3, rows.Length);
+
+			rows[0].OnClickBuy(new GameObject("220_btn_bucks"));
+			Hub.popup_control.SetPopup_KeyPressEvent("2_positive_btn");
+			Answered(6017);
+			PressOk();
+
+			Assert.Equal(40, (int)Me.Bucks);
+			Assert.Equal(2000, (int)Me.Coins);
+		}
+
+		[Fact]
+		public void The_shop_refuses_what_the_bucks_or_the_days_energy_purchases_do_not_cover()
+		{
+			ToMapSelect();
+			BucksShopItem[] coins = OpenShop(Hub.ShowRechargeCoin);
+			coins[2].OnClickBuy(new GameObject("220_btn_bucks"));
+			Hub.popup_control.SetPopup_KeyPressEvent("2_positive_btn");
+			Host.RunUntil(() => false, 1f);
+			Assert.False(Play.Answered(6017));
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(4), Hub.popup_control.Popup_General_Panel.text_Label.text);
+
+			OpenShop(Hub.ShowRechargeBucks)[4].OnClickBuy(new GameObject("220_btn_cash"));
+			SendReceipt(Host.Server.Billing.Pay(5));
+			BucksShopItem[] energy = OpenShop(Hub.ShowRechargeEnergy);
+			for (int i = 0; i <= 5; i++)
+			{
+				energy[0].OnClickBuy(new GameObject("220_btn_bucks"));
+				Hub.popup_control.SetPopup_KeyPressEvent("2_positive_btn");
+				Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 6017) == i + 1 && !Hub.blockPanel.activeSelf));
+				PressOk();
+			}
+			Assert.Equal(100, (int)Me.Energy);
+			Assert.Equal(1250, (int)Me.Bucks);
+			Assert.Equal("Today: 0 left", energy[0].labTodayRemain.text);
+			Assert.False(energy[0].goButtonBucks.collider.enabled);
+		}
+
+		[Fact]
+		public void J24_energy_syncs_at_login_counts_down_to_the_next_point_and_is_asked_again_then()
+		{
+			ToMapSelect();
+			InfoMoneyBar bar = (InfoMoneyBar)Start.Placeholders.Scene(typeof(InfoMoneyBar))[typeof(InfoMoneyBar)];
+			Host.RunUntil(() => false, 0.1f);
+			Assert.Equal(new[] { 1, 2, 2, 3 }, Hub.spendEnergy);
+			Assert.Equal(5, Me.EnergyReccoverMinute);
+			Assert.Equal("50/50", bar.lb_ticketCount.text);
+			Assert.Equal("MAX", bar.lb_ticketTimer.text);
+
+			// Five points spent; the last one came back 4 min 50 s ago on the server's clock.
+			int syncs = Host.Server.Answered.Count(c => c == 4000);
+			Me.Energy = 45;
+			Me.EnergyTime = Me.EnergyTimeServer + (long)(Me.EnergyDeltaTime * 1000f) - 290000L;
+			Host.RunUntil(() => false, 0.1f);
+			Assert.Equal("45/50", bar.lb_ticketCount.text);
+			Assert.Equal("00:09", bar.lb_ticketTimer.text);
+			Host.RunUntil(() => false, 8f);
+			Assert.Equal(syncs, Host.Server.Answered.Count(c => c == 4000));
+
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 4000) == syncs + 1, 3f));
+			Host.RunUntil(() => false, 0.5f);
+			Assert.Equal("50/50", bar.lb_ticketCount.text);
+			Assert.Equal(syncs + 1, Host.Server.Answered.Count(c => c == 4000));
+		}
+
+		/// <summary>The membership tab of the shop loaded, the membership popup open, and the 30-day
+		/// plan paid for at the store (the test's own call) and its receipt sent.</summary>
+		static MembershipPopup BuyMembership30()
+		{
+			ToMapSelect();
+			Assert.Equal(2, OpenShop(() => Shop.OpenRecharge(ConstValue.RECHARGE_MEMBERSHIP)).Length);
+			MembershipPopup popup = Hub.popup_control.popup_Membership;
+			Hub.popup_control.OpenMembershipPopup();
+			Assert.True(popup.buyContents.activeSelf);
+
+			popup.OnClickBuy30();
+			Assert.Equal(6, Shop.miBuyProductID);
+			SendReceipt(Host.Server.Billing.Pay(6));
+			return popup;
+		}
+
+		[Fact]
+		public void J25_a_paid_membership_makes_the_player_a_member_for_30_days()
+		{
+			MembershipPopup popup = BuyMembership30();
+
+			Assert.True(Me.IsVIP && Me.IsTotalVIP);
+			Assert.Equal(30, Me.VipRemainDays);
+			Assert.Equal(100, Me.VipEnergy);
+			Assert.InRange(Me.VipEndTime - GotchaUI.UtcNowMilliseconds, 29 * 86400000L, 30 * 86400000L);
+			Assert.True(popup.remainContents.activeSelf);
+			Assert.Equal("100 x 30" + Hub.m_SourceTextData.Get_TimeName(0), popup.remainEnergyDayValue.text);
+		}
+
+		[Fact]
+		public void Membership_ends_on_the_clock_and_is_taken_again_from_the_servers_reply()
+		{
+			MembershipPopup popup = BuyMembership30();
+			long end = Me.VipEndTime;
+
+			Me.VipEndTime = GotchaUI.UtcNowMilliseconds - 1;
+			Host.RunUntil(() => false, 0.1f);
+			Assert.False(Me.IsTotalVIP);
+			Assert.True(popup.buyContents.activeSelf);
+
+			Net.SetSyncMembership();
+			Assert.True(Host.RunUntil(() => Me.IsVIP));
+			Assert.Equal(end, Me.VipEndTime);
+		}
+
+		/// <summary>Gear and consumables held (a new lure counts once).</summary>
+		static int Held()
+		{
+			Equipment inv = Me.Inventory;
+			int n = inv.GetRodCount() + inv.GetLineCount() + inv.GetLureCount();
+			for (int i = 0; i < inv.GetItemCount(); i++) n += (int)inv.GetItemDataFromIndex(i).Quantity;
+			return n;
+		}
+
+		/// <summary>The gacha opened once the free-draw times are synced (after 2070, as the map
+		/// select asks), and one draw made with the button of that name.</summary>
+		static GotchaUI Draw(string button, int draws = 1)
+		{
+			if (GotchaUI.Instance == null)
+			{
+				Net.CheckMessageCount();
+				Answered(5016);
+				GotchaUI.OpenGotchaUI();
+				Host.RunUntil(() => false, 0.1f);
+			}
+			GotchaUI gotcha = GotchaUI.Instance;
+			int before = Host.Server.Answered.Count(c => c == 5015 || c == 5019);
+			gotcha.OnGotcha(new GameObject(button));
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 5015 || c == 5019) > before && !Net.getNetworkLocks()));
+			Host.RunUntil(() => false, 0.1f);
+			return gotcha;
+		}
+
+		[Fact]
+		public void J26_the_daily_free_draw_gives_a_prize_and_starts_the_wait_for_the_next()
+		{
+			ToMapSelect();
+			Net.CheckMessageCount();
+			Answered(5016);
+			Host.RunUntil(() => false, 0.2f);
+			Assert.True(ReddotManager.Instance.gotchaReddot.activeSelf);
+			int held = Held();
+
+			GotchaUI gotcha = Draw("NormalGotchaBtn");
+			Assert.Equal(1000, (int)Me.Coins);
+			Assert.False(gotcha.normalGotchaFreeBtn.activeSelf);
+			Assert.True(gotcha.normalGotchaBtn.activeSelf);
+			Assert.Equal(string.Format(Hub.m_SourceTextData.GetGotchaTime("Hm"), 23, 59), gotcha.normalTimer.text);
+
+			Assert.True(gotcha.result.gameObject.activeSelf);
+			gotcha.result.SendMessage("OnClick");
+			gotcha.result.SendMessage("OnClick");
+			Assert.Equal(held + 1, Held());
+		}
+
+		[Fact]
+		public void Only_one_normal_draw_a_day_is_free_and_paid_draws_need_the_balance_and_fill_the_bonus_gauge()
+		{
+			ToMapSelect();
+			Draw("NormalGotchaBtn");
+			long nextFree = ReddotManager.Instance.normalGotchaTime;
+			GotchaUI gotcha = Draw("NormalGotchaBtn");
+			Assert.Equal(500, (int)Me.Coins);
+			Assert.Equal(10, (int)Me.GaPoint);
+			Draw("NormalGotchaBtn");
+			Assert.Equal(0, (int)Me.Coins);
+
+			int draws = Host.Server.Answered.Count(c => c == 5015 || c == 5019);
+			gotcha.OnGotcha(new GameObject("NormalGotchaBtn"));
+			gotcha.OnGotcha(new GameObject("BonusGotchaBtn"));
+			Host.RunUntil(() => false, 1f);
+			Assert.Equal(draws, Host.Server.Answered.Count(c => c == 5015 || c == 5019));
+
+			Net.CheckMessageCount();
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 5016) == 2));
+			Host.RunUntil(() => false, 1f);
+			Assert.Equal(nextFree, ReddotManager.Instance.normalGotchaTime);
+			Assert.False(gotcha.normalGotchaFreeBtn.activeSelf);
+		}
+
+		[Fact]
+		public void J27_the_tutorials_bucks_are_given_once_and_the_balance_synced()
+		{
+			ToMapSelect();
+			// The map select's controller (issue 4's screen), asleep: only its reward popup is used.
+			GameObject mapSelect = new GameObject("SelectMapControl");
+			mapSelect.SetActive(false);
+			Hub.selectMapControl_old = mapSelect.AddComponent<SelectMapControl>();
+
+			Net.SetJsonData(4006, false, null);
+			Assert.True(Host.RunUntil(() => Play.Answered(2000) && (int)Me.Bucks == 60));
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(46), Hub.popup_control.Popup_General_Panel.text_Label.text);
+
+			Net.SetJsonData(4006, false, null);
+			Host.RunUntil(() => false, 1f);
+			Assert.Single(Host.Server.Answered, 2000);
+			Assert.Equal(60, (int)Me.Bucks);
+		}
+	}
+}
