@@ -14,6 +14,7 @@ public class FriendEvent : MonoBehaviour
 	public GameObject InBox_Panel;
 	public GameObject MailItem_prefab;
 	public UIGrid MailGrid;
+	public UIGrid GiftGrid;
 
 	public UILabel labFriendshipPoint;
 
@@ -28,6 +29,7 @@ public class FriendEvent : MonoBehaviour
 	public GameObject goAlbumQuestDot;
 
 	private List<GameObject> mailItemList = new List<GameObject>();
+	private List<GameObject> giftItemList = new List<GameObject>();
 
 	void Awake()
 	{
@@ -64,13 +66,55 @@ public class FriendEvent : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The gift list (3005) arrived; its length is the gift badge.
+	/// The gift list (3005) arrived; its length is the gift badge. The rows are rebuilt from it
+	/// (mail rows of type 1, a friend's gift), each receive button sending OnClickReceiveGift.
 	/// </summary>
 	public void SetInbox()
 	{
 		Result_3005 gifts = mRF2UI_Control.facebook_json.result_Json_3005;
 		int count = (gifts == null || gifts.data == null) ? 0 : gifts.data.Length;
 		SetBadge(goGiftDot, labGiftCount, count);
+
+		for (int i = 0; i < giftItemList.Count; i++)
+		{
+			Destroy(giftItemList[i]);
+		}
+		giftItemList.Clear();
+
+		for (int i = 0; i < count; i++)
+		{
+			GameObject go = NGUITools.AddChild(GiftGrid.gameObject, MailItem_prefab);
+			MailItem item = go.GetComponent<MailItem>();
+			item.SetMessageType(1);
+			item.SetExpireTime(gifts.data[i].endTime);
+			item.SetPindex(gifts.data[i].pIndex);
+			item.SetButtonTarget(gameObject, "OnClickReceiveGift");
+			giftItemList.Add(go);
+		}
+		GiftGrid.repositionNow = true;
+	}
+
+	/// <summary>
+	/// Receive button of a gift row (3006).
+	/// </summary>
+	public void OnClickReceiveGift(GameObject go)
+	{
+		Transform tr = go.transform;
+		MailItem item = tr.GetComponent<MailItem>();
+		while (item == null)
+		{
+			tr = tr.parent;
+			item = tr.GetComponent<MailItem>();
+		}
+		mRF2UI_Control.facebook_json.Friend_GetGift(item.inboxPindex.pIndex);
+	}
+
+	/// <summary>
+	/// Receive-all button of the gift box (3014).
+	/// </summary>
+	public void OnClickReceiveAllGift()
+	{
+		mRF2UI_Control.facebook_json.Friend_GetGiftAll();
 	}
 
 	/// <summary>

@@ -12,6 +12,7 @@ public class Friend_Panel : MonoBehaviour
 	public GameObject mainWindow;
 	public UIGrid FriendGrid;
 	public GameObject FriendItem_prefab;
+	public UIInput findInput;
 
 	// Captions of the four lists; entry i shows text i of its section.
 	public UILabel[] labFacebookFriends;
@@ -59,6 +60,67 @@ public class Friend_Panel : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The panel's buttons: the list tabs (3001 Facebook friends, 3002 game friends, 3007
+	/// recommended players, 3011 friend requests), the nickname search (3007), the message
+	/// opt-out (4007), and the buttons of a row, which act on that row's player: friend request
+	/// (3008), accept or decline (3009), delete (3010) and gift (3003).
+	/// </summary>
+	public void OnClickFriend(GameObject go)
+	{
+		RF2Facebook_Json json = RF2UI_Control.instance().facebook_json;
+		switch (go.name)
+		{
+		case "Tab_FacebookFriends":
+			json.SetJsonData(3001, false, null);
+			return;
+		case "Tab_FishingFriends":
+			json.SetJsonData(3002, false, null);
+			return;
+		case "Tab_Requests":
+			json.SetJsonData(3011, false, null);
+			return;
+		case "Tab_AddFriends":
+			FIND_NICKNAME = string.Empty;
+			json.SetJsonData(3007, false, null);
+			return;
+		case "FindBtn":
+			FIND_NICKNAME = findInput.value;
+			json.SetJsonData(3007, false, null);
+			return;
+		case "MessageBtn":
+			json.SetJsonData(4007, false, null);
+			return;
+		}
+
+		Transform row = go.transform;
+		while (row != null && !friendItemList.Contains(row.gameObject))
+			row = row.parent;
+		if (row == null)
+			return;
+		Result_3002.Result_3002_Data data = GetPacket(m_iListKind).GetData[friendItemList.IndexOf(row.gameObject)];
+		ADDREQUEST_USERINDEX = data.userIndex;
+		FIND_NICKNAME = data.username;
+
+		switch (go.name)
+		{
+		case "RequestBtn":
+			json.SetJsonData(3008, false, null);
+			break;
+		case "AcceptBtn":
+		case "DeclineBtn":
+			FriendID.isAccept = go.name == "AcceptBtn";
+			json.SetJsonData(3009, false, null);
+			break;
+		case "DeleteBtn":
+			json.SetJsonData(3010, false, null);
+			break;
+		case "GiftBtn":
+			json.SetJsonData(3003, false, null);
+			break;
+		}
+	}
+
+	/// <summary>
 	/// Shows the list the reply of socket m_iSocketKind filled, one row per player (name and
 	/// level).
 	/// </summary>
@@ -80,6 +142,11 @@ public class Friend_Panel : MonoBehaviour
 		{
 			GameObject go = NGUITools.AddChild(FriendGrid.gameObject, FriendItem_prefab);
 			go.GetComponentInChildren<UILabel>().text = packet.GetData[i].username + " Lv." + packet.GetData[i].userLv;
+			foreach (UIButtonMessage button in go.GetComponentsInChildren<UIButtonMessage>(true))
+			{
+				button.target = gameObject;
+				button.functionName = "OnClickFriend";
+			}
 			friendItemList.Add(go);
 		}
 		FriendGrid.repositionNow = true;

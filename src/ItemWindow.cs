@@ -341,6 +341,7 @@ public class ItemWindow : MonoBehaviour
 						if(item!=null&&item.Quantity>0)
 						{
 							Instance.RemoveItemFromID((int)409, 1); 
+							RF2UI_Control.instance().facebook_json.UseUserItemType(409);
 							Instance.UseOnePeromon = true;
 						}	
 						
@@ -378,6 +379,7 @@ public class ItemWindow : MonoBehaviour
 						if( item!=null&&item.Quantity>0)
 						{
 							Instance.RemoveItemFromID((int)410, 1); 
+							RF2UI_Control.instance().facebook_json.UseUserItemType(410);
 							Instance.UseOneLuckyItem = true;
 						}
 					   for(int i=0;i<2;i++)
@@ -416,6 +418,7 @@ public class ItemWindow : MonoBehaviour
 					{
 						BattleUI.Instance().castSpot.transform.GetChild(0).gameObject.GetComponent<VFX_CastingSpotMgr>().IsAllPoint =true;
 						Instance.RemoveItemFromID((int)411, 1); 
+						RF2UI_Control.instance().facebook_json.UseUserItemType(411);
 					}
 				}
 				else

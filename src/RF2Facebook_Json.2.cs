@@ -3215,6 +3215,7 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 					// marked closed.
 					if( result_Json_7102.ret == 2 ){
 						mFriendEvent.mRF2UI_Control.CurrentTournament.tIsOpen = false;
+						ReqTournamentList();
 					}
 					
 					List<System.Object> tempList 		= (List<System.Object>)obj["itemAmounts"] ;

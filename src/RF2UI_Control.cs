@@ -1247,6 +1247,15 @@ public class RF2UI_Control : MonoBehaviour
 	#region Tournament
 	//==========================================================================
 	/// <summary>
+	/// The tournament button: the list (7200), then the rankings and the closed list, and
+	/// TournamentMgr.showTournament when they are in.
+	/// </summary>
+	public void ShowTournament()
+	{
+		facebook_json.SetJsonData(7200, false, null);
+	}
+
+	/// <summary>
 	/// Marks each tournament open while the local clock (HHMM) is inside its start/end.
 	/// </summary>
 	public void CheckTournamentTime()

@@ -640,6 +640,7 @@ public class cSystemBattle : GameSystem
                             }
 
                             RF2UI_Control.instance().facebook_json.BattleLogUseItem408();
+                            RF2UI_Control.instance().facebook_json.Game_UseItem_408();
                         }
                         else
                         {
@@ -725,6 +726,7 @@ public class cSystemBattle : GameSystem
                             }
 
                             RF2UI_Control.instance().facebook_json.BattleLogUseItem408();
+                            RF2UI_Control.instance().facebook_json.Game_UseItem_408();
                         }
                         else
                         {

@@ -62,6 +62,17 @@ namespace GameServerStandIn
 		public int albumEndCount { get; set; }
 		public int[] missionProgress { get; set; } = new int[7];
 		public int[] missionReward { get; set; } = new int[7];
+		public Dictionary<string, float> tournamentScores { get; set; } = new Dictionary<string, float>();
+		public List<int> prizesMailed { get; set; } = new List<int>();
+		public int nowPlayQuest { get; set; } = 1;
+		public int nowPlayCount { get; set; }
+		public List<int> friends { get; set; } = new List<int>();
+		public List<int> friendRequests { get; set; } = new List<int>();
+		public Dictionary<string, int> giftSent { get; set; } = new Dictionary<string, int>();
+		public List<Gift> gifts { get; set; } = new List<Gift>();
+		public int giftDay { get; set; }
+		public int giftsTaken { get; set; }
+		public List<Mail> mails { get; set; } = new List<Mail>();
 
 		public int Item(int id) { return items[id - 408]; }
 		public void AddItem(int id, int n) { items[id - 408] = Math.Max(0, items[id - 408] + n); }

@@ -14,7 +14,7 @@ namespace GameServerStandIn
 			switch (code)
 			{
 				case 2050: case 2010: case 2020: return ServerCheck(code, r);
-				case 7100: return new Reply(0);                      // no tournament is open
+				case 7100: return TournamentList();
 				case 4023: return CheckSocialAccount(r);
 				case 4021: return CheckAccount(r);
 				case 4022: return GameLogin(r);
@@ -26,7 +26,7 @@ namespace GameServerStandIn
 				case 5017: return MapList(a);
 				case 4013: return HelpList(a);
 				case 4014: return HelpDone(a, r);
-				case 2040: return new Reply(1, D("notice", new object[0]));
+				case 2040: return NoticeList();
 				case 6019: return QuestList(a);
 				case 4017: return new Reply(1, D("q_list", new object[0]));
 				case 6002: return FishRecords(a);

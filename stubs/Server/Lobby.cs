@@ -146,12 +146,12 @@ namespace GameServerStandIn
 
 		Reply NowPlayMission(Account a)
 		{
-			return new Reply(1, D("questID", 1, "questCnt", 0, "qRID", 900, "qRValue", 100));
+			return new Reply(1, D("questID", a.nowPlayQuest, "questCnt", a.nowPlayCount, "qRID", MissionRewardCoins, "qRValue", MissionRewardValue));
 		}
 
 		Reply MessageCount(Account a)
 		{
-			return new Reply(1, D("mailCount", 0, "fInviteCount", 0, "fMessageCount", 0, "end_hot_time", 0, "hot_time_energy", 0,
+			return new Reply(1, D("mailCount", a.mails.Count, "fInviteCount", a.friendRequests.Count, "fMessageCount", 0, "end_hot_time", 0, "hot_time_energy", 0,
 				"original_energy", 0, "rare_fish_ratio", 0, "spot_fish", new int[14]));
 		}
 	}

@@ -81,6 +81,10 @@ namespace GameServerStandIn
 				{
 					body = ReviewCheck(ctx.Request.QueryString["uIndex"]);
 				}
+				else if (path.StartsWith("notice/", StringComparison.Ordinal))
+				{
+					body = "";   // a notice's image: a blank
+				}
 				else
 				{
 					string text;

@@ -1,0 +1,54 @@
+// The host's part for tournaments, notices, the settings and the profile: the bundle prefabs that
+// hold their scripts. Each script sits on the prefab's root (the game asks the root for it), and the
+// root answers for the rest of the missing art.
+using System;
+using UnityEngine;
+
+namespace Start
+{
+	public static partial class Scenes
+	{
+		static readonly bool socialPrefabs =
+			Add("Tournament_Item", name => Panel(name, typeof(TournamentItem))) &&
+			Add("Tournament_Result_Item", name => Panel(name, typeof(TournamentResultItem))) &&
+			Add("notice_item", name => Panel(name, typeof(NoticeItem))) &&
+			Add("Setting_Phone_New", name => Panel(name, typeof(Setting_Phone_Panel)));
+
+		/// <summary>A prefab with the scripts on its root, wired as the host wires a scene.</summary>
+		static GameObject Panel(string name, params Type[] scripts)
+		{
+			GameObject root = PlayerLoop.Prefab(name);
+			PlayerLoop.MakePlaceholder(root);
+			foreach (Type t in scripts) Placeholders.Wire(root.AddComponent(t));
+			return root;
+		}
+
+		/// <summary>What SceneMain holds for these parts: the popups' localized atlases, one per
+		/// language (GlobalData.langStrPath), and the profile card the hub opens.</summary>
+		static void Social(GameObject main)
+		{
+			RF2UI_Popup_Control popups = main.GetComponentsInChildren<RF2UI_Popup_Control>(true)[0];
+			popups.Localize_01_grp = Atlases("Localize_01_grp", popups.transform);
+			popups.Localize_02_grp = Atlases("Localize_02_grp", popups.transform);
+			main.GetComponentsInChildren<RF2UI_Control>(true)[0].PlayerInfo_prefab = PlayerInfo();
+		}
+
+		static UIAtlas[] Atlases(string name, Transform parent)
+		{
+			UIAtlas[] atlases = new UIAtlas[GlobalData.langStrPath.Length];
+			for (int i = 0; i < atlases.Length; i++)
+				atlases[i] = PlayerLoop.Placeholder(name + "_" + i, parent).AddComponent<UIAtlas>();
+			return atlases;
+		}
+
+		/// <summary>The profile card (RF2UI_Control.PlayerInfo_prefab) with its eight trophy groups.</summary>
+		static GameObject PlayerInfo()
+		{
+			GameObject root = Panel("PlayerInfo", typeof(PlyaerInfo_Panel2));
+			PlyaerInfo_Panel2 card = root.GetComponent<PlyaerInfo_Panel2>();
+			card.Trophy_grp = new GameObject[8];
+			for (int i = 0; i < 8; i++) card.Trophy_grp[i] = PlayerLoop.Placeholder("Trophy_grp_" + i, root.transform);
+			return root;
+		}
+	}
+}
