@@ -24,13 +24,19 @@ namespace Start
 		}
 
 		/// <summary>What SceneMain holds for these parts: the popups' localized atlases, one per
-		/// language (GlobalData.langStrPath), and the profile card the hub opens.</summary>
+		/// language (GlobalData.langStrPath), the profile card the hub opens and the tournament
+		/// window.</summary>
 		static void Social(GameObject main)
 		{
 			RF2UI_Popup_Control popups = main.GetComponentsInChildren<RF2UI_Popup_Control>(true)[0];
 			popups.Localize_01_grp = Atlases("Localize_01_grp", popups.transform);
 			popups.Localize_02_grp = Atlases("Localize_02_grp", popups.transform);
-			main.GetComponentsInChildren<RF2UI_Control>(true)[0].PlayerInfo_prefab = PlayerInfo();
+			RF2UI_Control hub = main.GetComponentsInChildren<RF2UI_Control>(true)[0];
+			hub.PlayerInfo_prefab = PlayerInfo();
+			// The tournament window (Root_grp[13]) is the object TournamentMgr is on: it shows the
+			// one and hides the other (TournamentMgr.QuitTournamentMgr).
+			hub.Root_grp[13] = hub.tournamentMgr.gameObject;
+			hub.tournamentMgr.gameObject.SetActive(false);
 		}
 
 		static UIAtlas[] Atlases(string name, Transform parent)
