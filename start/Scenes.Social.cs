@@ -24,19 +24,44 @@ namespace Start
 		}
 
 		/// <summary>What SceneMain holds for these parts: the popups' localized atlases, one per
-		/// language (GlobalData.langStrPath), the profile card the hub opens and the tournament
-		/// window.</summary>
+		/// language (GlobalData.langStrPath), the friend and mail rows, the got-item popup, the
+		/// reward effects, the profile card the hub opens and the tournament window.</summary>
 		static void Social(GameObject main)
 		{
 			RF2UI_Popup_Control popups = main.GetComponentsInChildren<RF2UI_Popup_Control>(true)[0];
 			popups.Localize_01_grp = Atlases("Localize_01_grp", popups.transform);
 			popups.Localize_02_grp = Atlases("Localize_02_grp", popups.transform);
+			// The list rows: a friend (a label; its buttons by name) and a mail or gift (MailItem).
+			main.GetComponentsInChildren<Friend_Panel>(true)[0].FriendItem_prefab = Placeholders.Prefab("FriendItem", typeof(UILabel));
+			GameObject mail = Panel("MailItem", typeof(MailItem));
+			GameObject icons = Panel("RewardIconMgr", typeof(RewardIconMgr));
+			icons.transform.parent = mail.transform;
+			mail.GetComponent<MailItem>().rewardMgr = icons.GetComponent<RewardIconMgr>();
+			main.GetComponentsInChildren<FriendEvent>(true)[0].MailItem_prefab = mail;
+			// The got-item popup, which a reward of gear opens and every confirmation asks.
+			GameObject getItem = Panel("GetItemUI", typeof(GetItemUI));
+			GameObject result = Panel("GetItemResult", typeof(GetItemResult));
+			result.transform.parent = getItem.transform;
+			getItem.GetComponent<GetItemUI>().result = result.GetComponent<GetItemResult>();
+			getItem.transform.parent = main.transform;
 			RF2UI_Control hub = main.GetComponentsInChildren<RF2UI_Control>(true)[0];
 			hub.PlayerInfo_prefab = PlayerInfo();
+			// The reward effects the gift and mail popups play (coins, bucks, energy, experience).
+			hub.VFX_GetReward_Coin = Effect("VFX_GetReward_Coin", main);
+			hub.VFX_GetReward_Bucks = Effect("VFX_GetReward_Bucks", main);
+			hub.VFX_GetReward_Energy = Effect("VFX_GetReward_Energy", main);
+			hub.VFX_GetReward_Exp = Effect("VFX_GetReward_Exp", main);
 			// The tournament window (Root_grp[13]) is the object TournamentMgr is on: it shows the
 			// one and hides the other (TournamentMgr.QuitTournamentMgr).
 			hub.Root_grp[13] = hub.tournamentMgr.gameObject;
 			hub.tournamentMgr.gameObject.SetActive(false);
+		}
+
+		static VFX_GetReward Effect(string name, GameObject main)
+		{
+			GameObject go = Panel(name, typeof(VFX_GetReward));
+			go.transform.parent = main.transform;
+			return go.GetComponent<VFX_GetReward>();
 		}
 
 		static UIAtlas[] Atlases(string name, Transform parent)

@@ -41,6 +41,8 @@ namespace GameServerStandIn
 		/// <summary>The tournament prizes by rank (the last row: every other entrant), in bucks.</summary>
 		static readonly int[][] Prizes = { new[] { 1, 30 }, new[] { 3, 20 }, new[] { 10, 10 }, new[] { 0, 2 } };
 		const int BucksReward = 901;
+		const int EnergyReward = 902;
+		const int FriendPointReward = 903;
 		const int PrizeMailType = 6;
 		const int MailDays = 7;
 		/// <summary>A friend gift: coins to the receiver, friendship points to the sender, once a day per friend.</summary>
@@ -435,8 +437,9 @@ namespace GameServerStandIn
 			return new Reply(1, Rows(rows));
 		}
 
-		/// <summary>4011: grants the mail's reward (bucks, coins, energy, an item 408-418, or gear,
-		/// answering the new gear's index); 2 when it is gone, 3 when it has expired.</summary>
+		/// <summary>4011: grants the mail's reward (coins 900, bucks 901, energy 902, friendship
+		/// points 903, an item 408-418, or gear, answering the new gear's index); 2 when it is gone,
+		/// 3 when it has expired.</summary>
 		Reply TakeMail(Account a, long mailIndex)
 		{
 			Mail m = a.mails.Find(x => x.mailIndex == mailIndex);
@@ -452,8 +455,10 @@ namespace GameServerStandIn
 				d["rIndex"] = a.Add(id / 100 - 1, id, e == null ? 0 : e.durability, id >= 300 ? n : 0).rIndex;
 			}
 			else if (id >= 408 && id <= 418) a.AddItem(id, n);
-			else if (id == BucksReward) a.bucks += n;
 			else if (id == MissionRewardCoins) a.SC += n;
+			else if (id == BucksReward) a.bucks += n;
+			else if (id == EnergyReward) a.energy += n;
+			else if (id == FriendPointReward) a.fPoint += n;
 			d["SC"] = a.SC;
 			d["coin"] = a.bucks;
 			return new Reply(1, d);
