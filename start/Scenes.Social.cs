@@ -12,7 +12,25 @@ namespace Start
 			Add("Tournament_Item", name => Panel(name, typeof(TournamentItem))) &&
 			Add("Tournament_Result_Item", name => Panel(name, typeof(TournamentResultItem))) &&
 			Add("notice_item", name => Panel(name, typeof(NoticeItem))) &&
-			Add("Setting_Phone_New", name => Panel(name, typeof(Setting_Phone_Panel)));
+			Add("Setting_Phone_New", Settings);
+
+		/// <summary>The settings popup: its sliders and toggles call the panel's handlers; the coupon
+		/// field has its label; the language list marks each language.</summary>
+		static GameObject Settings(string name)
+		{
+			GameObject root = Panel(name, typeof(Setting_Phone_Panel));
+			Setting_Phone_Panel panel = root.GetComponent<Setting_Phone_Panel>();
+			Class_Popup_Setting_Phone_Panel ui = panel.Popup_Setting_Phone_Panel;
+			ui.SoundControl[0].onChange.Add(new EventDelegate(panel, "SettingOnValueChange_Music"));
+			ui.SoundControl[1].onChange.Add(new EventDelegate(panel, "SettingOnValueChange_SFX"));
+			ui.vibrationToggle.onChange.Add(new EventDelegate(panel, "SettingOnValueChange_Vibration"));
+			ui.notiToggle.onChange.Add(new EventDelegate(panel, "SettingOnValueChange_Notification"));
+			ui.replayToggle.onChange.Add(new EventDelegate(panel, "SettingOnValueChange_Replay"));
+			panel.couponInput.label = panel.couponInput.GetComponent<UILabel>();
+			panel.LangActive = new GameObject[GlobalData.langStrPath.Length];
+			for (int i = 0; i < panel.LangActive.Length; i++) panel.LangActive[i] = PlayerLoop.Placeholder("LangActive_" + i, root.transform);
+			return root;
+		}
 
 		/// <summary>A prefab with the scripts on its root, wired as the host wires a scene.</summary>
 		static GameObject Panel(string name, params Type[] scripts)
@@ -25,7 +43,7 @@ namespace Start
 
 		/// <summary>What SceneMain holds for these parts: the popups' localized atlases, one per
 		/// language (GlobalData.langStrPath), the friend and mail rows, the got-item popup, the
-		/// reward effects, the profile card the hub opens and the tournament window.</summary>
+		/// reward effects, the header and the profile card it opens, and the tournament window.</summary>
 		static void Social(GameObject main)
 		{
 			RF2UI_Popup_Control popups = main.GetComponentsInChildren<RF2UI_Popup_Control>(true)[0];
@@ -46,6 +64,13 @@ namespace Start
 			getItem.transform.parent = main.transform;
 			RF2UI_Control hub = main.GetComponentsInChildren<RF2UI_Control>(true)[0];
 			hub.PlayerInfo_prefab = PlayerInfo();
+			// The root the popups are added to (settings, profile ...) is always shown.
+			hub.UI_Root_prefab_Popup.SetActive(true);
+			// The header (coins, bucks, energy, level) with its eight trophy groups and info button.
+			GameObject header = Panel("PlayerInfoUI", typeof(PlayerInfoUI));
+			header.GetComponent<PlayerInfoUI>().Trophy_grp = Trophies(header.transform);
+			header.GetComponent<PlayerInfoUI>().mUIControl = hub;
+			header.transform.parent = main.transform;
 			// The reward effects the gift and mail popups play (coins, bucks, energy, experience).
 			hub.VFX_GetReward_Coin = Effect("VFX_GetReward_Coin", main);
 			hub.VFX_GetReward_Bucks = Effect("VFX_GetReward_Bucks", main);
@@ -76,10 +101,16 @@ namespace Start
 		static GameObject PlayerInfo()
 		{
 			GameObject root = Panel("PlayerInfo", typeof(PlyaerInfo_Panel2));
-			PlyaerInfo_Panel2 card = root.GetComponent<PlyaerInfo_Panel2>();
-			card.Trophy_grp = new GameObject[8];
-			for (int i = 0; i < 8; i++) card.Trophy_grp[i] = PlayerLoop.Placeholder("Trophy_grp_" + i, root.transform);
+			root.GetComponent<PlyaerInfo_Panel2>().Trophy_grp = Trophies(root.transform);
 			return root;
+		}
+
+		/// <summary>The eight trophy groups of a profile or header, one per five levels.</summary>
+		static GameObject[] Trophies(Transform parent)
+		{
+			GameObject[] groups = new GameObject[8];
+			for (int i = 0; i < 8; i++) groups[i] = PlayerLoop.Placeholder("Trophy_grp_" + i, parent);
+			return groups;
 		}
 	}
 }
