@@ -59,7 +59,22 @@ namespace GameServerStandIn
 		/// <summary>The notices the operator has posted, shown to every player.</summary>
 		public readonly List<Notice> Notices = new List<Notice>();
 
-		long nextMail = 1, nextGift = 1;
+		long lastIndex = -1;
+
+		/// <summary>A mail's or gift's index: past every one kept, also from an earlier run.</summary>
+		long NextIndex()
+		{
+			if (lastIndex < 0)
+			{
+				lastIndex = 0;
+				foreach (Account o in store.All)
+				{
+					foreach (Mail m in o.mails) lastIndex = Math.Max(lastIndex, m.mailIndex);
+					foreach (Gift g in o.gifts) lastIndex = Math.Max(lastIndex, g.pIndex);
+				}
+			}
+			return ++lastIndex;
+		}
 
 		/// <summary>The operator's mail (a compensation, an event reward ...) to one player.</summary>
 		public void SendMail(int userIndex, int messageType, int rewardItemType, int amount)
@@ -75,7 +90,7 @@ namespace GameServerStandIn
 
 		void SendMail(Account a, int messageType, int rewardItemType, int amount)
 		{
-			a.mails.Add(new Mail { mailIndex = nextMail++, messageType = messageType, rewardItemType = rewardItemType, rewardItemAmount = amount, expTime = NowMs() + MailDays * 86400000L });
+			a.mails.Add(new Mail { mailIndex = NextIndex(), messageType = messageType, rewardItemType = rewardItemType, rewardItemAmount = amount, expTime = NowMs() + MailDays * 86400000L });
 		}
 
 		bool AnswerSocial(int code, Request r, Account a, out Reply reply)
@@ -392,7 +407,7 @@ namespace GameServerStandIn
 			string key = to.ToString(CultureInfo.InvariantCulture);
 			if (a.giftSent.ContainsKey(key) && a.giftSent[key] == TodayInt()) return new Reply(2);
 			a.giftSent[key] = TodayInt();
-			o.gifts.Add(new Gift { pIndex = nextGift++, from = a.userIndex, endTime = NowMs() + GiftDays * 86400000L });
+			o.gifts.Add(new Gift { pIndex = NextIndex(), from = a.userIndex, endTime = NowMs() + GiftDays * 86400000L });
 			a.fPoint += GiftFriendPoints;
 			int sent = 0;
 			foreach (int day in a.giftSent.Values) if (day == TodayInt()) sent++;

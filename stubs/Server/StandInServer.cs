@@ -146,13 +146,14 @@ namespace GameServerStandIn
 			return null;
 		}
 
-		/// <summary>Forgets every player (between tests).</summary>
+		/// <summary>Forgets every player and the notices posted (between tests).</summary>
 		public void Reset()
 		{
 			lock (gate)
 			{
 				store.Clear();
 				answered.Clear();
+				Notices.Clear();
 			}
 		}
 
