@@ -81,6 +81,10 @@ namespace GameServerStandIn
 				{
 					body = ReviewCheck(ctx.Request.QueryString["uIndex"]);
 				}
+				else if (path.StartsWith("notice/", StringComparison.Ordinal))
+				{
+					body = "";   // a notice's image: a blank
+				}
 				else
 				{
 					string text;
@@ -142,13 +146,14 @@ namespace GameServerStandIn
 			return null;
 		}
 
-		/// <summary>Forgets every player (between tests).</summary>
+		/// <summary>Forgets every player and the notices posted (between tests).</summary>
 		public void Reset()
 		{
 			lock (gate)
 			{
 				store.Clear();
 				answered.Clear();
+				Notices.Clear();
 			}
 		}
 
