@@ -32,6 +32,15 @@ public class DailyMissionEvent {
 		RF2UI_Control.instance().facebook_json.Game_ChangeQuestInfo_Daily(1000, kind, m_iProgress[slot], 0, 0, kind);
 	}
 
+	/// <summary>
+	/// A row's receive button (through RF2UI_Control.OnClickBTN) claims its mission on 6020.
+	/// </summary>
+	public void ReceiveReward(GameObject button){
+		for(int slot = 0; slot < missionItem.Length; slot++)
+			if(missionItem[slot] != null && button == missionItem[slot].go_btn_receive_grp)
+				RF2UI_Control.instance().facebook_json.Game_ChangeQuestInfo_Daily(1000, slot + 1, m_iProgress[slot], 1, 0, slot + 1);
+	}
+
 	public void SetStateChangeDailyMission(int m_dailyTypeKind){
 		ShowMission(m_dailyTypeKind - 1);
 	}

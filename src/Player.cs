@@ -11,7 +11,7 @@ public class Player : MonoBehaviour
 {
 	private static Player inst = null;
 
-	private const int MAP_COUNT = 7;			// maps per mode (5007: map0..6 normal, map7..13 expert)
+	private const int MAP_COUNT = 8;			// maps per mode (SelectMapControl_New.MAX_STAGE)
 
 	public RankUpManager rankMan;			// rank, rank points
 
@@ -583,8 +583,8 @@ public class Player : MonoBehaviour
 
 	//----------------------------------
 	// 맵 퀘스트
-	// One quest slot per map and mode: normal maps 0..6 are slots 0..6, expert maps slots 7..13
-	// (the order of qm0..qm13 in 6000). Each holds the quest's id, fish count, reward id and
+	// One quest slot per map and mode: normal maps 0..7 are slots 0..7, expert maps slots 8..15
+	// (the order of the map quests in 6019). Each holds the quest's id, fish count, reward id and
 	// reward count as synced; MapQuest_FishEA_* count the fish caught for it.
 	//----------------------------------
 

@@ -661,6 +661,10 @@ public class RF2UI_Control : MonoBehaviour
 		{
 			m_iBattle_Result_index = 2;
 		}
+		else
+		{
+			mDailyMissionEvent.ReceiveReward(go);
+		}
 	}
 	#endregion
 

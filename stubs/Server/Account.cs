@@ -62,6 +62,14 @@ namespace GameServerStandIn
 		public int albumEndCount { get; set; }
 		public int[] missionProgress { get; set; } = new int[7];
 		public int[] missionReward { get; set; } = new int[7];
+		public int missionDay { get; set; }
+		public int albumDay { get; set; }
+		public int attendDay { get; set; }
+		public int attendCount { get; set; }
+		public Dictionary<string, int> catches { get; set; } = new Dictionary<string, int>();
+		public Dictionary<string, int> albumRewards { get; set; } = new Dictionary<string, int>();
+		public Dictionary<string, List<int>> spotFish { get; set; } = new Dictionary<string, List<int>>();
+		public int[] spotStep { get; set; } = new int[8];
 
 		public int Item(int id) { return items[id - 408]; }
 		public void AddItem(int id, int n) { items[id - 408] = Math.Max(0, items[id - 408] + n); }

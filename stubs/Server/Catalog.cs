@@ -23,6 +23,8 @@ namespace GameServerStandIn
 	{
 		public readonly SortedDictionary<int, ShopEntry> Shop = new SortedDictionary<int, ShopEntry>();
 		public readonly List<int> FishIds = new List<int>();
+		/// <summary>Every fish of the table, with its daily album reward (type, value).</summary>
+		public readonly SortedDictionary<int, int[]> FishDaily = new SortedDictionary<int, int[]>();
 
 		public Catalog(string folder)
 		{
@@ -30,7 +32,10 @@ namespace GameServerStandIn
 			if (File.Exists(fish))
 				using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(fish)))
 					foreach (JsonProperty p in doc.RootElement.EnumerateObject())
+					{
 						if (int.Parse(p.Name) < 700) FishIds.Add(int.Parse(p.Name));
+						FishDaily[int.Parse(p.Name)] = new[] { p.Value[27].GetInt32(), p.Value[28].GetInt32() };
+					}
 			Table(folder, "Rod", r => Gear(r, 5, 18));
 			Table(folder, "Line", r => Gear(r, 5, 22));
 			Table(folder, "Lure", r => Gear(r, -1, -1));

@@ -27,21 +27,15 @@ namespace GameServerStandIn
 				case 4013: return HelpList(a);
 				case 4014: return HelpDone(a, r);
 				case 2040: return new Reply(1, D("notice", new object[0]));
-				case 6019: return QuestList(a);
-				case 4017: return new Reply(1, D("q_list", new object[0]));
 				case 6002: return FishRecords(a);
 				case 5002: return GearList(a);
 				case 5003: return Equip(a, r);
 				case 4009: return ShopVersion();
 				case 4008: return ShopPrices();
-				case 6022: return DailyAlbumCheck(a);
 				case 4000: return EnergySync(a);
-				case 6012: return DailyMissions(a);
-				case 4012: return new Reply(0);                      // no attendance reward today
 				case 7303: return ChampionTop();
 				case 2090: return NowPlayMission(a);
 				case 2070: return MessageCount(a);
-				case 4015: return new Reply(1, D("f_list", new object[0]));
 				case 5016: return new Reply(1, D("t1000_time", 0L, "t1001_time", 0L));
 			}
 			Reply reply;

@@ -102,36 +102,6 @@ namespace GameServerStandIn
 			return new Reply(1, d);
 		}
 
-		/// <summary>6022: today's album of three fish; a new one is drawn once the last has expired.</summary>
-		Reply DailyAlbumCheck(Account a)
-		{
-			long now = NowMs();
-			if (a.albumFish.Count < 3 || now >= a.albumReset) NewAlbum(a, now);
-			Dictionary<string, object> row = D("resetTimer", a.albumReset, "endDay", 0, "endCount", a.albumEndCount);
-			for (int i = 0; i < 3; i++)
-			{
-				row["f_id" + (i + 1)] = a.albumFish[i];
-				row["f" + (i + 1) + "_reType"] = 0;
-				row["f" + (i + 1) + "_reValue"] = 100;
-				row["f_count" + (i + 1)] = a.albumCount[i];
-			}
-			return new Reply(1, D("album_list", new List<object> { row }));
-		}
-
-		void NewAlbum(Account a, long now)
-		{
-			List<int> fish = new List<int>(catalog.FishIds);
-			a.albumFish.Clear();
-			for (int i = 0; i < 3 && fish.Count > 0; i++)
-			{
-				int k = random.Next(fish.Count);
-				a.albumFish.Add(fish[k]);
-				fish.RemoveAt(k);
-			}
-			a.albumCount = new int[3];
-			a.albumReset = now + 86400000L;
-		}
-
 		Reply ChampionTop()
 		{
 			List<object> list = new List<object>();
@@ -152,7 +122,7 @@ namespace GameServerStandIn
 		Reply MessageCount(Account a)
 		{
 			return new Reply(1, D("mailCount", 0, "fInviteCount", 0, "fMessageCount", 0, "end_hot_time", 0, "hot_time_energy", 0,
-				"original_energy", 0, "rare_fish_ratio", 0, "spot_fish", new int[14]));
+				"original_energy", 0, "rare_fish_ratio", 0, "spot_fish", SpotCounts(a)));
 		}
 	}
 }
