@@ -302,12 +302,23 @@ namespace GameServerStandIn
 			a.albumEndCount = AlbumCompletions;
 		}
 
-		/// <summary>6022: today's three fish with the rewards of the fish table and the catches since
-		/// the album was made; ret 2 while there is none (the client makes one).</summary>
+		/// <summary>6022: the three fish of the album with the rewards of the fish table and the
+		/// catches since it was made; the first one is drawn here.</summary>
 		Reply DailyAlbum(Account a)
 		{
-			if (a.albumFish.Count < 3) return new Reply(2);
 			AlbumDay(a);
+			if (a.albumFish.Count < 3)
+			{
+				List<int> fish = new List<int>(catalog.FishIds);
+				for (int i = 0; i < 3; i++)
+				{
+					int k = random.Next(fish.Count);
+					a.albumFish.Add(fish[k]);
+					fish.RemoveAt(k);
+				}
+				a.albumCount = new int[3];
+				a.albumReset = NowMs() + AlbumPeriodMs;
+			}
 			Dictionary<string, object> row = D("resetTimer", a.albumReset, "endDay", a.albumDay, "endCount", a.albumEndCount);
 			for (int i = 0; i < 3; i++)
 			{
