@@ -275,6 +275,7 @@ public class RF2UI_Control : MonoBehaviour
 		EncryptedPlayerPrefs.SetInt("APPLanguage", lang);
 
 		m_UI_SystemFont.ChangeLangeUIFontText();
+		HelpMgr.Instance().ChangeLang();
 		popup_control.SetLocalizeChange(lang);
 	}
 	#endregion

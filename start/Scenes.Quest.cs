@@ -20,6 +20,7 @@ namespace Start
 			&& Add("Popup2/SubMissionClear", name => Placeholders.Prefab(name, typeof(SubMissionClear_Panel)))
 			&& Add("Present", name => Placeholders.Prefab(name, typeof(Present_Panel)))
 			&& Add("DailyGift", name => Placeholders.Prefab(name, typeof(DailyGift_Panel)))
+			&& Add("MapFishInfo", name => Root<MapFishInfo>(name).gameObject)
 			&& Add("SpecialDailyPopup", SpecialDailyPopup);
 
 		/// <summary>The special bonus week: one item per day and the reward popup.</summary>
@@ -40,6 +41,9 @@ namespace Start
 		static void Quests(GameObject main)
 		{
 			RF2UI_Control hub = main.GetComponentsInChildren<RF2UI_Control>(true)[0];
+			FishAlbum_Panel album = Root<FishAlbum_Panel>("FishAlbum");
+			album.mScrollView.TemplatePrefab = Root<AlbumItem>("AlbumItem").gameObject;
+			hub.FishAlbum_prefab = album.gameObject;
 			hub.rankQuest_Mamanger.rankQuest = Array.ConvertAll(StandInServer.MainQuests, q => new Class_RankQuest_grp
 			{
 				QuestNo = q.id, QuestLv = q.level, Quest_Type = q.type, parameter1 = q.parameter1, parameter2 = q.parameter2,
@@ -68,6 +72,10 @@ namespace Start
 				Placeholders.Wire(day.rewardMgr);
 			}
 
+			// The rank label fonts, one per trophy tier font (0-3).
+			hub.Rank_Font = new UIFont[4];
+			for (int i = 0; i < hub.Rank_Font.Length; i++) hub.Rank_Font[i] = Child<UIFont>(hub.transform, "Rank_Font_" + i);
+
 			RankUpManager ranks = main.GetComponentsInChildren<RankUpManager>(true)[0];
 			ranks.rankUpData = new RankUpData[32];
 			for (int i = 0; i < ranks.rankUpData.Length; i++)
@@ -80,7 +88,27 @@ namespace Start
 				ranks.rankUpData[i] = rank;
 			}
 
+			HelpMgr help = main.GetComponentsInChildren<HelpMgr>(true)[0];
+			help.goBg = new GameObject[12];
+			for (int i = 0; i < help.goBg.Length; i++)
+			{
+				help.goBg[i] = PlayerLoop.Placeholder("goBg_" + i, help.transform);
+				help.goBg[i].SetActive(false);
+			}
+
+			// The aquarium's detail window starts closed, or the popups that wait for a free screen
+			// (the rank-up) never show.
+			main.GetComponentsInChildren<AquaDetail>(true)[0].gameObject.SetActive(false);
+
 			main.GetComponentsInChildren<GlobalData>(true)[0].fishLocation = (TextAsset)Resources.Load("Data/FishLocation", typeof(TextAsset));
+		}
+
+		/// <summary>A prefab whose root holds the script (the game asks it of the instance's root).</summary>
+		static T Root<T>(string name) where T : Component
+		{
+			T script = PlayerLoop.Prefab(name, typeof(T)).GetComponent<T>();
+			Placeholders.Wire(script);
+			return script;
 		}
 
 		static T Child<T>(Transform parent, string name) where T : Component

@@ -37,7 +37,7 @@ namespace GameServerStandIn
 		public static readonly int[] MissionReward = { 100, 300, 300, 200, 100, 100, 3, 10 };
 
 		/// <summary>The attendance calendar (item ids: 900 coins, 901 bucks, 408-410 boosters), one
-		/// reward per login day; it starts over after the last day.</summary>
+		/// reward per login day, sent by mail; it starts over after the last day.</summary>
 		public static readonly int[,] Calendar = { { 900, 300 }, { 408, 1 }, { 900, 500 }, { 409, 1 }, { 900, 800 }, { 410, 1 }, { 901, 5 } };
 
 		/// <summary>Fish album quests: every AlbumGoal catches of a fish pay AlbumReward coins.</summary>
@@ -173,14 +173,6 @@ namespace GameServerStandIn
 			else if (kind == 2) Rules.AddExp(a, value);
 		}
 
-		/// <summary>Reward items (attendance): 900 coins, 901 bucks, 408-418 consumables.</summary>
-		static void PayItem(Account a, int item, int amount)
-		{
-			if (item == 900) a.SC += amount;
-			else if (item == 901) a.bucks += amount;
-			else if (item >= 408 && item <= 418) a.AddItem(item, amount);
-		}
-
 		Reply BalanceReply(Account a)
 		{
 			Rules.Recharge(a, NowMs());
@@ -200,19 +192,19 @@ namespace GameServerStandIn
 
 		// ---- J32 attendance (4012) ----
 
-		/// <summary>4012: the first check of a day counts one more login day and pays that day of
-		/// the calendar; a later check the same day has nothing to show. The first seven days are
-		/// the special bonus week.</summary>
+		/// <summary>4012: the first check of a day counts one more login day, whose reward of the
+		/// calendar goes to the mailbox (one more mail); a later check the same day has nothing to
+		/// show. The first seven days are the special bonus week.</summary>
 		Reply Attendance(Account a)
 		{
 			if (a.attendDay == Today()) return new Reply(0);
 			a.attendDay = Today();
 			a.attendCount++;
 			int day = (a.attendCount - 1) % Calendar.GetLength(0);
-			PayItem(a, Calendar[day, 0], Calendar[day, 1]);
+			a.message++;
 			Dictionary<string, object> rewards = new Dictionary<string, object>();
 			for (int i = 0; i < Calendar.GetLength(0); i++) rewards[(i + 1).ToString()] = D("rewardId", Calendar[i, 0], "rewardAmount", Calendar[i, 1]);
-			return new Reply(1, D("newMail", 0, "month", DateTime.UtcNow.AddDays(DayShift).Month, "conCount", day + 1,
+			return new Reply(1, D("newMail", 1, "month", DateTime.UtcNow.AddDays(DayShift).Month, "conCount", day + 1,
 				"fw_day", a.attendCount, "fw_flag", a.attendCount <= 7 ? 1 : 0, "Data", rewards));
 		}
 
