@@ -90,6 +90,7 @@ namespace Start
 						typeof(TournamentMgr), typeof(Store_Equip), typeof(FishingStore), typeof(DailyBonusEvent), typeof(AquariumUI), typeof(AquaDetail));
 					Reels(main.GetComponentsInChildren<RF2UI_Control>(true)[0].mReelData.transform);
 					Social(main);
+					Quests(main);
 					return main;
 				case "UI Root_prefab_Title":
 					return Placeholders.Prefab(name, typeof(FaceBookID_Login_NGUI), typeof(AudioSource));

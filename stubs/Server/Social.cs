@@ -146,15 +146,15 @@ namespace GameServerStandIn
 			};
 		}
 
-		static int Today() { return (int)(DateTime.Now.Date - new DateTime(1970, 1, 1)).TotalDays; }
+		static int DayNumber() { return (int)(DateTime.Now.Date - new DateTime(1970, 1, 1)).TotalDays; }
 
-		Tournament Current() { return Slot(Today(), DateTime.Now.Hour / SlotHours); }
+		Tournament Current() { return Slot(DayNumber(), DateTime.Now.Hour / SlotHours); }
 
 		/// <summary>The two tournaments before the current one, latest first.</summary>
 		List<Tournament> Closed()
 		{
 			List<Tournament> list = new List<Tournament>();
-			int day = Today(), k = DateTime.Now.Hour / SlotHours;
+			int day = DayNumber(), k = DateTime.Now.Hour / SlotHours;
 			for (int i = 0; i < 2; i++)
 			{
 				if (--k < 0) { k = 24 / SlotHours - 1; day--; }
