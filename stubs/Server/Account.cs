@@ -46,6 +46,8 @@ namespace GameServerStandIn
 		public int gaPoint { get; set; }
 		public List<int> tankFish { get; set; } = new List<int>();
 		public List<float> tankWeight { get; set; } = new List<float>();
+		public int aquaMax { get; set; }                  // aquarium slots open (0: the first ones)
+		public List<AquaSlot> aqua { get; set; } = new List<AquaSlot>();
 		public long vipEndTime { get; set; }
 		public long vipFreeEndTime { get; set; }
 		public int message { get; set; }

@@ -40,7 +40,7 @@ namespace GameServerStandIn
 			for (int i = 0; i < 6; i++) Add(1000600 + i, 0, 10 * (i + 1), true);         // coin packs
 			for (int i = 0; i < 6; i++) Add(1000610 + i, 0, 5 * (i + 1), true);          // energy
 			for (int i = 0; i <= 18; i++) if (i != 6) Add(1000700 + i, 408 + i % 11, 5 + i, true);   // consumables
-			for (int i = 0; i < 6; i++) Add(1001000 + i, 0, 1000 * (i + 1), false);      // tank upgrades
+			for (int i = 0; i < 6; i++) Add(1001000 + i, 0, i < 2 ? 1000 * (i + 1) : 10 * i, i >= 2);   // tank upgrades (bucks from the third, as FishTank)
 			for (int i = 0; i < 10; i++) Add(1002000 + i, 0, 3 + i, true);               // instant tank slots
 			Add(1003000, 417, 5, true);
 			Add(1003001, 418, 5, true);
