@@ -23,6 +23,9 @@ namespace Start
 				shop.goDisplay[4].GetComponent<ShopPackage>();
 				return shop.gameObject;
 			})
+			&& Add("PackageInner_Item_Rod", PackageInnerItem)
+			&& Add("PackageInner_Item_Line", PackageInnerItem)
+			&& Add("PackageInner_Item_Lure", PackageInnerItem)
 			&& Add("My_Inven", name =>
 			{
 				GameObject prefab = Placeholders.Prefab(name, typeof(VFX_Upgrade), typeof(VFX_Repair));
@@ -39,6 +42,14 @@ namespace Start
 				return prefab;
 			});
 
+		/// <summary>A cell of a package's contents in the shop (a rod, line or lure).</summary>
+		static GameObject PackageInnerItem(string name)
+		{
+			PackageInnerItem item = OnRoot<PackageInnerItem>(PlayerLoop.Prefab(name));
+			Sized(item, 5, "Rod_grp.sprGradeStar", "Line_grp.sprGradeStar", "Lure_grp.sprGradeStar");
+			return item.gameObject;
+		}
+
 		/// <summary>The script on the prefab's root, where the game asks for it; the root answers
 		/// for the rest of the prefab as a blank does.</summary>
 		static T OnRoot<T>(GameObject prefab) where T : Component
@@ -54,21 +65,24 @@ namespace Start
 		}
 
 		/// <summary>Gives the script's lists n entries, each a blank of its own (a hidden object, or
-		/// the component asked of a blank).</summary>
+		/// the component asked of a blank). A list of an Inspector group is named group.list.</summary>
 		static void Sized(Component script, int n, params string[] lists)
 		{
 			foreach (string list in lists)
 			{
-				System.Reflection.FieldInfo field = script.GetType().GetField(list);
+				object owner = script;
+				string[] path = list.Split('.');
+				for (int k = 0; k < path.Length - 1; k++) owner = owner.GetType().GetField(path[k]).GetValue(owner);
+				System.Reflection.FieldInfo field = owner.GetType().GetField(path[path.Length - 1]);
 				Type element = field.FieldType.GetElementType();
 				Array entries = Array.CreateInstance(element, n);
 				for (int i = 0; i < n; i++)
 				{
-					GameObject blank = PlayerLoop.Placeholder(list + "_" + i, script.transform);
+					GameObject blank = PlayerLoop.Placeholder(field.Name + "_" + i, script.transform);
 					if (element == typeof(GameObject)) blank.SetActive(false);
 					entries.SetValue(element == typeof(GameObject) ? (object)blank : blank.GetComponent(element), i);
 				}
-				field.SetValue(script, entries);
+				field.SetValue(owner, entries);
 			}
 		}
 	}

@@ -48,3 +48,44 @@ namespace Tests
 		}
 	}
 }
+namespace Tests
+{
+	public class GearExplore2
+	{
+		readonly Xunit.Abstractions.ITestOutputHelper output;
+		public GearExplore2(Xunit.Abstractions.ITestOutputHelper output) { this.output = output; }
+		void Dump()
+		{
+			output.WriteLine("answered " + string.Join(" ", Host.Server.Answered));
+			output.WriteLine("errors: " + string.Join("\n", System.Linq.Enumerable.Take(Host.Errors, 8)));
+		}
+
+		[Xunit.Fact]
+		public void Explore_J17()
+		{
+			Play.ToMapSelect();
+			Host.Errors.Clear();
+			Player player = Player.Instance();
+			RF2UI_Control.instance().ShowStore(4);
+			bool shop = Host.RunUntil(() => FishingShop.Instance != null && FishingShop.Instance.GetCurrentTab() == 4, 5f);
+			Dump();
+			Xunit.Assert.True(shop);
+			FishingShop.Instance.OnClickBuy();
+			Host.RunUntil(() => Play.Answered(6018), 5f);
+			Host.RunUntil(() => false, 1f);
+			Dump();
+			GetItemResult result = GetItemUI.Instance.result;
+			for (int i = 0; i < 3; i++)
+			{
+				output.WriteLine("result active " + result.gameObject.activeSelf);
+				result.OnFinishOpen();
+				output.WriteLine("popup root " + RF2UI_Control.instance().popup_control.Popup_General_Panel.Root.activeSelf + " " + RF2UI_Control.instance().popup_control.Popup_General_Panel.text_Label.text);
+				result.OnClickOK();
+				Host.RunUntil(() => false, 0.5f);
+			}
+			Host.RunUntil(() => false, 1f);
+			output.WriteLine("rods " + player.Inventory.GetRodCount() + " lines " + player.Inventory.GetLineCount() + " lure301 " + player.GetRemainLureCount(301) + " bucks " + (int)player.Bucks + " temp " + player.GetTempBucks);
+			Dump();
+		}
+	}
+}
