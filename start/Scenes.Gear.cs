@@ -9,8 +9,19 @@ namespace Start
 	public static partial class Scenes
 	{
 		static readonly bool gearPrefabs =
-			Add("SellFish", name => Sized(Placeholders.Prefab(name, typeof(SellFish_Panel)), typeof(SellFish_Panel), 6, "UI_FontText"))
-			&& Add("Upgrade", name => Placeholders.Prefab(name, typeof(Upgrade_Panel)))
+			Add("SellFish", name =>
+			{
+				SellFish_Panel panel = OnRoot<SellFish_Panel>(PlayerLoop.Prefab(name));
+				Sized(panel, 6, "UI_FontText");
+				return panel.gameObject;
+			})
+			&& Add("Upgrade", name =>
+			{
+				// The tank's grade effect shows one of seven tanks and grade icons (E to SS).
+				GameObject prefab = Sized(Placeholders.Prefab(name, typeof(iTween_FishTankUpgrade)), typeof(iTween_FishTankUpgrade), 7, "_GradeIcon", "_FishTank");
+				OnRoot<Upgrade_Panel>(prefab).Popup_Upgrade_Panel.m_iTween_FishTankUpgrade = prefab.GetComponentsInChildren<iTween_FishTankUpgrade>(true)[0];
+				return prefab;
+			})
 			&& Add("Fishing_Shop", name =>
 			{
 				FishingShop shop = OnRoot<FishingShop>(PlayerLoop.Prefab(name));
@@ -22,6 +33,13 @@ namespace Start
 				shop.goDisplay[3].GetComponent<ShopReel>();
 				shop.goDisplay[4].GetComponent<ShopPackage>();
 				return shop.gameObject;
+			})
+			&& Add("VFX_GetCoinEff", name =>
+			{
+				// The coins an aquarium fish sold for fly to the counter; its sound's end applies them.
+				VFX_GetCoin coins = OnRoot<VFX_GetCoin>(PlayerLoop.Prefab(name));
+				coins._SFXclip = new[] { new AudioClip("coin", 0.5f) };
+				return coins.gameObject;
 			})
 			&& Add("PackageInner_Item_Rod", PackageInnerItem)
 			&& Add("PackageInner_Item_Line", PackageInnerItem)

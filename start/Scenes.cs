@@ -88,11 +88,13 @@ namespace Start
 						typeof(ResultFPandPT), typeof(Friend_Panel), typeof(Popup_Message), typeof(Quest_Quest), typeof(Ready_Prepare),
 						typeof(RechargePurchase), typeof(RetriveTension), typeof(Popup_LureRecoverFont), typeof(SelectMap_UnlockRank),
 						typeof(TournamentMgr), typeof(Store_Equip), typeof(FishingStore), typeof(DailyBonusEvent), typeof(AquariumUI), typeof(AquaDetail),
-						typeof(GetItemUI), typeof(GetItemResult), typeof(BoxCollider), typeof(VFX_Spend));
+						typeof(GetItemUI), typeof(GetItemResult), typeof(BoxCollider), typeof(VFX_Spend), typeof(VFX_GetReward));
 					Reels(main.GetComponentsInChildren<RF2UI_Control>(true)[0].mReelData.transform);
 					main.GetComponentsInChildren<RF2UI_Control>(true)[0].gameObject.name = "NGUI_UI";
-					main.GetComponentsInChildren<VFX_Spend>(true)[0]._SFXclip = new AudioClip[1];
+					main.GetComponentsInChildren<VFX_Spend>(true)[0]._SFXclip = new[] { new AudioClip("spend", 0.5f) };
 					Sized(main.GetComponentsInChildren<GetItemResult>(true)[0], 5, "starSprites");
+					main.GetComponentsInChildren<AquaDetail>(true)[0].gameObject.SetActive(false);    // shown by AquariumUI.ClickDetail
+					main.GetComponentsInChildren<SoundManager>(true)[0].sndClips = Array.ConvertAll(Enum.GetNames(typeof(SoundManager.eSoundIndex)), n => new AudioClip(n, 1f));
 					return main;
 				case "UI Root_prefab_Title":
 					return Placeholders.Prefab(name, typeof(FaceBookID_Login_NGUI), typeof(AudioSource));

@@ -197,8 +197,9 @@ namespace GameServerStandIn
 			string we = r.Str("f_base_we", "0");
 			if (r.Int("fishtank_position") > 0)
 			{
-				int i = a.tankFish.FindIndex(0, k => a.tankFish[k] == fish && a.tankWeight[k].ToString("0.00", CultureInfo.InvariantCulture) == we);
-				if (i < 0) return new Reply(0);
+				int i = 0;
+				while (i < a.tankFish.Count && (a.tankFish[i] != fish || a.tankWeight[i].ToString("0.00", CultureInfo.InvariantCulture) != we)) i++;
+				if (i == a.tankFish.Count) return new Reply(0);
 				a.tankFish.RemoveAt(i);
 				a.tankWeight.RemoveAt(i);
 			}
