@@ -1,219 +1,324 @@
-using System.Linq;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Tests
 {
+	/// <summary>Jobs J13-J21 (issue 5): the fish tank and its sale, the tank upgrade, the aquarium,
+	/// the gear shop and the package deals, the inventory (equip, upgrade, repair, sell), and the
+	/// rules they rest on.</summary>
 	public class GearTests
 	{
-		readonly ITestOutputHelper output;
-		public GearTests(ITestOutputHelper output) { this.output = output; }
+		static RF2UI_Control Hub { get { return RF2UI_Control.instance(); } }
+		static RF2UI_Popup_Control Popups { get { return Hub.popup_control; } }
+		static Player Me { get { return Player.Instance(); } }
 
-		static RF2UI_Popup_Control Popups { get { return RF2UI_Control.instance().popup_control; } }
+		/// <summary>Waits until no request holds the network lock (a tap meanwhile is dropped).</summary>
+		static void Idle()
+		{
+			Assert.True(Host.RunUntil(() => !Hub.facebook_json.getNetworkLocks()));
+		}
 
-		/// <summary>A tap on a button of the general popup.</summary>
+		/// <summary>A tap on a popup button: the button sits in its group, as in the popup prefab.</summary>
+		static GameObject Button(string name)
+		{
+			return PlayerLoop.Placeholder(name, PlayerLoop.Placeholder("Btn_grp", null).transform);
+		}
+
+		/// <summary>A tap on a button of the general popup, then its effect's time.</summary>
 		static void Tap(string button)
 		{
-			Popups.OnClick_GeneralPopup(new GameObject(button));
+			Popups.OnClick_GeneralPopup(Button(button));
+			Host.RunUntil(() => false, 1.5f);
 		}
 
-		void Dump()
+		static int Count(int code)
 		{
-			output.WriteLine("answered " + string.Join(" ", Host.Server.Answered));
-			output.WriteLine("errors: " + string.Join("\n", Host.Errors.Take(8)));
+			return System.Array.FindAll(Host.Server.Answered, c => c == code).Length;
 		}
 
-		[Fact]
-		public void Explore_J16()
+		/// <summary>Does what the player does, then waits for the server's answer to that code.</summary>
+		static void Answered(int code, System.Action act)
 		{
-			Play.ToMapSelect();
-			Host.Errors.Clear();
-			Player player = Player.Instance();
-			RF2UI_Control.instance().ShowStore(2);
-			bool shop = Host.RunUntil(() => FishingShop.Instance != null && FishingShop.Instance.GetCurrentTab() == 2, 5f);
-			Dump();
-			Assert.True(shop);
-			FishingShop.Instance.OnClickBuy();
-			output.WriteLine("popup kind text " + Popups.Popup_General_Panel.text_Label2.text + " root " + Popups.Popup_General_Panel.Root.activeSelf);
-			Tap("2_positive_btn");
-			Host.RunUntil(() => Play.Answered(5014), 5f);
-			Host.RunUntil(() => false, 2f);
-			Dump();
-			output.WriteLine("lures " + player.GetRemainLureCount(300) + " coins " + (int)player.Coins + " temp " + player.GetTempCoins);
-			try { Popups.SetPopup_KeyPressEvent("3_positive_btn_ok"); } catch (System.Exception e) { output.WriteLine(e.ToString()); }
-			Host.RunUntil(() => false, 2f);
-			output.WriteLine("lures " + player.GetRemainLureCount(300) + " coins " + (int)player.Coins + " temp " + player.GetTempCoins);
-			Dump();
-		}
-	}
-}
-namespace Tests
-{
-	public class GearExplore2
-	{
-		readonly Xunit.Abstractions.ITestOutputHelper output;
-		public GearExplore2(Xunit.Abstractions.ITestOutputHelper output) { this.output = output; }
-		void Dump()
-		{
-			output.WriteLine("answered " + string.Join(" ", Host.Server.Answered));
-			output.WriteLine("errors: " + string.Join("\n", System.Linq.Enumerable.Take(Host.Errors, 8)));
+			int before = Count(code);
+			act();
+			Assert.True(Host.RunUntil(() => Count(code) > before), "no " + code);
+			Idle();
 		}
 
-		[Xunit.Fact]
-		public void Explore_J17()
-		{
-			Play.ToMapSelect();
-			Host.Errors.Clear();
-			Player player = Player.Instance();
-			RF2UI_Control.instance().ShowStore(4);
-			bool shop = Host.RunUntil(() => FishingShop.Instance != null && FishingShop.Instance.GetCurrentTab() == 4, 5f);
-			Dump();
-			Xunit.Assert.True(shop);
-			FishingShop.Instance.OnClickBuy();
-			Host.RunUntil(() => Play.Answered(6018), 5f);
-			Host.RunUntil(() => false, 1f);
-			Dump();
-			GetItemResult result = GetItemUI.Instance.result;
-			for (int i = 0; i < 3; i++)
-			{
-				output.WriteLine("result active " + result.gameObject.activeSelf);
-				result.OnFinishOpen();
-				output.WriteLine("popup root " + RF2UI_Control.instance().popup_control.Popup_General_Panel.Root.activeSelf + " " + RF2UI_Control.instance().popup_control.Popup_General_Panel.text_Label.text);
-				result.OnClickOK();
-				Host.RunUntil(() => false, 0.5f);
-			}
-			Host.RunUntil(() => false, 1f);
-			output.WriteLine("rods " + player.Inventory.GetRodCount() + " lines " + player.Inventory.GetLineCount() + " lure301 " + player.GetRemainLureCount(301) + " bucks " + (int)player.Bucks + " temp " + player.GetTempBucks);
-			Dump();
-		}
-	}
-}
-namespace Tests
-{
-	public class GearExplore3
-	{
-		readonly Xunit.Abstractions.ITestOutputHelper output;
-		public GearExplore3(Xunit.Abstractions.ITestOutputHelper output) { this.output = output; }
-		void Dump()
-		{
-			output.WriteLine("answered " + string.Join(" ", Host.Server.Answered));
-			output.WriteLine("errors: " + string.Join("\n", System.Linq.Enumerable.Take(System.Linq.Enumerable.Where(Host.Errors, e => !e.Contains("TempAni")), 8)));
-		}
-
-		[Xunit.Fact]
-		public void Explore_J19()
-		{
-			Play.ToMapSelect();
-			Host.Errors.Clear();
-			Player player = Player.Instance();
-			Host.RunUntil(() => !RF2UI_Control.instance().facebook_json.getNetworkLocks());
-			ShopInvenMgr.Instance.ShowMyInven(0);
-			bool inven = Host.RunUntil(() => MyInven.Instance != null, 5f);
-			Host.RunUntil(() => false, 1f);
-			Dump();
-			Xunit.Assert.True(inven);
-			RodData rod = player.GetSelectRodData();
-			output.WriteLine("rod lvl " + rod.UpgradeLevel + " power " + (int)rod.power + " coins " + (int)player.Coins);
-			MyInven.Instance.OnClickUpgradeRod();
-			Host.RunUntil(() => Play.Answered(5001), 5f);
-			Host.RunUntil(() => false, 1f);
-			Dump();
-			output.WriteLine("rod lvl " + rod.UpgradeLevel + " power " + (int)rod.power + " coins " + (int)player.Coins + " temp " + player.GetTempCoins + " popup " + RF2UI_Control.instance().popup_control.Popup_General_Panel.text_Label.text);
-			RF2UI_Control.instance().popup_control.OnClick_GeneralPopup(new UnityEngine.GameObject("3_positive_btn_ok"));
-			Host.RunUntil(() => false, 1f);
-			output.WriteLine("coins " + (int)player.Coins);
-			// repair
-			rod.CurDuration = 40;
-			Host.Server.SetDurability(GlobalData.Instance().UserIndexID, 100, 40);
-			MyInven.Instance.ReflashItemInfo();
-			MyInven.Instance.OnclickRepairRod();
-			Host.RunUntil(() => Play.Answered(5000), 5f);
-			Host.RunUntil(() => false, 1f);
-			output.WriteLine("dur " + rod.CurDuration + " coins " + (int)player.Coins + " temp " + player.GetTempCoins + " popup " + RF2UI_Control.instance().popup_control.Popup_General_Panel.text_Label.text);
-			RF2UI_Control.instance().popup_control.OnClick_GeneralPopup(new UnityEngine.GameObject("3_positive_btn_ok"));
-			Host.RunUntil(() => false, 1f);
-			output.WriteLine("coins " + (int)player.Coins);
-			Dump();
-		}
-	}
-}
-namespace Tests
-{
-	public class GearExplore4
-	{
-		readonly Xunit.Abstractions.ITestOutputHelper output;
-		public GearExplore4(Xunit.Abstractions.ITestOutputHelper output) { this.output = output; }
-		void Dump()
-		{
-			output.WriteLine("answered " + string.Join(" ", Host.Server.Answered));
-			output.WriteLine("errors: " + string.Join("\n", System.Linq.Enumerable.Take(System.Linq.Enumerable.Where(Host.Errors, e => !e.Contains("TempAni") && !e.Contains("audioclip")), 8)));
-		}
-		static void Keep(int fishId, float size)
+		/// <summary>The battle result's keep button for a fish of that id and size.</summary>
+		static bool Keep(int fishId, float size)
 		{
 			if (GameData.Instance() == null) Start.Placeholders.Scene(typeof(GameData));
 			FishData fish = GlobalData.Instance().GetFishDataFromID(fishId);
 			fish.Size = size;
 			GameData.Instance().fishData = fish;
-			RF2UI_Control.instance().CheckFishTank();
-		}
-		static UnityEngine.GameObject Button(string name)
-		{
-			UnityEngine.GameObject group = UnityEngine.PlayerLoop.Placeholder("Btn_grp", null);
-			return UnityEngine.PlayerLoop.Placeholder(name, group.transform);
+			int before = Count(6007);
+			bool kept = Hub.CheckFishTank();
+			if (kept) Assert.True(Host.RunUntil(() => Count(6007) > before));
+			return kept;
 		}
 
-		[Xunit.Fact]
-		public void Explore_J13_15()
+		static void OpenShop(int tab)
+		{
+			Idle();
+			Hub.ShowStore(tab);
+			Assert.True(Host.RunUntil(() => FishingShop.Instance != null && FishingShop.Instance.GetCurrentTab() == tab));
+			Host.RunUntil(() => false, 0.5f);
+		}
+
+		static MyInven OpenInventory(int tab)
+		{
+			Idle();
+			ShopInvenMgr.Instance.ShowMyInven(tab);
+			Assert.True(Host.RunUntil(() => MyInven.Instance != null));
+			Host.RunUntil(() => false, 0.5f);
+			return MyInven.Instance;
+		}
+
+		/// <summary>Package 1 (rod 101, line 201, 50 lures 301) bought in the shop; each item's window
+		/// opens, a stronger one is offered to equip (yes or no), then the purchase popup's OK.</summary>
+		static void BuyPackage(bool equip)
+		{
+			OpenShop(4);
+			Answered(6018, () => FishingShop.Instance.OnClickBuy());
+			for (int i = 0; i < 3; i++)
+			{
+				GetItemUI.Instance.result.OnFinishOpen();          // the window's opening animation ends
+				Popups.OnClick_GeneralPopup(Button(equip ? "2_positive_btn" : "2_negative_btn"));
+				Idle();
+				GetItemUI.Instance.result.OnClickOK();
+			}
+			Tap("3_positive_btn_ok");
+		}
+
+		/// <summary>What the server has equipped (5003 asking only).</summary>
+		static JsonNode Equipped()
+		{
+			string reply = Host.Server.Handle(5003, "{\"userIndex\":" + GlobalData.Instance().UserIndexID + ",\"type\":-1}");
+			return JsonNode.Parse(reply)["data"];
+		}
+
+		[Fact]
+		public void J13_kept_fish_go_into_the_tank_and_are_sold_for_coins()
 		{
 			Play.ToMapSelect();
-			Host.Errors.Clear();
-			Player player = Player.Instance();
-			RF2UI_Popup_Control popups = RF2UI_Control.instance().popup_control;
-			Host.RunUntil(() => !RF2UI_Control.instance().facebook_json.getNetworkLocks());
+			Idle();
+			Assert.True(Keep(10, 2.5f));
+			Assert.True(Keep(11, 3f));
+			Assert.Equal(2, Me.FishTanks.GetFishCount());
+			int price = Me.FishTanks.TotalFishCost();
+
+			Popups.ShowSellFish(0);
+			Host.RunUntil(() => Popups.Popup_SellFish_Panel.Root.activeSelf);
+			Popups.OnClickSellFish(Button("3_positive_btn"));
+
+			Assert.True(Host.RunUntil(() => Play.Answered(6005) && Me.FishTanks.GetFishCount() == 0));
+			Assert.Equal(new[] { 6007, 6007, 6005 }, System.Array.FindAll(Host.Server.Answered, c => c == 6007 || c == 6005));
+			Assert.Equal(11, price);
+			Assert.Equal(1000 + price, (int)Me.Coins);
+		}
+
+		[Fact]
+		public void J14_the_tank_upgrade_raises_capacity_and_grade_limit_for_its_shop_price()
+		{
+			Play.ToMapSelect();
+			Idle();
+			Assert.Equal(5, Me.FishTanks.MaxFishCount);
+
+			Popups.ShowFishTankUpgrade(0);
+			Host.RunUntil(() => Popups.Popup_Upgrade_Panel.Root.activeSelf);
+			Assert.Equal("1000", Popups.Popup_Upgrade_Panel.Coins_value.text);
+			Answered(5008, () => Popups.OnClickUpgradeFishTank(Button("2_positive_btn")));
+
+			Assert.Equal(1, Me.FishTanks.Level);
+			Assert.Equal(7, Me.FishTanks.MaxFishCount);
+			Assert.Equal(1, Me.FishTanks.LimitGrade);
+			Assert.Equal(0, (int)Me.Coins);
+		}
+
+		[Fact]
+		public void J15_a_tank_fish_grows_in_the_aquarium_and_sells_there()
+		{
+			Play.ToMapSelect();
+			Idle();
 			Keep(10, 2.5f);
-			Host.RunUntil(() => Play.Answered(6007), 3f);
-			Keep(11, 3.0f);
-			Host.RunUntil(() => !RF2UI_Control.instance().facebook_json.getNetworkLocks());
-			Host.RunUntil(() => false, 0.5f);
-			output.WriteLine("tank " + player.FishTanks.GetFishCount() + " cost " + player.FishTanks.TotalFishCost());
-			Dump();
-			// J15
-			RF2UI_Control.instance().OpenFishTankToAqua(true);
-			FishTankToAquaPanel panel = RF2UI_Control.instance().FishTank_grp.goToAqua.GetComponent<FishTankToAquaPanel>();
-			panel.OnClickBtn(new UnityEngine.GameObject("20_NormalGrowBtn"));
-			Host.RunUntil(() => Play.Answered(9002), 3f);
-			Host.RunUntil(() => false, 0.5f);
-			output.WriteLine("tank " + player.FishTanks.GetFishCount() + " aqua " + AquariumUI.Instance.aquaInfoData.data.aqua_list.Count);
-			Dump();
-			// J14
-			popups.ShowFishTankUpgrade(0);
-			Host.RunUntil(() => false, 0.5f);
-			popups.OnClickUpgradeFishTank(Button("2_positive_btn"));
-			Host.RunUntil(() => Play.Answered(5008), 3f);
-			Host.RunUntil(() => false, 0.5f);
-			output.WriteLine("level " + player.FishTanks.Level + " max " + player.FishTanks.MaxFishCount + " coins " + (int)player.Coins + " temp " + player.GetTempCoins + " popup " + popups.Popup_General_Panel.text_Label.text);
-			Dump();
-			// J13
-			popups.ShowSellFish(0);
-			Host.RunUntil(() => false, 0.5f);
-			popups.OnClickSellFish(Button("3_positive_btn"));
-			Host.RunUntil(() => Play.Answered(6005), 3f);
-			Host.RunUntil(() => false, 3f);
-			output.WriteLine("tank " + player.FishTanks.GetFishCount() + " coins " + (int)player.Coins);
-			Dump();
-			// aquarium
-			AquariumUI.Instance.OpenAquarium(0);
+
+			Hub.OpenFishTankToAqua(true);
+			Answered(9002, () => Hub.FishTank_grp.goToAqua.GetComponent<FishTankToAquaPanel>().OnClickBtn(new GameObject("20_NormalGrowBtn")));
+			Assert.Equal(0, Me.FishTanks.GetFishCount());
+			AquaSlotData slot = AquariumUI.Instance.aquaInfoData.data.aqua_list[0];
+			Assert.Equal(10, slot.f_id);
+			Assert.Equal(8, slot.f_grow_price);
+
+			AquariumUI.Instance.OpenAquarium(1);
+			Assert.True(Host.RunUntil(() => AquariumUI.Instance.IsActive()));
+			Answered(9003, () => AquariumUI.Instance.ClickQuickDone(1, slot.f_grade));
+			Answered(9005, () => AquariumUI.Instance.ClickDone(1));
+
+			Assert.True(Host.RunUntil(() => (int)Me.Coins == 1008));
+			Assert.Equal(45, (int)Me.Bucks);
+			Assert.Empty(AquariumUI.Instance.aquaInfoData.data.aqua_list);
+		}
+
+		[Fact]
+		public void J16_lures_bought_in_the_shop_join_the_stack_and_are_equipped()
+		{
+			Play.ToMapSelect();
+			OpenShop(2);
+			Assert.Equal(300, (int)FishingShop.Instance.goDisplay[2].GetComponent<ShopLure>().getSelectLure().id);
+
+			FishingShop.Instance.OnClickBuy();
+			Answered(5003, () => Popups.OnClick_GeneralPopup(Button("2_positive_btn")));
+			Tap("3_positive_btn_ok");
+
+			Assert.Equal(100, Me.GetRemainLureCount(300));
+			Assert.Equal(300, Me.SelectedLureID);
+			Assert.Equal(990, (int)Me.Coins);
+		}
+
+		[Fact]
+		public void J17_a_package_brings_a_rod_a_line_and_lures_for_bucks()
+		{
+			Play.ToMapSelect();
+			BuyPackage(true);
+
+			Assert.Equal(20, (int)Me.Bucks);
+			Assert.NotNull(Me.Inventory.GetRodDataFromID(101));
+			Assert.NotNull(Me.Inventory.GetLineDataFromID(201));
+			Assert.Equal(50, Me.GetRemainLureCount(301));
+			Assert.Equal(101, Me.SelectedRodID);
+			Assert.Equal(Hub.facebook_json.result_Json_5002.data_rod[1].rIndex.ToString(), Equipped()["rodIndex"].ToString());
+		}
+
+		[Fact]
+		public void J18_the_inventory_equips_another_rod()
+		{
+			Play.ToMapSelect();
+			BuyPackage(false);
+			Assert.Equal(100, Me.SelectedRodID);
+			MyInven inven = OpenInventory(0);
+			InvenRod rods = inven.goDisplay[0].GetComponent<InvenRod>();
+
+			rods.ChangeRodSelectItem(Me.Inventory.GetRodIndex(101), true);
+			Answered(5003, () => inven.OnclickEquipRod());
+
+			Assert.Equal(101, Me.SelectedRodID);
+			Assert.Equal(Hub.facebook_json.result_Json_5002.data_rod[1].rIndex.ToString(), Equipped()["rodIndex"].ToString());
+		}
+
+		[Fact]
+		public void J19_an_upgrade_raises_the_rod_one_level_for_coins()
+		{
+			Play.ToMapSelect();
+			RodData rod = Me.GetSelectRodData();
+			MyInven inven = OpenInventory(0);
+
+			Answered(5001, () => inven.OnClickUpgradeRod());
+			Tap("3_positive_btn_ok");
+
+			Assert.Equal(1, rod.UpgradeLevel);
+			Assert.Equal((int)rod.powerUpgrade[1], (int)rod.power);
+			Assert.Equal(990, (int)Me.Coins);
+		}
+
+		[Fact]
+		public void J20_a_repair_restores_the_worn_rod_for_coins()
+		{
+			Play.ToMapSelect();
+			RodData rod = Me.GetSelectRodData();
+			rod.CurDuration = 40f;                                  // a fishing trip wore it down
+			Host.Server.SetDurability(GlobalData.Instance().UserIndexID, 100, 40);
+			MyInven inven = OpenInventory(0);
+
+			Answered(5000, () => inven.OnclickRepairRod());
+			Tap("3_positive_btn_ok");
+
+			Assert.Equal(rod.CurMaxDuration, rod.CurDuration);
+			Assert.Equal(1000 - 30, (int)Me.Coins);
+		}
+
+		[Fact]
+		public void J21_a_rod_sold_from_the_inventory_pays_back_a_share_of_its_price()
+		{
+			Play.ToMapSelect();
+			BuyPackage(false);
+			MyInven inven = OpenInventory(0);
+			inven.goDisplay[0].GetComponent<InvenRod>().ChangeRodSelectItem(Me.Inventory.GetRodIndex(101), true);
+
+			inven.OnClickSellRod();
+			SellEquipment_Panel sell = Object.FindObjectOfType(typeof(SellEquipment_Panel)) as SellEquipment_Panel;
+			Answered(5020, () => sell.OnClickSellEquipment(new GameObject("3_positive_btn")));
+			sell.OnClickSellEquipment(new GameObject("3_positive_btn"));
+
+			Assert.Null(Me.Inventory.GetRodDataFromID(101));
+			Assert.Equal(1000 + 150, (int)Me.Coins);
+			Assert.Equal(1, Me.Inventory.GetRodCount());
+		}
+
+		[Fact]
+		public void The_tank_takes_fish_up_to_its_capacity_and_grade_limit_and_an_upgrade_needs_the_price()
+		{
+			Play.ToMapSelect();
+			Idle();
+
+			Assert.False(Keep(20, 3f));                             // grade 1 above the tank's limit 0
+			for (int i = 0; i < 5; i++) Assert.True(Keep(10, 2f));
+			Assert.False(Keep(10, 2f));                             // full at 5
+			Idle();
+			Assert.Equal(5, System.Array.FindAll(Host.Server.Answered, c => c == 6007).Length);
+			Assert.True(Host.RunUntil(() => Popups.Popup_Upgrade_Panel.Root.activeSelf));
+
+			Answered(5008, () => Popups.OnClickUpgradeFishTank(Button("2_positive_btn")));
+			Assert.True(Keep(10, 2f));                              // level 1 holds 7
+			Assert.True(Keep(20, 3f));                              // and grade 1
+
+			Popups.ShowFishTankUpgrade(0);
+			Host.RunUntil(() => Popups.Popup_Upgrade_Panel.Root.activeSelf);
+			Popups.OnClickUpgradeFishTank(Button("2_positive_btn"));
 			Host.RunUntil(() => false, 1f);
-			AquariumUI.Instance.ClickQuickDone(1, 0);
-			Host.RunUntil(() => Play.Answered(9003), 3f);
-			Host.RunUntil(() => false, 0.5f);
-			output.WriteLine("bucks " + (int)player.Bucks);
-			AquariumUI.Instance.ClickDone(1);
-			Host.RunUntil(() => Play.Answered(9005), 3f);
-			Host.RunUntil(() => false, 0.5f);
-			output.WriteLine("coins " + (int)player.Coins + " temp " + player.GetTempCoins + " aqua " + AquariumUI.Instance.aquaInfoData.data.aqua_list.Count);
-			Dump();
+			Assert.Equal(27, GeneralKind());                        // 2000 coins short: the coin shop is offered
+			Assert.Single(System.Array.FindAll(Host.Server.Answered, c => c == 5008));
+
+			Me.FishTanks.SetLevel(6);                               // as a login with the tank at the top
+			Assert.Equal(20, Me.FishTanks.MaxFishCount);
+			Assert.False(Me.FishTanks.GetIsUpgradeBucks());
+			Popups.ShowFishTankUpgrade(0);
+			Assert.Equal(19, GeneralKind());
+		}
+
+		static int GeneralKind()
+		{
+			return (int)typeof(RF2UI_Popup_Control).GetField("m_iGeneral_kind", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Popups);
+		}
+
+		[Fact]
+		public void Upgrades_stop_at_the_top_level_and_a_repair_needs_wear_and_a_purchase_the_balance()
+		{
+			Play.ToMapSelect();
+			RodData rod = Me.GetSelectRodData();
+			rod.SetUpgradeLevel(9);                                 // as the gear list gives a rod at rLv 10
+			MyInven inven = OpenInventory(0);
+			inven.ReflashItemInfo();
+
+			inven.OnClickUpgradeRod();
+			inven.OnclickRepairRod();
+			Host.RunUntil(() => false, 3f);
+			Assert.False(inven.VFX_rod_upgrade.activeSelf);
+			Assert.Equal(29, GeneralKind());                        // nothing to repair
+			Assert.False(Play.Answered(5001) || Play.Answered(5000));
+			inven.OnClickClose();
+
+			OpenShop(3);
+			ShopReel reels = FishingShop.Instance.goDisplay[3].GetComponent<ShopReel>();
+			reels.ChangeReelSelectItem(4, true);                   // reel 804, 80 bucks against 50
+			FishingShop.Instance.OnClickBuy();
+			Assert.Equal(4, GeneralKind());
+			reels.ChangeReelSelectItem(1, true);                   // reel 801, 20 bucks
+			FishingShop.Instance.OnClickBuy();
+			Answered(5014, () => Popups.OnClick_GeneralPopup(Button("2_positive_btn")));
+			Assert.Equal(30, Me.GetTempBucks);
+			Assert.Equal(1, SettingData.Instance().reelSkinType);
 		}
 	}
 }
