@@ -631,8 +631,8 @@ public class RF2UI_Control : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Buttons routed here by UIButtonMessage (prepare, fish tank, daily bonus, battle result),
-	/// told apart by the Inspector references they are.
+	/// Buttons routed here by UIButtonMessage (prepare, fish tank, daily bonus, battle result,
+	/// aquarium), told apart by the Inspector references they are.
 	/// </summary>
 	public void OnClickBTN(GameObject go)
 	{
@@ -660,6 +660,10 @@ public class RF2UI_Control : MonoBehaviour
 		else if (go.transform == BattleResult_grp.TrReleaseBtn)
 		{
 			m_iBattle_Result_index = 2;
+		}
+		else if (AquariumUI.Instance != null && Array.Exists(AquariumUI.Instance.btn_message, b => b.gameObject == go))
+		{
+			AquariumUI.Instance.OpenAquarium(0);
 		}
 	}
 	#endregion

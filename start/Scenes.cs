@@ -95,6 +95,7 @@ namespace Start
 					main.GetComponentsInChildren<VFX_Spend>(true)[0]._SFXclip = new[] { new AudioClip("spend", 0.5f) };
 					Sized(main.GetComponentsInChildren<GetItemResult>(true)[0], 5, "starSprites");
 					main.GetComponentsInChildren<AquaDetail>(true)[0].gameObject.SetActive(false);    // shown by AquariumUI.ClickDetail
+					Sized(main.GetComponentsInChildren<AquariumUI>(true)[0], 1, "btn_message");        // the aquarium's button
 					main.GetComponentsInChildren<SoundManager>(true)[0].sndClips = Array.ConvertAll(Enum.GetNames(typeof(SoundManager.eSoundIndex)), n => new AudioClip(n, 1f));
 					return main;
 				case "UI Root_prefab_Title":

@@ -151,7 +151,7 @@ namespace Tests
 			Assert.Equal(10, slot.f_id);
 			Assert.Equal(8, slot.f_grow_price);
 
-			AquariumUI.Instance.OpenAquarium(1);
+			AquariumUI.Instance.btn_message[0].SendMessage("OnClick");
 			Assert.True(Host.RunUntil(() => AquariumUI.Instance.IsActive()));
 			Answered(9003, () => AquariumUI.Instance.ClickQuickDone(1, slot.f_grade));
 			Answered(9005, () => AquariumUI.Instance.ClickDone(1));
