@@ -257,6 +257,28 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J20_repair_all_in_battle_restores_the_worn_rod_and_line_at_once()
+		{
+			Play.ToMapSelect();
+			Me.GetSelectRodData().CurDuration = 40f;                // a fishing trip wore them down
+			Me.GetSelectLineData().CurDuration = 80f;
+			Host.Server.SetDurability(GlobalData.Instance().UserIndexID, 100, 40);
+			Host.Server.SetDurability(GlobalData.Instance().UserIndexID, 200, 80);
+			EquipmentWindow window = (EquipmentWindow)Start.Placeholders.Scene(typeof(BattleUI), typeof(EquipmentWindow))[typeof(EquipmentWindow)];
+			Host.RunUntil(() => false, 0.5f);
+			Idle();
+
+			window.OnClickBTN_AllRepair(new GameObject("220_2_0_orange_btn"));
+			RepairPanel repair = Object.FindObjectOfType(typeof(RepairPanel)) as RepairPanel;
+			Answered(5009, () => repair.OnClickButton(new GameObject("2_positive_btn")));
+			Tap("3_positive_btn_ok");
+
+			Assert.Equal(Me.GetSelectRodData().CurMaxDuration, Me.GetSelectRodData().CurDuration);
+			Assert.Equal(Me.GetSelectLineData().CurMaxDuration, Me.GetSelectLineData().CurDuration);
+			Assert.Equal(1000 - 30 - 10, (int)Me.Coins);
+		}
+
+		[Fact]
 		public void The_tank_takes_fish_up_to_its_capacity_and_grade_limit_and_an_upgrade_needs_the_price()
 		{
 			Play.ToMapSelect();
