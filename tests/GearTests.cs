@@ -81,7 +81,8 @@ namespace Tests
 		static void BuyPackage(bool equip)
 		{
 			OpenShop(4);
-			Answered(6018, () => FishingShop.Instance.OnClickBuy());
+			FishingShop.Instance.OnClickBuy();
+			Assert.True(Host.RunUntil(() => GetItemUI.Instance.result.gameObject.activeSelf));
 			for (int i = 0; i < 3; i++)
 			{
 				GetItemUI.Instance.result.OnFinishOpen();          // the window's opening animation ends
@@ -90,6 +91,13 @@ namespace Tests
 				GetItemUI.Instance.result.OnClickOK();
 			}
 			Tap("3_positive_btn_ok");
+		}
+
+		/// <summary>The general popup is up with that message.</summary>
+		static void Shows(int message)
+		{
+			Assert.True(Popups.Popup_General_Panel.Root.activeSelf);
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(message), Popups.Popup_General_Panel.text_Label.text);
 		}
 
 		/// <summary>What the server has equipped (5003 asking only).</summary>
@@ -162,7 +170,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J16_lures_bought_in_the_shop_join_the_stack_and_are_equipped()
+		public void J16_lures_bought_in_the_shop_join_the_stack_for_their_price()
 		{
 			Play.ToMapSelect();
 			OpenShop(2);
@@ -239,24 +247,6 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J21_a_rod_sold_from_the_inventory_pays_back_a_share_of_its_price()
-		{
-			Play.ToMapSelect();
-			BuyPackage(false);
-			MyInven inven = OpenInventory(0);
-			inven.goDisplay[0].GetComponent<InvenRod>().ChangeRodSelectItem(Me.Inventory.GetRodIndex(101), true);
-
-			inven.OnClickSellRod();
-			SellEquipment_Panel sell = Object.FindObjectOfType(typeof(SellEquipment_Panel)) as SellEquipment_Panel;
-			Answered(5020, () => sell.OnClickSellEquipment(new GameObject("3_positive_btn")));
-			sell.OnClickSellEquipment(new GameObject("3_positive_btn"));
-
-			Assert.Null(Me.Inventory.GetRodDataFromID(101));
-			Assert.Equal(1000 + 150, (int)Me.Coins);
-			Assert.Equal(1, Me.Inventory.GetRodCount());
-		}
-
-		[Fact]
 		public void J20_repair_all_in_battle_restores_the_worn_rod_and_line_at_once()
 		{
 			Play.ToMapSelect();
@@ -276,6 +266,24 @@ namespace Tests
 			Assert.Equal(Me.GetSelectRodData().CurMaxDuration, Me.GetSelectRodData().CurDuration);
 			Assert.Equal(Me.GetSelectLineData().CurMaxDuration, Me.GetSelectLineData().CurDuration);
 			Assert.Equal(1000 - 30 - 10, (int)Me.Coins);
+		}
+
+		[Fact]
+		public void J21_a_rod_sold_from_the_inventory_pays_back_a_share_of_its_price()
+		{
+			Play.ToMapSelect();
+			BuyPackage(false);
+			MyInven inven = OpenInventory(0);
+			inven.goDisplay[0].GetComponent<InvenRod>().ChangeRodSelectItem(Me.Inventory.GetRodIndex(101), true);
+
+			inven.OnClickSellRod();
+			SellEquipment_Panel sell = Object.FindObjectOfType(typeof(SellEquipment_Panel)) as SellEquipment_Panel;
+			Answered(5020, () => sell.OnClickSellEquipment(new GameObject("3_positive_btn")));
+			sell.OnClickSellEquipment(new GameObject("3_positive_btn"));
+
+			Assert.Null(Me.Inventory.GetRodDataFromID(101));
+			Assert.Equal(1000 + 150, (int)Me.Coins);
+			Assert.Equal(1, Me.Inventory.GetRodCount());
 		}
 
 		[Fact]
@@ -299,19 +307,14 @@ namespace Tests
 			Host.RunUntil(() => Popups.Popup_Upgrade_Panel.Root.activeSelf);
 			Popups.OnClickUpgradeFishTank(Button("2_positive_btn"));
 			Host.RunUntil(() => false, 1f);
-			Assert.Equal(27, GeneralKind());                        // 2000 coins short: the coin shop is offered
+			Shows(27);                        // 2000 coins short: the coin shop is offered
 			Assert.Single(System.Array.FindAll(Host.Server.Answered, c => c == 5008));
 
 			Me.FishTanks.SetLevel(6);                               // as a login with the tank at the top
 			Assert.Equal(20, Me.FishTanks.MaxFishCount);
 			Assert.False(Me.FishTanks.GetIsUpgradeBucks());
 			Popups.ShowFishTankUpgrade(0);
-			Assert.Equal(19, GeneralKind());
-		}
-
-		static int GeneralKind()
-		{
-			return (int)typeof(RF2UI_Popup_Control).GetField("m_iGeneral_kind", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Popups);
+			Shows(19);
 		}
 
 		[Fact]
@@ -327,7 +330,7 @@ namespace Tests
 			inven.OnclickRepairRod();
 			Host.RunUntil(() => false, 3f);
 			Assert.False(inven.VFX_rod_upgrade.activeSelf);
-			Assert.Equal(29, GeneralKind());                        // nothing to repair
+			Shows(29);                        // nothing to repair
 			Assert.False(Play.Answered(5001) || Play.Answered(5000));
 			inven.OnClickClose();
 
@@ -335,7 +338,7 @@ namespace Tests
 			ShopReel reels = FishingShop.Instance.goDisplay[3].GetComponent<ShopReel>();
 			reels.ChangeReelSelectItem(4, true);                   // reel 804, 80 bucks against 50
 			FishingShop.Instance.OnClickBuy();
-			Assert.Equal(4, GeneralKind());
+			Shows(4);
 			reels.ChangeReelSelectItem(1, true);                   // reel 801, 20 bucks
 			FishingShop.Instance.OnClickBuy();
 			Answered(5014, () => Popups.OnClick_GeneralPopup(Button("2_positive_btn")));
