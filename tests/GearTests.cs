@@ -134,7 +134,7 @@ namespace Tests
 			Idle();
 			Assert.Equal(5, Me.FishTanks.MaxFishCount);
 
-			Popups.ShowFishTankUpgrade(0);
+			Hub.OnClickBTN(Hub.FishTank_grp.Upgrade_btn_conis);   // the tank screen's upgrade button
 			Host.RunUntil(() => Popups.Popup_Upgrade_Panel.Root.activeSelf);
 			Assert.Equal("1000", Popups.Popup_Upgrade_Panel.Coins_value.text);
 			Answered(5008, () => Popups.OnClickUpgradeFishTank(Button("2_positive_btn")));
@@ -152,7 +152,7 @@ namespace Tests
 			Idle();
 			Keep(10, 2.5f);
 
-			Hub.OpenFishTankToAqua(true);
+			Hub.OnClickBTN(Hub.FishTank_grp.ToAquaBtn);           // the tank screen's button to the aquarium
 			Answered(9002, () => Hub.FishTank_grp.goToAqua.GetComponent<FishTankToAquaPanel>().OnClickBtn(new GameObject("20_NormalGrowBtn")));
 			Assert.Equal(0, Me.FishTanks.GetFishCount());
 			AquaSlotData slot = AquariumUI.Instance.aquaInfoData.data.aqua_list[0];
