@@ -50,7 +50,7 @@ namespace GameServerStandIn
 				listener.Prefixes.Add("http://" + Address + ":" + port + "/");
 			// Each part of the game answers in its own file, in a method named Answer<Part>.
 			foreach (System.Reflection.MethodInfo m in typeof(StandInServer).GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-				if (m.Name.StartsWith("Answer", StringComparison.Ordinal))
+				if (m.Name.StartsWith("Answer", StringComparison.Ordinal) && m.Name != "Answer")
 					areas.Add((Area)Delegate.CreateDelegate(typeof(Area), this, m));
 		}
 
