@@ -211,12 +211,12 @@ public class BattleUI : MonoBehaviour, TouchObject {
 	}
 	
 	/// <summary>
-	/// Swipe prefab is shown only in battle state with touch events enabled and the setting menu
-	/// closed; activeSelf checks avoid redundant SetActive calls.
+	/// Swipe prefab (the cast hint cSystemIdle waits for) is shown only in the idle state with touch
+	/// events enabled and the setting menu closed; activeSelf checks avoid redundant SetActive calls.
 	/// </summary>
 	private void CheckPivotCamera(){
 		
-		if(StateManager.Instance().gameState != eState.state_Battle){			 // 필드상태가 아기면 끄기
+		if(StateManager.Instance().gameState != eState.state_Idle){			 // 필드상태가 아기면 끄기
 			if(Swpie_prf.activeSelf){Swpie_prf.SetActive(false);}
 		}else if(!RF2UI_Control.instance().IsEnableEzguiTouchEvent()){		// TIP,몬스터 상점 ,버즈 샾,옵션메뉴 
 			if(Swpie_prf.activeSelf){Swpie_prf.SetActive(false);}		
@@ -458,9 +458,9 @@ public void BattleUI_showOFF_Setting(){
 		CameraPivot.SetActive(true);
 		MapManager.Instance().gameObject.SetActive(true);
 		
-		// Quest, equipment and energy panels return only in battle state; the item window stays
-		// hidden.
-		if(StateManager.Instance().gameState == eState.state_Battle){  
+		// Quest, equipment and energy panels return only in the idle state (cSystemIdle shows them);
+		// the item window stays hidden.
+		if(StateManager.Instance().gameState == eState.state_Idle){  
 			Quest_window_grp.gameObject.SetActive(true);
 			EquipmentWindow_grp.gameObject.SetActive(true);
 			EnergyBarInfo.Show(true);

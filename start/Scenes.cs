@@ -89,6 +89,7 @@ namespace Start
 						typeof(RechargePurchase), typeof(RetriveTension), typeof(Popup_LureRecoverFont), typeof(SelectMap_UnlockRank),
 						typeof(TournamentMgr), typeof(Store_Equip), typeof(FishingStore), typeof(DailyBonusEvent), typeof(AquariumUI), typeof(AquaDetail));
 					Reels(main.GetComponentsInChildren<RF2UI_Control>(true)[0].mReelData.transform);
+					FishingScreens(main.GetComponentsInChildren<RF2UI_Control>(true)[0]);
 					return main;
 				case "UI Root_prefab_Title":
 					return Placeholders.Prefab(name, typeof(FaceBookID_Login_NGUI), typeof(AudioSource));

@@ -1,0 +1,235 @@
+// The host's part for the map select and the fishing screens: what the bundle prefabs "MapSelect",
+// "SceneRoot_Battle" and "Map{n}_{mode}" hold, and the screens of these parts that live on the UI
+// hub (RF2UI_Control's Inspector references: the map control, the prepare window, the battle
+// gauge and the result panel). Art, models and animation curves are not in the tree: every object
+// here is a placeholder, so the engine components the scripts ask for are there, blank; the
+// animation clips the scripts play by name are there with a length and nothing in them.
+using System;
+using UnityEngine;
+
+namespace Start
+{
+	public static partial class Scenes
+	{
+		static readonly bool fishingPrefabs = Add("MapSelect", MapSelect) && Add("SceneRoot_Battle", Battle);
+
+		/// <summary>The map prefabs Map0_0 ... Map7_1: the map's root, tagged MapCamera (the map
+		/// select destroys it by that tag), with the map camera and the map's settings.</summary>
+		static readonly bool mapPrefabs = Maps();
+
+		static bool Maps()
+		{
+			for (int map = 0; map < 8; map++)
+				for (int mode = 0; mode < 2; mode++)
+					Add("Map" + map + "_" + mode, Map);
+			return true;
+		}
+
+		/// <summary>The rod and lure models of the item tables (Rod_prefab/, Lure_prefab/).</summary>
+		static readonly bool gearPrefabs = Gear("Rod", 17, Rod) && Gear("Lure", 13, Lure);
+
+		static bool Gear(string table, int prefabColumn, Func<string, GameObject> build)
+		{
+			string file = System.IO.Path.Combine(Resources.RootPath, "Data", "ItemData", table + ".txt");
+			if (!System.IO.File.Exists(file)) return true;
+			using (System.Text.Json.JsonDocument doc = System.Text.Json.JsonDocument.Parse(System.IO.File.ReadAllText(file)))
+				foreach (System.Text.Json.JsonProperty row in doc.RootElement.EnumerateObject())
+					Add(row.Value[prefabColumn].GetString(), build);
+			return true;
+		}
+
+		/// <summary>A rod model: its bones (found by path) and the imported take the scripts clip
+		/// their motions from.</summary>
+		static GameObject Rod(string name)
+		{
+			GameObject rod = PlayerLoop.Prefab(name);
+			PlayerLoop.MakePlaceholder(rod);
+			Clip(rod, "Take 001", 2f);
+			return rod;
+		}
+
+		/// <summary>A lure model, named as the lure models are, after the lure's index
+		/// ("3_Lure03"), which places it in the equipment window.</summary>
+		static GameObject Lure(string name)
+		{
+			int index = 0;
+			foreach (RawLureData lure in GlobalData.Instance().lureObjectList2)
+				if (lure.abPrefabPath == name) index = (int)lure.index;
+			GameObject model = PlayerLoop.Prefab(index + "_" + name);
+			PlayerLoop.MakePlaceholder(model);
+			return model;
+		}
+
+		/// <summary>The map select screen: its controller (with the music), the screen's script and
+		/// the page panel with a page per map.</summary>
+		static GameObject MapSelect(string name)
+		{
+			GameObject root = Placeholders.Prefab(name, typeof(SelectMapControl), typeof(AudioSource), typeof(SelectMapUI), typeof(AudioSource), typeof(SelectMapPanel));
+			root.tag = "SceneRoot";
+			SelectMapControl control = root.GetComponentsInChildren<SelectMapControl>(true)[0];
+			SelectMapPanel panel = root.GetComponentsInChildren<SelectMapPanel>(true)[0];
+			control.uiObject = root.GetComponentsInChildren<SelectMapUI>(true)[0].gameObject;
+
+			panel.map = new SelectMapSetting[8];
+			for (int i = 0; i < panel.map.Length; i++)
+			{
+				SelectMapSetting page = Part<SelectMapSetting>(panel.transform, "Map" + i);
+				page.NormalQuest = Part<SelectMapQuest>(page.transform, "NormalQuest");
+				page.ExpertQuest = Part<SelectMapQuest>(page.transform, "ExpertQuest");
+				page.NormalLock = Part<SelectMapLock>(page.transform, "NormalLock");
+				page.ExpertLock = Part<SelectMapLock>(page.transform, "ExpertLock");
+				panel.map[i] = page;
+			}
+			return root;
+		}
+
+		/// <summary>The fishing screen: the state machine and the battle's managers, the reel and
+		/// the battle UI; the lure, camera and rod objects with the clips their scripts play.</summary>
+		static GameObject Battle(string name)
+		{
+			GameObject root = Placeholders.Prefab(name, typeof(StateManager), typeof(GameData), typeof(BattleUI), typeof(ReelControl), typeof(ReelSkin),
+				typeof(FlickAction), typeof(RodManager), typeof(LureManager), typeof(FishManager), typeof(CameraManager), typeof(ParticleManager),
+				typeof(FlickActionManager), typeof(SetTheHookMgr), typeof(FishLineManager), typeof(FishLineRender), typeof(FishStateManager),
+				typeof(MissionManager), typeof(LiftAniManager), typeof(Fish_Preview), typeof(QuestPreView), typeof(EquipmentWindow), typeof(ItemWindow), typeof(InfoEnergyBar));
+			root.tag = "SceneRoot";
+			foreach (Transform t in root.GetComponentsInChildren<Transform>(true)) PlayerLoop.MakePlaceholder(t.gameObject);
+
+			// Scripts that share an object with the manager that asks for them.
+			RodManager rod = root.GetComponentsInChildren<RodManager>(true)[0];
+			rod.rodObject = null;
+			Also<RodControl>(rod);
+			lureControl lure = Also<lureControl>(root.GetComponentsInChildren<LureManager>(true)[0]);
+			lure.rodEdge = rod.rodEdge;
+			Clip(lure.gameObject, "LureShot", 1f);
+			CameraManager camera = root.GetComponentsInChildren<CameraManager>(true)[0];
+			Also<FollowCamera>(camera);
+			Clip(camera.gameObject, "Tracking", 1.5f);
+
+			ParticleManager particles = root.GetComponentsInChildren<ParticleManager>(true)[0];
+			particles.basic = Part<ParticleControl>(particles.transform, "basic");
+			particles.lureFalll = Part<ParticleControl>(particles.transform, "lureFalll");
+			particles.fishBite = Part<ParticleControl>(particles.transform, "fishBite");
+			particles.catchFish = Part<ParticleControl>(particles.transform, "catchFish");
+
+			FlickAction flick = root.GetComponentsInChildren<FlickAction>(true)[0];
+			flick.prf_fickchange = Part<VFX_FlickChance>(flick.transform, "prf_fickchange");
+			flick.prf_ficksuccess = Part<VFX_FlickSuccess>(flick.transform, "prf_ficksuccess");
+
+			FishLineRender line = root.GetComponentsInChildren<FishLineRender>(true)[0];
+			line.lineSpot = Blanks<Transform>(line.transform, "lineSpot", 4);
+
+			// The item window's nine slots (items 408-416).
+			ItemWindow items = root.GetComponentsInChildren<ItemWindow>(true)[0];
+			items.Sprite_ItemColor = Blanks<UISprite>(items.transform, "Sprite_ItemColor", 9);
+			items.Label_ItemCount = Blanks<UILabel>(items.transform, "Label_ItemCount", 9);
+			return root;
+		}
+
+		/// <summary>A fishing map: its manager and settings, and the map camera.</summary>
+		static GameObject Map(string name)
+		{
+			GameObject root = Placeholders.Prefab(name, typeof(MapManager), typeof(MapSetting), typeof(CameraControl));
+			root.tag = "MapCamera";
+			foreach (Transform t in root.GetComponentsInChildren<Transform>(true)) PlayerLoop.MakePlaceholder(t.gameObject);
+			return root;
+		}
+
+		/// <summary>The screens of the map select and the battle that hang on the UI hub (its
+		/// Inspector references), each under the hub's screen root it shows with.</summary>
+		static void FishingScreens(RF2UI_Control hub)
+		{
+			hub.selectMapControl = Part<SelectMapControl_New>(hub.transform, "SelectMapControl_New");
+
+			// The rank each map opens at, a value of the scene that is not in the tree: in its
+			// plainest form a map every second rank, the expert map one rank after the normal one.
+			hub.aRequireRank = new int[8];
+			hub.aRequireRankEx = new int[8];
+			for (int i = 0; i < 8; i++)
+			{
+				hub.aRequireRank[i] = 2 * i;
+				hub.aRequireRankEx[i] = 2 * i + 1;
+			}
+
+			PrepareWindow prepare = Part<PrepareWindow>(hub.Root_grp[8].transform, "PrepareWindow");
+			prepare.ItemSlot = new PrepareItem[3];
+			for (int i = 0; i < prepare.ItemSlot.Length; i++)
+			{
+				prepare.ItemSlot[i] = Part<PrepareItem>(prepare.transform, "ItemSlot" + i);
+				prepare.ItemSlot[i].prepareWindow = prepare;
+			}
+			hub.Prepare_grp.m_PrepareWindow = prepare;
+			Button(hub.Prepare_grp.go_btn_gofishing, prepare.transform, hub.gameObject, "OnClickBTN");
+
+			Transform gauge = hub.Root_grp[1].transform;
+			hub.TensionGague_grp.crazyIndicator = Part<CrazyIndicate>(gauge, "crazyIndicator");
+			hub.TensionGague_grp.QuickItemSlot = Part<BattleQuickItem>(gauge, "QuickItemSlot");
+			hub.MeterFlickAction = Part<VFX_MeterFlickAction>(gauge, "MeterFlickAction");
+			hub.BuffIconView_Grp = new ItemBuffIcon[3];
+			for (int i = 0; i < hub.BuffIconView_Grp.Length; i++)
+			{
+				hub.BuffIconView_Grp[i] = Part<ItemBuffIcon>(hub.BattleButton_grp.transform, "BuffIcon" + i);
+				hub.BuffIconView_Grp[i].index = i;
+			}
+
+			Transform result = hub.Root_grp[12].transform;
+			hub.BattleResult_grp.iTween_Result_fish = Part<iTween_Result_Fish>(result, "iTween_Result_fish");
+			hub.BattleResult_grp.iTween_Result_item = Part<iTween_Result>(result, "iTween_Result_item");
+
+			hub.VFX_GetReward_Coin = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Coin");
+			hub.VFX_GetReward_Bucks = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Bucks");
+			hub.VFX_GetReward_Energy = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Energy");
+			hub.VFX_GetReward_Exp = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Exp");
+
+			// The aquarium's detail panel opens on demand; while it shows, the scene takes no touch.
+			hub.transform.parent.GetComponentInChildren<AquaDetail>(true).gameObject.SetActive(false);
+
+			hub.FishPrf = Part<FishPrf>(hub.transform, "FishPrf");
+			Placeholders.Wire(hub.FishPrf.gameObject.AddComponent<FishMaterial>());
+		}
+
+		/// <summary>An object of the prefab holding a script, its Inspector references wired as the
+		/// host wires any script.</summary>
+		static T Part<T>(Transform parent, string name) where T : Component
+		{
+			GameObject go = PlayerLoop.Placeholder(name, parent);
+			T script = go.AddComponent<T>();
+			Placeholders.Wire(script);
+			return script;
+		}
+
+		/// <summary>A button of a window, shown with it, whose tap sends functionName to target.</summary>
+		static void Button(GameObject button, Transform window, GameObject target, string functionName)
+		{
+			button.transform.parent = window;
+			button.SetActive(true);
+			UIButtonMessage message = button.GetComponent<UIButtonMessage>();
+			message.target = target;
+			message.functionName = functionName;
+		}
+
+		/// <summary>A script on the same object as another.</summary>
+		static T Also<T>(Component on) where T : Component
+		{
+			T script = on.gameObject.AddComponent<T>();
+			Placeholders.Wire(script);
+			return script;
+		}
+
+		/// <summary>An Inspector list of n blank engine or UI components.</summary>
+		static T[] Blanks<T>(Transform parent, string name, int n) where T : Component
+		{
+			T[] list = new T[n];
+			for (int i = 0; i < n; i++) list[i] = PlayerLoop.Placeholder(name + i, parent).GetComponent<T>();
+			return list;
+		}
+
+		/// <summary>The animation clip a script plays by name, as the default clip of the object's
+		/// Animation.</summary>
+		static void Clip(GameObject go, string clip, float seconds)
+		{
+			Animation animation = go.GetComponent<Animation>();
+			animation.playAutomatically = false;
+			animation.clip = new AnimationClip(clip, seconds);
+		}
+	}
+}
