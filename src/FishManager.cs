@@ -59,6 +59,7 @@ public class FishManager : MonoBehaviour {
 		fishData = GlobalData.Instance().GetFishDataOriginal(fishId);
 		
 		data.CloneData(fishData);
+		SetFishObject(lure);
 	}
 	
 	public void SelectItem(FishData item, Transform lure)

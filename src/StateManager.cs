@@ -22,6 +22,7 @@ public class StateManager : MonoBehaviour
 
 	private Dictionary<eState, GameSystem> systems = new Dictionary<eState, GameSystem>();
 	private GameSystem curSystem = null;
+	private bool bChangeState = false;
 
 	void Awake()
 	{
@@ -58,6 +59,18 @@ public class StateManager : MonoBehaviour
 
 	void Update()
 	{
+		if (bChangeState)
+		{
+			bChangeState = false;
+			if (curSystem != null)
+				curSystem.End(gameState);
+
+			systems.TryGetValue(gameState, out curSystem);
+
+			if (curSystem != null)
+				curSystem.Start();
+		}
+
 		TouchManager.Update();
 
 		Touch[] touches = Input.touches;
@@ -77,19 +90,14 @@ public class StateManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Ends the current state and starts the next one at once, so a caller's code after the call
-	/// already runs in the new state.
+	/// gameState names the next state at once; the current state ends and the next one starts at
+	/// the beginning of the next frame, so a caller's code after the call still runs in the state
+	/// it was in (the last change asked for in a frame is the one made).
 	/// </summary>
 	public void ChangeState(eState nextState)
 	{
-		if (curSystem != null)
-			curSystem.End(nextState);
-
 		gameState = nextState;
-		systems.TryGetValue(nextState, out curSystem);
-
-		if (curSystem != null)
-			curSystem.Start();
+		bChangeState = true;
 	}
 
 	/// <summary>

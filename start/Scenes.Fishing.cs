@@ -95,6 +95,7 @@ namespace Start
 			foreach (Transform t in root.GetComponentsInChildren<Transform>(true)) PlayerLoop.MakePlaceholder(t.gameObject);
 
 			// Scripts that share an object with the manager that asks for them.
+			root.GetComponentsInChildren<FishManager>(true)[0].fishObject = null;
 			RodManager rod = root.GetComponentsInChildren<RodManager>(true)[0];
 			rod.rodObject = null;
 			Also<RodControl>(rod);
@@ -117,6 +118,23 @@ namespace Start
 
 			FishLineRender line = root.GetComponentsInChildren<FishLineRender>(true)[0];
 			line.lineSpot = Blanks<Transform>(line.transform, "lineSpot", 4);
+
+			// The reel's UI root, found by name: the reel panel's flick effect and the set-the-hook
+			// slider.
+			Transform reelRoot = PlayerLoop.Placeholder("UI Root_prefab_Reel", root.transform).transform;
+			VFX_ReelFlickAction reelPanel = Part<VFX_ReelFlickAction>(reelRoot, "Reel_Panel");
+			reelPanel._Reel_Panel = Also<VFX_Shake>(reelPanel);
+			Part<BattleSliderEvent>(reelRoot, "SetTheHook_Slider").gameObject.SetActive(false);
+
+			// The fish's state patterns, values of the scene that are not in the tree, in their
+			// plainest form: every period 30 frames long, no pattern moving the state, and the whole
+			// range (0-100) open to every fish grade.
+			FishStateManager fishState = root.GetComponentsInChildren<FishStateManager>(true)[0];
+			fishState.timePattern = new Vector3[4];
+			for (int i = 0; i < fishState.timePattern.Length; i++) fishState.timePattern[i] = new Vector3(30f, 30f, 30f);
+			fishState.statePattern = new Vector3[5];
+			fishState.stateRange = new Vector2[Enum.GetNames(typeof(MasterDataTable.fishLevel)).Length];
+			for (int i = 0; i < fishState.stateRange.Length; i++) fishState.stateRange[i] = new Vector2(0f, 100f);
 
 			// The item window's nine slots (items 408-416).
 			ItemWindow items = root.GetComponentsInChildren<ItemWindow>(true)[0];
@@ -180,11 +198,20 @@ namespace Start
 			hub.VFX_GetReward_Energy = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Energy");
 			hub.VFX_GetReward_Exp = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Exp");
 
-			// The aquarium's detail panel opens on demand; while it shows, the scene takes no touch.
-			hub.transform.parent.GetComponentInChildren<AquaDetail>(true).gameObject.SetActive(false);
+			// The effect sounds, one short clip per SoundManager.eSoundIndex.
+			string[] sounds = Enum.GetNames(typeof(SoundManager.eSoundIndex));
+			SoundManager sound = hub.transform.parent.GetComponentsInChildren<SoundManager>(true)[0];
+			sound.sndClips = new AudioClip[sounds.Length];
+			for (int i = 0; i < sounds.Length; i++) sound.sndClips[i] = new AudioClip(sounds[i], 0.5f);
 
+			// The aquarium's detail panel opens on demand; while it shows, the scene takes no touch.
+			hub.transform.parent.GetComponentsInChildren<AquaDetail>(true)[0].gameObject.SetActive(false);
+
+			// The fish model the battle copies for a hooked fish, with its two material sets.
 			hub.FishPrf = Part<FishPrf>(hub.transform, "FishPrf");
-			Placeholders.Wire(hub.FishPrf.gameObject.AddComponent<FishMaterial>());
+			FishMaterial fishMaterial = Also<FishMaterial>(hub.FishPrf);
+			fishMaterial.matBody = new[] { new Material(), new Material() };
+			fishMaterial.matFin = new[] { new Material(), new Material() };
 		}
 
 		/// <summary>An object of the prefab holding a script, its Inspector references wired as the

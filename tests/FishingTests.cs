@@ -51,7 +51,7 @@ namespace Tests
 		static void Touch(TouchPhase phase, float x, float y)
 		{
 			Input.Feed(new[] { new Touch { fingerId = 0, phase = phase, position = new Vector2(x, y) } });
-			PlayerLoop.Step(1f / 30f);
+			PlayerLoop.Run(1f / 30f);
 		}
 
 		/// <summary>The player's cast: a swipe up over half the screen.</summary>
@@ -59,6 +59,28 @@ namespace Tests
 		{
 			Touch(TouchPhase.Began, Screen.width / 2f, Screen.height * 0.2f);
 			Touch(TouchPhase.Ended, Screen.width / 2f, Screen.height * 0.8f);
+		}
+
+		/// <summary>The reel's place on the screen (pixels), from its place in the UI.</summary>
+		static Vector2 ReelOnScreen()
+		{
+			Vector3 reel = BattleUI.Instance().reelControl.transform.position;
+			float scale = Screen.height / 960f;
+			return new Vector2(reel.x * scale + Screen.width / 2f, reel.y * scale + Screen.height / 2f);
+		}
+
+		/// <summary>A finger on the reel (one touch winds it) until the condition holds.</summary>
+		static bool Reel(System.Func<bool> until, float seconds = 30f)
+		{
+			Vector2 at = ReelOnScreen();
+			Touch(TouchPhase.Began, at.x, at.y);
+			float end = Time.time + seconds;
+			while (!until() && Time.time < end)
+			{
+				Touch(TouchPhase.Stationary, at.x, at.y);
+			}
+			Touch(TouchPhase.Ended, at.x, at.y);
+			return until();
 		}
 
 		[Fact]
@@ -74,6 +96,10 @@ namespace Tests
  + " shop=" + ShopInvenMgr.Instance.IsActive + " rp=" + RechargePurchase.Instance.IsActive + " g=" + (GotchaUI.Instance != null) + " r=" + Hub.Root_grp[8].activeSelf+ Hub.Root_grp[11].activeSelf+ Hub.Root_grp[13].activeSelf + " q=" + Hub.popup_control.Popup_030_Queset_Panel.Root.activeSelf + " aq=" + (AquariumUI.Instance != null && AquariumUI.Instance.IsActive()) + " text=" + Hub.popup_control.Popup_General_Panel.text_Label.text + " ans=" + string.Join(",", Host.Server.Answered);
 			Assert.True(Host.RunUntil(() => StateManager.Instance().gameState == eState.state_Lure, 5f), dbg + StateManager.Instance().gameState + string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
 			Host.RunUntil(() => false, 3f);
+			Assert.True(Reel(() => StateManager.Instance().gameState != eState.state_Lure), "reel " + string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
+			Assert.Equal(eState.state_Battle, StateManager.Instance().gameState);
+			Assert.True(Reel(() => StateManager.Instance().gameState != eState.state_Battle, 60f), "battle " + GameData.Instance().Distance + " " + GameData.Instance().Tension + string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
+			Assert.True(false, StateManager.Instance().gameState + " " + string.Join(",", Host.Server.Answered.Skip(60)) + string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
 			Host.Errors.RemoveAll(e => e.Contains("GetNormalQuestDesc"));
 			Assert.True(Host.Errors.Count == 0, string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
 		}
