@@ -99,11 +99,13 @@ public static class MasterDataTable
 	}
 
 	/// <summary>
-	/// ReelControl.ReelState: 0 released, 1 held still, 2 winding.
+	/// ReelControl.ReelState: 0 released, 1 held still, 2 winding. Held still (unReel), the fish
+	/// pulls against the locked line and the tension rises; released, the line runs out and the
+	/// tension falls (the VIP auto-release forces 0 until the tension is down to 30%).
 	/// </summary>
 	public enum reelState
 	{
-		unReel = 0,
+		unReel = 1,
 		reeling = 2,
 	}
 

@@ -837,7 +837,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 					{
 						RF2UI_Control.instance().facebook_json.Equip_Buy_Coin_Enegry_Item(2, m_ibucks_sIndex, Popup_General_Panel.Multiple_BuyCount);
 					}
-					else if (m_ibucks_sIndex < 1001000)
+					else if (m_ibucks_sIndex < 1001000 && m_ibucks_sIndex != 1000903 && m_ibucks_sIndex != 1000914)
 					{
 						RF2UI_Control.instance().facebook_json.Equip_Buy_OpenMap(m_ibucks_sIndex);
 					}

@@ -89,6 +89,12 @@ public class cSystemFailed : GameSystem
             }
         }
 
+        // The lost lure is kept for the recovery offer, and the rod and line take the failure's wear
+        // before the server hears of the fight.
+        RF2UI_Control.instance().popup_control.LostLure = Player.Instance().GetSelectLureData();
+        RF2UI_Control.instance().popup_control.LostLureIndex = rIndex;
+        EquipmentPanelty();
+
         // The local inventory is decremented before the server call. Both use the index captured
         // before removal.
         int lindex = Player.Instance().RemoveLureFromIndex(selectIndex, 1);
@@ -180,7 +186,8 @@ public class cSystemFailed : GameSystem
                     if ((UnityEngine.Time.time - timer) > 1.5f)
                     {
                         // m_iPopupState_Battle picks which first-time help talk (11 or 10) to
-                        // show. Once that help is complete, the state goes straight to idle.
+                        // show. Once that help is complete, the lost lure is offered back; the
+                        // answers to that offer (states 4, 6 and 7) lead to idle.
                         if (RF2UI_Control.instance().popup_control.m_iPopupState_Battle == 1)
                         {
                             if (!HelpMgr.Instance().isCompleteHelp[11])
@@ -190,7 +197,7 @@ public class cSystemFailed : GameSystem
                             }
                             else
                             {
-                                StateManager.Instance().ChangeState(eState.state_Idle);
+                                RF2UI_Control.instance().popup_control.ShowLureRecoverPopup();
                             }
                         }
                         else if (RF2UI_Control.instance().popup_control.m_iPopupState_Battle == 2)
@@ -201,12 +208,12 @@ public class cSystemFailed : GameSystem
                             }
                             else
                             {
-                                StateManager.Instance().ChangeState(eState.state_Idle);
+                                RF2UI_Control.instance().popup_control.ShowLureRecoverPopup();
                             }
                         }
                         else
                         {
-                            StateManager.Instance().ChangeState(eState.state_Idle);
+                            RF2UI_Control.instance().popup_control.ShowLureRecoverPopup();
                         }
 
                         // Setting state 1 with timer 0 makes this branch run only once.

@@ -25,8 +25,9 @@ namespace Start
 			return true;
 		}
 
-		/// <summary>The rod and lure models of the item tables (Rod_prefab/, Lure_prefab/).</summary>
-		static readonly bool gearPrefabs = Gear("Rod", 17, Rod) && Gear("Lure", 13, Lure);
+		/// <summary>The rod, lure and fish models of the item tables (Rod_prefab/, Lure_prefab/,
+		/// Fish_prefab/).</summary>
+		static readonly bool gearPrefabs = Gear("Rod", 17, Rod) && Gear("Lure", 13, Lure) && Gear("Fish", 11, Fish);
 
 		static bool Gear(string table, int prefabColumn, Func<string, GameObject> build)
 		{
@@ -46,6 +47,16 @@ namespace Start
 			PlayerLoop.MakePlaceholder(rod);
 			Clip(rod, "Take 001", 2f);
 			return rod;
+		}
+
+		/// <summary>A fish model: its body (the first child) with its swimming take, named as the
+		/// takes are ("Fish_Fish000_Swim").</summary>
+		static GameObject Fish(string name)
+		{
+			GameObject fish = PlayerLoop.Prefab(name);
+			PlayerLoop.MakePlaceholder(fish);
+			Clip(fish.transform.GetChild(0).gameObject, "Fish_" + name + "_Swim", 1f);
+			return fish;
 		}
 
 		/// <summary>A lure model, named as the lure models are, after the lure's index
@@ -136,6 +147,17 @@ namespace Start
 			fishState.stateRange = new Vector2[Enum.GetNames(typeof(MasterDataTable.fishLevel)).Length];
 			for (int i = 0; i < fishState.stateRange.Length; i++) fishState.stateRange[i] = new Vector2(0f, 100f);
 
+			// The lift of a caught fish: its big and small displays (four parts each), their lines,
+			// and the lift's camera take.
+			LiftAniManager lift = root.GetComponentsInChildren<LiftAniManager>(true)[0];
+			lift.Go_Big = Hiddens(lift.transform, "Go_Big", 4);
+			lift.Go_Small = Hiddens(lift.transform, "Go_Small", 4);
+			lift.Line_Big = Part<FishLineRender>(lift.transform, "Line_Big");
+			lift.Line_Big.lineSpot = Blanks<Transform>(lift.Line_Big.transform, "lineSpot", 3);
+			lift.Line_Small = Part<FishLineRender>(lift.transform, "Line_Small");
+			lift.Line_Small.lineSpot = Blanks<Transform>(lift.Line_Small.transform, "lineSpot", 3);
+			Clip(lift.RootAni.gameObject, "F_Lift_Ani_CamAndSpawnPoint", 2f);
+
 			// The item window's nine slots (items 408-416).
 			ItemWindow items = root.GetComponentsInChildren<ItemWindow>(true)[0];
 			items.Sprite_ItemColor = Blanks<UISprite>(items.transform, "Sprite_ItemColor", 9);
@@ -192,6 +214,11 @@ namespace Start
 			Transform result = hub.Root_grp[12].transform;
 			hub.BattleResult_grp.iTween_Result_fish = Part<iTween_Result_Fish>(result, "iTween_Result_fish");
 			hub.BattleResult_grp.iTween_Result_item = Part<iTween_Result>(result, "iTween_Result_item");
+			// The result panels' animated parts (as many as their animations name) and sounds.
+			foreach (Component panel in new Component[] { hub.BattleResult_grp.iTween_Result_fish, hub.BattleResult_grp.iTween_Result_item })
+				Targets(panel, "_CoinBucksTransformTarget", 4, "_CoinBucksAlphaTarget", 4, "_NewFishTransformTarget", 2, "_NewFishAlphaTarget", 3,
+					"_AlphaTarget", 12, "_TransformTarget", 21, "_SFXclip", 4);
+			Targets(hub, "BattleResult_grp.HighScore_grp", 7);
 
 			hub.VFX_GetReward_Coin = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Coin");
 			hub.VFX_GetReward_Bucks = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Bucks");
@@ -248,6 +275,37 @@ namespace Start
 			T[] list = new T[n];
 			for (int i = 0; i < n; i++) list[i] = PlayerLoop.Placeholder(name + i, parent).GetComponent<T>();
 			return list;
+		}
+
+		/// <summary>An Inspector list of n hidden parts.</summary>
+		static GameObject[] Hiddens(Transform parent, string name, int n)
+		{
+			GameObject[] list = new GameObject[n];
+			for (int i = 0; i < n; i++)
+			{
+				list[i] = PlayerLoop.Placeholder(name + i, parent);
+				list[i].SetActive(false);
+			}
+			return list;
+		}
+
+		/// <summary>Inspector lists of a script (field path, length): parts of the screen, or short
+		/// sounds.</summary>
+		static void Targets(object script, params object[] fields)
+		{
+			for (int i = 0; i < fields.Length; i += 2)
+			{
+				object owner = script;
+				string[] path = ((string)fields[i]).Split('.');
+				for (int p = 0; p < path.Length - 1; p++) owner = owner.GetType().GetField(path[p]).GetValue(owner);
+				System.Reflection.FieldInfo f = owner.GetType().GetField(path[path.Length - 1]);
+				int n = (int)fields[i + 1];
+				Transform parent = ((Component)script).transform;
+				Array list = Array.CreateInstance(f.FieldType.GetElementType(), n);
+				for (int k = 0; k < n; k++)
+					list.SetValue(f.FieldType.GetElementType() == typeof(AudioClip) ? (object)new AudioClip(f.Name + k, 0.5f) : PlayerLoop.Placeholder(f.Name + k, parent), k);
+				f.SetValue(owner, list);
+			}
 		}
 
 		/// <summary>The animation clip a script plays by name, as the default clip of the object's

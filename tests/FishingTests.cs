@@ -83,25 +83,46 @@ namespace Tests
 			return until();
 		}
 
+		static eState State { get { return StateManager.Instance().gameState; } }
+
+		/// <summary>Cast, then wind the lure in until a fish bites.</summary>
+		static void CastAndHook()
+		{
+			SwipeUp();
+			Assert.True(Host.RunUntil(() => State == eState.state_Lure, 5f), "no cast: " + State);
+			Assert.True(Reel(() => State != eState.state_Lure), "no bite");
+			Assert.Equal(eState.state_Battle, State);
+		}
+
+		/// <summary>The fight as a player fights it: wind while the tension is under the line's
+		/// limit, let go when it nears it.</summary>
+		static void Fight(float seconds = 90f)
+		{
+			Vector2 at = ReelOnScreen();
+			bool holding = false;
+			float end = Time.time + seconds;
+			while (State == eState.state_Battle && Time.time < end)
+			{
+				float tension = GameData.Instance().Tension / Player.Instance().Tension;
+				bool wind = holding ? tension < 0.85f : tension < 0.3f;
+				if (wind != holding) Touch(wind ? TouchPhase.Began : TouchPhase.Ended, at.x, at.y);
+				else Touch(wind ? TouchPhase.Stationary : TouchPhase.Moved, at.x, at.y);
+				holding = wind;
+			}
+			if (holding) Touch(TouchPhase.Ended, at.x, at.y);
+		}
+
 		[Fact]
 		public void Scratch()
 		{
 			ToBattle();
 			Host.RunUntil(() => false, 1f);
-			SwipeUp();
-			var idle = StateManager.Instance().GetComponent<cSystemIdle>();
-			string dbg = " swipe=" + BattleUI.Instance().Swpie_prf.activeSelf + " t=" + typeof(cSystemIdle).GetField("fCanCastTime", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance).GetValue(idle)
-			  + " ez=" + Hub.IsEnableEzguiTouchEvent() + " set=" + Hub.IsSetting + " talk=" + HelpMgr.Instance().IsPlayingTalk() + " poss=" + HelpMgr.Instance().IsPossSwipe() + " start=" + BattleUI.Instance().IsBattleStart
-			  + " energy=" + Player.Instance().Energy + " spend=" + Hub.spendEnergy[Hub.selectMapControl.SpendEnergyCode] + " H=" + Screen.height + " le=" + GameMain.Instance().LoadingEnd + " bp=" + Hub.blockPanel.activeSelf + " gp=" + Hub.popup_control.Popup_General_Panel.Root.activeSelf + " pb=" + Hub.popup_control.Popup_Back.activeSelf + " ps=" + Hub.popup_control.IsPopupShow
- + " shop=" + ShopInvenMgr.Instance.IsActive + " rp=" + RechargePurchase.Instance.IsActive + " g=" + (GotchaUI.Instance != null) + " r=" + Hub.Root_grp[8].activeSelf+ Hub.Root_grp[11].activeSelf+ Hub.Root_grp[13].activeSelf + " q=" + Hub.popup_control.Popup_030_Queset_Panel.Root.activeSelf + " aq=" + (AquariumUI.Instance != null && AquariumUI.Instance.IsActive()) + " text=" + Hub.popup_control.Popup_General_Panel.text_Label.text + " ans=" + string.Join(",", Host.Server.Answered);
-			Assert.True(Host.RunUntil(() => StateManager.Instance().gameState == eState.state_Lure, 5f), dbg + StateManager.Instance().gameState + string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
+			CastAndHook();
+			Fight();
+			Assert.True(Host.RunUntil(() => State == eState.state_Result, 10f), State + string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
 			Host.RunUntil(() => false, 3f);
-			Assert.True(Reel(() => StateManager.Instance().gameState != eState.state_Lure), "reel " + string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
-			Assert.Equal(eState.state_Battle, StateManager.Instance().gameState);
-			Assert.True(Reel(() => StateManager.Instance().gameState != eState.state_Battle, 60f), "battle " + GameData.Instance().Distance + " " + GameData.Instance().Tension + string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
-			Assert.True(false, StateManager.Instance().gameState + " " + string.Join(",", Host.Server.Answered.Skip(60)) + string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
-			Host.Errors.RemoveAll(e => e.Contains("GetNormalQuestDesc"));
-			Assert.True(Host.Errors.Count == 0, string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
+			Host.Errors.RemoveAll(e => e.Contains("GetNormalQuestDesc")); System.IO.File.WriteAllText("/tmp/fish_errors.txt", string.Join("\n====\n", Host.Errors));
+			Assert.True(false, State + " " + string.Join(",", Host.Server.Answered.Skip(60)) + " coins=" + Player.Instance().Coins + "\n" + string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
 		}
 	}
 }

@@ -49,6 +49,8 @@ namespace GameServerStandIn
 		public long vipEndTime { get; set; }
 		public long vipFreeEndTime { get; set; }
 		public int message { get; set; }
+		public long lostLure { get; set; }      // rIndex of the lure the last fight used up, until bought back
+		public int lostLureID { get; set; }
 		public List<Gear> gear { get; set; } = new List<Gear>();
 		public long[] equipped { get; set; } = new long[4];
 		public long nextRIndex { get; set; } = 1;

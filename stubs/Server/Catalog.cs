@@ -45,6 +45,11 @@ namespace GameServerStandIn
 			Add(1003000, 417, 5, true);
 			Add(1003001, 418, 5, true);
 			Add(1004004, 0, 100, false);                                                   // friend-point draw
+			Add(1000799, 0, 5, true);                                                      // one trip to a map not yet open
+			for (int i = 0; i < 8; i++) Add(1000800 + i, 0, 20 * (i + 1), true);         // opening a normal map
+			for (int i = 0; i < 8; i++) Add(1000900 + i, 0, 30 * (i + 1), true);         // opening an expert map
+			Add(1000903, 0, 10, true);                                                     // a revive in a fight (the expert map 3's index too)
+			Add(1000914, 0, 10, true);                                                     // a power-up in a fight
 		}
 
 		void Add(int shopIndex, int itemId, int price, bool bucks)

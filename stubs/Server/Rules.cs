@@ -16,6 +16,16 @@ namespace GameServerStandIn
 
 		public static int NextExp(int level) { return 100 * level; }
 
+		/// <summary>The fight's paid items (5008): a revive and a power-up.</summary>
+		public const int Revive = 1000903;
+		public const int PowerUp = 1000914;
+
+		/// <summary>A lost lure is bought back for this share of its bucks price.</summary>
+		public const int LureRecoverPercent = 50;
+
+		/// <summary>Friendship points a brag about a catch earns.</summary>
+		public const int BragPoints = 10;
+
 		/// <summary>Energy regained since energyTime, one point per charge period, up to the maximum.</summary>
 		public static void Recharge(Account a, long now)
 		{
