@@ -13,8 +13,7 @@ namespace Start
 	{
 		static readonly bool fishingPrefabs = Add("MapSelect", MapSelect) && Add("SceneRoot_Battle", Battle);
 
-		/// <summary>The map prefabs Map0_0 ... Map7_1: the map's root, tagged MapCamera (the map
-		/// select destroys it by that tag), with the map camera and the map's settings.</summary>
+		/// <summary>The map prefabs Map0_0 ... Map7_1.</summary>
 		static readonly bool mapPrefabs = Maps();
 
 		static bool Maps()
@@ -165,12 +164,13 @@ namespace Start
 			return root;
 		}
 
-		/// <summary>A fishing map: its manager and settings, and the map camera.</summary>
+		/// <summary>A fishing map: its manager and settings, and the map camera (tagged MapCamera,
+		/// which the battle's camera takes over).</summary>
 		static GameObject Map(string name)
 		{
 			GameObject root = Placeholders.Prefab(name, typeof(MapManager), typeof(MapSetting), typeof(CameraControl));
-			root.tag = "MapCamera";
 			foreach (Transform t in root.GetComponentsInChildren<Transform>(true)) PlayerLoop.MakePlaceholder(t.gameObject);
+			root.GetComponentsInChildren<CameraControl>(true)[0].gameObject.tag = "MapCamera";
 			return root;
 		}
 
@@ -219,11 +219,15 @@ namespace Start
 				Targets(panel, "_CoinBucksTransformTarget", 4, "_CoinBucksAlphaTarget", 4, "_NewFishTransformTarget", 2, "_NewFishAlphaTarget", 3,
 					"_AlphaTarget", 12, "_TransformTarget", 21, "_SFXclip", 4);
 			Targets(hub, "BattleResult_grp.HighScore_grp", 7);
+			Button(hub.BattleResult_grp.TrReleaseBtn.gameObject, result, hub.gameObject, "OnClickBTN");
 
 			hub.VFX_GetReward_Coin = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Coin");
 			hub.VFX_GetReward_Bucks = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Bucks");
 			hub.VFX_GetReward_Energy = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Energy");
 			hub.VFX_GetReward_Exp = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Exp");
+
+			// The bucks-spent effect of a purchase's confirmation.
+			hub.popup_control.spendBucks = Part<VFX_Spend>(hub.popup_control.transform, "spendBucks");
 
 			// The effect sounds, one short clip per SoundManager.eSoundIndex.
 			string[] sounds = Enum.GetNames(typeof(SoundManager.eSoundIndex));

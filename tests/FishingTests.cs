@@ -43,8 +43,8 @@ namespace Tests
 			SelectMapPanel.Instance().OnClickGoNormal();
 			Assert.True(Hub.Root_grp[8].activeSelf, string.Join("\n", Host.Errors.Take(5)));
 			Hub.Prepare_grp.go_btn_gofishing.SendMessage("OnClick");
-			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && StateManager.Instance().gameState == eState.state_Idle && BattleUI.Instance().IsBattleStart),
-				string.Join("\n", Host.Errors.Take(5)));
+			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && StateManager.Instance().gameState == eState.state_Idle && BattleUI.Instance().IsBattleStart));
+			Host.RunUntil(() => false, 1f);
 		}
 
 		/// <summary>A touch of one frame.</summary>
@@ -104,7 +104,8 @@ namespace Tests
 			while (State == eState.state_Battle && Time.time < end)
 			{
 				float tension = GameData.Instance().Tension / Player.Instance().Tension;
-				bool wind = holding ? tension < 0.85f : tension < 0.3f;
+				bool far = GameData.Instance().Distance > MapManager.Instance().mapSetting.lineSnapDistance * 0.7f;
+				bool wind = tension < 0.9f && (holding || far || tension < 0.4f);
 				if (wind != holding) Touch(wind ? TouchPhase.Began : TouchPhase.Ended, at.x, at.y);
 				else Touch(wind ? TouchPhase.Stationary : TouchPhase.Moved, at.x, at.y);
 				holding = wind;
@@ -112,17 +113,72 @@ namespace Tests
 			if (holding) Touch(TouchPhase.Ended, at.x, at.y);
 		}
 
-		[Fact]
-		public void Scratch()
+		/// <summary>Fights until the fish is landed and the result shows.</summary>
+		static void Land()
 		{
-			ToBattle();
-			Host.RunUntil(() => false, 1f);
 			CastAndHook();
 			Fight();
-			Assert.True(Host.RunUntil(() => State == eState.state_Result, 10f), State + string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
-			Host.RunUntil(() => false, 3f);
-			Host.Errors.RemoveAll(e => e.Contains("GetNormalQuestDesc")); System.IO.File.WriteAllText("/tmp/fish_errors.txt", string.Join("\n====\n", Host.Errors));
-			Assert.True(false, State + " " + string.Join(",", Host.Server.Answered.Skip(60)) + " coins=" + Player.Instance().Coins + "\n" + string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
+			Assert.True(Host.RunUntil(() => State == eState.state_Result, 10f), "not landed: " + State);
+		}
+
+		/// <summary>Lets go of the reel: the fish runs out the line until it snaps.</summary>
+		static void SnapTheLine()
+		{
+			CastAndHook();
+			Assert.True(Host.RunUntil(() => State != eState.state_Battle, 300f));
+			Assert.Equal(eState.state_Failed, State);
+			PlayerLoop.Step(1f / 30f);
+		}
+
+		[Fact]
+		public void J5_setting_off_from_the_prepare_window_loads_the_map_and_a_cast_takes_its_energy()
+		{
+			ToBattle();
+			Assert.Equal(GameMain.SceneNum.Battle, GameMain.Instance().CurrentScene);
+			Assert.NotNull(GameObject.Find("Map0_0(Clone)"));
+			int cost = Hub.spendEnergy[Hub.selectMapControl.SpendEnergyCode];
+			Assert.Equal(1, Hub.selectMapControl.SpendEnergyCode);
+
+			SwipeUp();
+			Assert.True(Host.RunUntil(() => Play.Answered(6003) && !Hub.facebook_json.getNetworkLocks(), 5f));
+			Host.RunUntil(() => false, 0.5f);
+			Assert.Equal(GameServerStandIn.Rules.MaxEnergy - cost, (int)Player.Instance().Energy);
+		}
+
+		[Fact]
+		public void J7_a_fish_fought_in_is_landed_reported_and_released_back_to_idle()
+		{
+			ToBattle();
+			int exp = (int)Player.Instance().TotalExp;
+			Land();
+			Assert.True(Host.RunUntil(() => Play.Answered(6004) && Play.Answered(6009), 5f));
+			Assert.True(Player.Instance().TotalExp > exp);
+			Assert.True(Hub.Root_grp[12].activeSelf);
+
+			Host.Errors.Clear();
+			Hub.BattleResult_grp.TrReleaseBtn.SendMessage("OnClick");
+			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), string.Join("\n", Host.Errors.Distinct()));
+			Assert.Equal(0, Player.Instance().FishTanks.GetFishCount());
+		}
+
+		[Fact]
+		public void J8_a_broken_line_loses_the_lure_wears_the_gear_and_the_lure_is_bought_back()
+		{
+			ToBattle();
+			int lures = Player.Instance().GetSelectLureData().Quantity;
+			float rod = Player.Instance().GetSelectRodData().CurDuration;
+			SnapTheLine();
+			Assert.Equal(1, Hub.popup_control.m_iPopupState_Battle);
+			Assert.Equal(lures - 1, Player.Instance().GetSelectLureData().Quantity);
+			Assert.True(Player.Instance().GetSelectRodData().CurDuration < rod);
+			Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_LureRecover_Panel.Root.activeSelf, 5f));
+
+			Play.Click(Hub.popup_control.gameObject, "2_positive_btn", "OnClickLureRecover");
+			Assert.True(Host.RunUntil(() => Play.Answered(5010) && Hub.popup_control.Popup_General_Panel.Root.activeSelf, 5f));
+			Assert.Equal(lures, Player.Instance().GetSelectLureData().Quantity);
+			Host.Errors.Clear();
+			Answer("3_positive_btn_ok");
+			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), Hub.popup_control.m_iPopupState + " gp=" + Hub.popup_control.Popup_General_Panel.Root.activeSelf + " kind=" + typeof(RF2UI_Popup_Control).GetField("m_iGeneral_kind", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.Public).GetValue(Hub.popup_control) + " b=" + typeof(RF2UI_Popup_Control).GetField("m_ibucks_sIndex", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.Public).GetValue(Hub.popup_control) + string.Join("\n", Host.Errors.Distinct()));
 		}
 	}
 }
