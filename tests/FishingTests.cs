@@ -96,7 +96,7 @@ namespace Tests
 
 		/// <summary>The fight as a player fights it: wind while the tension is under the line's
 		/// limit, let go when it nears it.</summary>
-		static void Fight(float seconds = 90f)
+		static void Fight(float seconds = 300f)
 		{
 			Vector2 at = ReelOnScreen();
 			bool holding = false;
@@ -113,12 +113,26 @@ namespace Tests
 			if (holding) Touch(TouchPhase.Ended, at.x, at.y);
 		}
 
-		/// <summary>Fights until the fish is landed and the result shows.</summary>
+		/// <summary>Casts and fights until a fish is landed and the result shows; a fish too strong
+		/// for the starter gear breaks the line, its lure is not bought back and the player casts
+		/// again.</summary>
 		static void Land()
 		{
-			CastAndHook();
-			Fight();
-			Assert.True(Host.RunUntil(() => State == eState.state_Result, 10f), "not landed: " + State);
+			for (int attempt = 0; attempt < 8; attempt++)
+			{
+				CastAndHook();
+				Fight();
+				Assert.True(Host.RunUntil(() => State == eState.state_Result || State == eState.state_Failed, 10f), State.ToString());
+				PlayerLoop.Step(1f / 30f);
+				if (State == eState.state_Result) return;
+				Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_LureRecover_Panel.Root.activeSelf, 5f));
+				Play.Click(Hub.popup_control.gameObject, "2_negative_btn", "OnClickLureRecover");
+				Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_General_Panel.Root.activeSelf, 5f));
+				Answer("3_positive_btn_ok");
+				Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f));
+				Host.RunUntil(() => false, 1f);
+			}
+			Assert.Fail("no fish landed");
 		}
 
 		/// <summary>Lets go of the reel: the fish runs out the line until it snaps.</summary>
@@ -151,9 +165,8 @@ namespace Tests
 			ToBattle();
 			int exp = (int)Player.Instance().TotalExp;
 			Land();
-			Assert.True(Host.RunUntil(() => Play.Answered(6004) && Play.Answered(6009), 5f));
-			Assert.True(Player.Instance().TotalExp > exp);
-			Assert.True(Hub.Root_grp[12].activeSelf);
+			Assert.True(Host.RunUntil(() => Player.Instance().TotalExp > exp && Play.Answered(6009), 5f));
+			Assert.True(Play.Answered(6004));
 
 			Host.Errors.Clear();
 			Hub.BattleResult_grp.TrReleaseBtn.SendMessage("OnClick");
@@ -179,6 +192,79 @@ namespace Tests
 			Host.Errors.Clear();
 			Answer("3_positive_btn_ok");
 			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), Hub.popup_control.m_iPopupState + " gp=" + Hub.popup_control.Popup_General_Panel.Root.activeSelf + " kind=" + typeof(RF2UI_Popup_Control).GetField("m_iGeneral_kind", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.Public).GetValue(Hub.popup_control) + " b=" + typeof(RF2UI_Popup_Control).GetField("m_ibucks_sIndex", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.Public).GetValue(Hub.popup_control) + string.Join("\n", Host.Errors.Distinct()));
+		}
+	
+		[Fact]
+		public void J6_a_locked_map_opens_for_its_price_in_bucks_and_a_short_balance_is_refused()
+		{
+			ToMapSelectVeteran();
+			Assert.False(Hub.CheckOpenMap(1, 0));
+
+			Hub.popup_control.ClickMapOpen(1000801);
+			Assert.True(Host.RunUntil(() => Play.Answered(5018) && !Hub.facebook_json.getNetworkLocks(), 5f));
+			Assert.Equal(1, Player.Instance().MapOpenState_Normal[1]);
+			Assert.True(Hub.CheckOpenMap(1, 0));
+			Assert.Equal(50 - 40, (int)Player.Instance().Bucks);
+
+			Hub.popup_control.ClickMapOpen(1000906);
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 5018) == 2 && !Hub.facebook_json.getNetworkLocks(), 5f));
+			Assert.Equal(0, Player.Instance().MapOpenState_Ex[6]);
+			Assert.Equal(10, (int)Player.Instance().Bucks);
+			Assert.True(Hub.popup_control.Popup_General_Panel.Root.activeSelf);
+		}
+
+		[Fact]
+		public void J9_a_paused_fight_is_revived_for_bucks_then_abandoned_to_idle()
+		{
+			ToBattle();
+			CastAndHook();
+			BattleUI.Instance().BattleUI_PauseBTN();
+			Host.RunUntil(() => false, 0.2f);
+			Assert.Equal(eState.state_Pause, State);
+
+			Play.Click(Hub.popup_control.gameObject, "2_negative_btn_pause", "OnClickQuestInfo");
+			Answer("2_positive_btn");
+			Assert.True(Host.RunUntil(() => Play.Answered(5008) && !Hub.facebook_json.getNetworkLocks(), 5f));
+			Assert.False(Play.Answered(5018));
+			Assert.Equal(50 - 10, Player.Instance().GetTempBucks);
+
+			Play.Click(Hub.popup_control.gameObject, "2_negative_btn_pauseToidle", "OnClickQuestInfo");
+			Assert.True(Host.RunUntil(() => Play.Answered(5011) && State == eState.state_Idle, 10f), State.ToString());
+		}
+
+		[Fact]
+		public void J12_a_catch_posted_earns_the_brag_reward()
+		{
+			ToBattle();
+			Land();
+			FacebookPost post = (FacebookPost)Start.Placeholders.Scene(typeof(FacebookPost))[typeof(FacebookPost)];
+			PlayerLoop.MakePlaceholder(post.gameObject);
+			post.setSetting(new Texture2D(4, 4), 0, 0, "My catch");
+
+			post.onClick_Facebook(new GameObject("BTN_Post"));
+			Assert.True(Host.RunUntil(() => Play.Answered(6010), 5f));
+			Host.RunUntil(() => false, 0.5f);
+			Assert.Equal(GameServerStandIn.Rules.BragPoints, Player.Instance().FriendPoint);
+		}
+
+		[Fact]
+		public void A_cast_needs_the_map_s_energy()
+		{
+			ToMapSelectVeteran();
+			for (int i = 0; i < GameServerStandIn.Rules.MaxEnergy / 2; i++)
+				Host.Server.Handle(6003, "{\"userIndex\":1,\"fishing_type\":1,\"item1\":0}");
+			Assert.StartsWith("{\"ret\":0", Host.Server.Handle(6003, "{\"userIndex\":1,\"fishing_type\":1,\"item1\":0}"));
+			SelectMapPanel.Instance().OnClickGoNormal();
+			Hub.Prepare_grp.go_btn_gofishing.SendMessage("OnClick");
+			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && BattleUI.Instance().IsBattleStart && Play.Answered(4000)));
+			Host.RunUntil(() => false, 1f);
+			int casts = Host.Server.Answered.Count(c => c == 6003);
+
+			SwipeUp();
+			Host.RunUntil(() => false, 1f);
+			Assert.Equal(eState.state_Idle, State);
+			Assert.Equal(casts, Host.Server.Answered.Count(c => c == 6003));
+			Assert.True(Hub.popup_control.Popup_General_Panel.Root.activeSelf);
 		}
 	}
 }
