@@ -68,7 +68,8 @@ namespace Tests
 			Assert(Host.RunUntil(() => login.nickInputPopup.activeSelf), "the nickname popup");
 			login.nickInput.value = nickname;
 			Click(login.gameObject, "NickRegistBtn", "OnClickBtn_Login");
-			Assert(Host.RunUntil(() => GameMain.Instance().CurrentScene == GameMain.SceneNum.MapSelect), "the map select");
+			Assert(Host.RunUntil(() => GameMain.Instance().CurrentScene == GameMain.SceneNum.MapSelect
+				&& !RF2UI_Control.instance().facebook_json.getNetworkLocks()), "the map select");
 		}
 
 		public static bool Answered(int code)

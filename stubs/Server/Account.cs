@@ -48,6 +48,12 @@ namespace GameServerStandIn
 		public List<float> tankWeight { get; set; } = new List<float>();
 		public long vipEndTime { get; set; }
 		public long vipFreeEndTime { get; set; }
+		public int vipMax { get; set; }                    // days of the last membership bought
+		public int energyBuyCount { get; set; }
+		public long energyBuyDay { get; set; }
+		public long gachaNormalTime { get; set; }          // the next free normal draw (ms)
+		public long gachaSpecialTime { get; set; }
+		public bool tutorialBucks { get; set; }
 		public int message { get; set; }
 		public long lostLure { get; set; }      // rIndex of the lure the last fight used up, until bought back
 		public int lostLureID { get; set; }
@@ -64,6 +70,25 @@ namespace GameServerStandIn
 		public int albumEndCount { get; set; }
 		public int[] missionProgress { get; set; } = new int[7];
 		public int[] missionReward { get; set; } = new int[7];
+		public Dictionary<string, float> tournamentScores { get; set; } = new Dictionary<string, float>();
+		public List<int> prizesMailed { get; set; } = new List<int>();
+		public int nowPlayQuest { get; set; } = 1;
+		public int nowPlayCount { get; set; }
+		public List<int> friends { get; set; } = new List<int>();
+		public List<int> friendRequests { get; set; } = new List<int>();
+		public Dictionary<string, int> giftSent { get; set; } = new Dictionary<string, int>();
+		public List<Gift> gifts { get; set; } = new List<Gift>();
+		public int giftDay { get; set; }
+		public int giftsTaken { get; set; }
+		public List<Mail> mails { get; set; } = new List<Mail>();
+		public int missionDay { get; set; }
+		public int albumDay { get; set; }
+		public int attendDay { get; set; }
+		public int attendCount { get; set; }
+		public Dictionary<string, int> catches { get; set; } = new Dictionary<string, int>();
+		public Dictionary<string, int> albumRewards { get; set; } = new Dictionary<string, int>();
+		public Dictionary<string, List<int>> spotFish { get; set; } = new Dictionary<string, List<int>>();
+		public int[] spotStep { get; set; } = new int[8];
 
 		public int Item(int id) { return items[id - 408]; }
 		public void AddItem(int id, int n) { items[id - 408] = Math.Max(0, items[id - 408] + n); }

@@ -23,6 +23,8 @@ namespace GameServerStandIn
 	{
 		public readonly SortedDictionary<int, ShopEntry> Shop = new SortedDictionary<int, ShopEntry>();
 		public readonly List<int> FishIds = new List<int>();
+		/// <summary>Every fish of the table, with its daily album reward (type, value).</summary>
+		public readonly SortedDictionary<int, int[]> FishDaily = new SortedDictionary<int, int[]>();
 
 		public Catalog(string folder)
 		{
@@ -30,7 +32,10 @@ namespace GameServerStandIn
 			if (File.Exists(fish))
 				using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(fish)))
 					foreach (JsonProperty p in doc.RootElement.EnumerateObject())
+					{
 						if (int.Parse(p.Name) < 700) FishIds.Add(int.Parse(p.Name));
+						FishDaily[int.Parse(p.Name)] = new[] { p.Value[27].GetInt32(), p.Value[28].GetInt32() };
+					}
 			Table(folder, "Rod", r => Gear(r, 5, 18));
 			Table(folder, "Line", r => Gear(r, 5, 22));
 			Table(folder, "Lure", r => Gear(r, -1, -1));
@@ -44,6 +49,10 @@ namespace GameServerStandIn
 			for (int i = 0; i < 10; i++) Add(1002000 + i, 0, 3 + i, true);               // instant tank slots
 			Add(1003000, 417, 5, true);
 			Add(1003001, 418, 5, true);
+			Add(1004000, 0, 500, false);                                                   // gacha: normal, normal x10,
+			Add(1004001, 0, 4500, false);
+			Add(1004002, 0, 30, true);                                                     // special, special x5
+			Add(1004003, 0, 135, true);
 			Add(1004004, 0, 100, false);                                                   // friend-point draw
 			Add(1000799, 0, 5, true);                                                      // one trip to a map not yet open
 			for (int i = 0; i < 8; i++) Add(1000800 + i, 0, 20 * (i + 1), true);         // opening a normal map

@@ -14,7 +14,7 @@ namespace GameServerStandIn
 			switch (code)
 			{
 				case 2050: case 2010: case 2020: return ServerCheck(code, r);
-				case 7100: return new Reply(0);                      // no tournament is open
+				case 7100: return TournamentList();
 				case 4023: return CheckSocialAccount(r);
 				case 4021: return CheckAccount(r);
 				case 4022: return GameLogin(r);
@@ -26,23 +26,16 @@ namespace GameServerStandIn
 				case 5017: return MapList(a);
 				case 4013: return HelpList(a);
 				case 4014: return HelpDone(a, r);
-				case 2040: return new Reply(1, D("notice", new object[0]));
-				case 6019: return QuestList(a);
-				case 4017: return new Reply(1, D("q_list", new object[0]));
+				case 2040: return NoticeList();
 				case 6002: return FishRecords(a);
 				case 5002: return GearList(a);
 				case 5003: return Equip(a, r);
 				case 4009: return ShopVersion();
 				case 4008: return ShopPrices();
-				case 6022: return DailyAlbumCheck(a);
 				case 4000: return EnergySync(a);
-				case 6012: return DailyMissions(a);
-				case 4012: return new Reply(0);                      // no attendance reward today
 				case 7303: return ChampionTop();
 				case 2090: return NowPlayMission(a);
 				case 2070: return MessageCount(a);
-				case 4015: return new Reply(1, D("f_list", new object[0]));
-				case 5016: return new Reply(1, D("t1000_time", 0L, "t1001_time", 0L));
 			}
 			Reply reply;
 			foreach (Area area in areas)
