@@ -1,0 +1,270 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>Jobs J5-J12 (issue 4): the map select, setting off, and fishing.</summary>
+	public class FishingTests
+	{
+		static RF2UI_Control Hub { get { return RF2UI_Control.instance(); } }
+
+		/// <summary>A player who has played before (nickname chosen, the tutorial done) logs in
+		/// as a guest and reaches the map select.</summary>
+		static void ToMapSelectVeteran()
+		{
+			Host.Fresh();
+			Host.Server.Handle(4021, "{\"facebookid\":\"-1\",\"idfa\":\"\"}");
+			Host.Server.Handle(4022, "{\"facebookid\":\"-1\",\"idfa\":\"\",\"nickName\":\"Angler\"}");
+			for (int help = 1; help <= 30; help++) Host.Server.Handle(4014, "{\"userIndex\":1,\"helpNum\":" + help + "}");
+			FaceBookID_Login_NGUI login = Play.ToLoginButtonsKeepingServer();
+			Play.Click(login.gameObject, "Guest_Btn", "OnClickBtn_Login");
+			Assert.True(Host.RunUntil(() => SelectMapPanel.Instance() != null && Play.Answered(9001)));
+			// Until the aquarium's sync (9001) is answered by its part, its failure notice is
+			// closed as a player would.
+			Host.RunUntil(() => false, 0.2f);
+			if (Hub.popup_control.Popup_General_Panel.Root.activeSelf) Answer("3_positive_btn_ok");
+		}
+
+		/// <summary>A button of the general popup.</summary>
+		static void Answer(string button)
+		{
+			Play.Click(Hub.popup_control.gameObject, button, "OnClick_GeneralPopup");
+		}
+
+		/// <summary>From the map select: go fishing on the first map in the normal mode, through the
+		/// prepare window, to the fishing screen waiting for a cast.</summary>
+		static void ToBattle()
+		{
+			ToMapSelectVeteran();
+			Host.RunUntil(() => false, 1f);
+			Assert.True(Host.Errors.Count <= 1, string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
+			Host.Errors.Clear();
+			SelectMapPanel.Instance().OnClickGoNormal();
+			Assert.True(Hub.Root_grp[8].activeSelf, string.Join("\n", Host.Errors.Take(5)));
+			Hub.Prepare_grp.go_btn_gofishing.SendMessage("OnClick");
+			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && StateManager.Instance().gameState == eState.state_Idle && BattleUI.Instance().IsBattleStart));
+			Host.RunUntil(() => false, 1f);
+		}
+
+		/// <summary>A touch of one frame.</summary>
+		static void Touch(TouchPhase phase, float x, float y)
+		{
+			Input.Feed(new[] { new Touch { fingerId = 0, phase = phase, position = new Vector2(x, y) } });
+			PlayerLoop.Run(1f / 30f);
+		}
+
+		/// <summary>The player's cast: a swipe up over half the screen.</summary>
+		static void SwipeUp()
+		{
+			Touch(TouchPhase.Began, Screen.width / 2f, Screen.height * 0.2f);
+			Touch(TouchPhase.Ended, Screen.width / 2f, Screen.height * 0.8f);
+		}
+
+		/// <summary>The reel's place on the screen (pixels), from its place in the UI.</summary>
+		static Vector2 ReelOnScreen()
+		{
+			Vector3 reel = BattleUI.Instance().reelControl.transform.position;
+			float scale = Screen.height / 960f;
+			return new Vector2(reel.x * scale + Screen.width / 2f, reel.y * scale + Screen.height / 2f);
+		}
+
+		/// <summary>A finger on the reel (one touch winds it) until the condition holds.</summary>
+		static bool Reel(System.Func<bool> until, float seconds = 30f)
+		{
+			Vector2 at = ReelOnScreen();
+			Touch(TouchPhase.Began, at.x, at.y);
+			float end = Time.time + seconds;
+			while (!until() && Time.time < end)
+			{
+				Touch(TouchPhase.Stationary, at.x, at.y);
+			}
+			Touch(TouchPhase.Ended, at.x, at.y);
+			return until();
+		}
+
+		static eState State { get { return StateManager.Instance().gameState; } }
+
+		/// <summary>Cast, then wind the lure in until a fish bites.</summary>
+		static void CastAndHook()
+		{
+			SwipeUp();
+			Assert.True(Host.RunUntil(() => State == eState.state_Lure, 5f), "no cast: " + State);
+			Assert.True(Reel(() => State != eState.state_Lure), "no bite");
+			Assert.Equal(eState.state_Battle, State);
+		}
+
+		/// <summary>The fight as a player fights it: wind while the tension is under the line's
+		/// limit, let go when it nears it.</summary>
+		static void Fight(float seconds = 300f)
+		{
+			Vector2 at = ReelOnScreen();
+			bool holding = false;
+			float end = Time.time + seconds;
+			while (State == eState.state_Battle && Time.time < end)
+			{
+				float tension = GameData.Instance().Tension / Player.Instance().Tension;
+				bool far = GameData.Instance().Distance > MapManager.Instance().mapSetting.lineSnapDistance * 0.7f;
+				bool wind = tension < 0.9f && (holding || far || tension < 0.4f);
+				if (wind != holding) Touch(wind ? TouchPhase.Began : TouchPhase.Ended, at.x, at.y);
+				else Touch(wind ? TouchPhase.Stationary : TouchPhase.Moved, at.x, at.y);
+				holding = wind;
+			}
+			if (holding) Touch(TouchPhase.Ended, at.x, at.y);
+		}
+
+		/// <summary>Casts and fights until a fish is landed and the result shows; a fish too strong
+		/// for the starter gear breaks the line, its lure is not bought back and the player casts
+		/// again.</summary>
+		static void Land()
+		{
+			for (int attempt = 0; attempt < 8; attempt++)
+			{
+				CastAndHook();
+				Fight();
+				Assert.True(Host.RunUntil(() => State == eState.state_Result || State == eState.state_Failed, 10f), State.ToString());
+				PlayerLoop.Step(1f / 30f);
+				if (State == eState.state_Result) return;
+				Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_LureRecover_Panel.Root.activeSelf, 5f));
+				Play.Click(Hub.popup_control.gameObject, "2_negative_btn", "OnClickLureRecover");
+				Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_General_Panel.Root.activeSelf, 5f));
+				Answer("3_positive_btn_ok");
+				Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f));
+				Host.RunUntil(() => false, 1f);
+			}
+			Assert.Fail("no fish landed");
+		}
+
+		/// <summary>Lets go of the reel: the fish runs out the line until it snaps.</summary>
+		static void SnapTheLine()
+		{
+			CastAndHook();
+			Assert.True(Host.RunUntil(() => State != eState.state_Battle, 300f));
+			Assert.Equal(eState.state_Failed, State);
+			PlayerLoop.Step(1f / 30f);
+		}
+
+		[Fact]
+		public void J5_setting_off_from_the_prepare_window_loads_the_map_and_a_cast_takes_its_energy()
+		{
+			ToBattle();
+			Assert.Equal(GameMain.SceneNum.Battle, GameMain.Instance().CurrentScene);
+			Assert.NotNull(GameObject.Find("Map0_0(Clone)"));
+			int cost = Hub.spendEnergy[Hub.selectMapControl.SpendEnergyCode];
+			Assert.Equal(1, Hub.selectMapControl.SpendEnergyCode);
+
+			SwipeUp();
+			Assert.True(Host.RunUntil(() => Play.Answered(6003) && !Hub.facebook_json.getNetworkLocks(), 5f));
+			Host.RunUntil(() => false, 0.5f);
+			Assert.Equal(GameServerStandIn.Rules.MaxEnergy - cost, (int)Player.Instance().Energy);
+		}
+
+		[Fact]
+		public void J7_a_fish_fought_in_is_landed_reported_and_released_back_to_idle()
+		{
+			ToBattle();
+			int exp = (int)Player.Instance().TotalExp;
+			Land();
+			Assert.True(Host.RunUntil(() => Player.Instance().TotalExp > exp && Play.Answered(6009), 5f));
+			Assert.True(Play.Answered(6004));
+
+			Host.Errors.Clear();
+			Hub.BattleResult_grp.TrReleaseBtn.SendMessage("OnClick");
+			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), string.Join("\n", Host.Errors.Distinct()));
+			Assert.Equal(0, Player.Instance().FishTanks.GetFishCount());
+		}
+
+		[Fact]
+		public void J8_a_broken_line_loses_the_lure_wears_the_gear_and_the_lure_is_bought_back()
+		{
+			ToBattle();
+			int lures = Player.Instance().GetSelectLureData().Quantity;
+			float rod = Player.Instance().GetSelectRodData().CurDuration;
+			SnapTheLine();
+			Assert.Equal(1, Hub.popup_control.m_iPopupState_Battle);
+			Assert.Equal(lures - 1, Player.Instance().GetSelectLureData().Quantity);
+			Assert.True(Player.Instance().GetSelectRodData().CurDuration < rod);
+			Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_LureRecover_Panel.Root.activeSelf, 5f));
+
+			Play.Click(Hub.popup_control.gameObject, "2_positive_btn", "OnClickLureRecover");
+			Assert.True(Host.RunUntil(() => Play.Answered(5010) && Hub.popup_control.Popup_General_Panel.Root.activeSelf, 5f));
+			Assert.Equal(lures, Player.Instance().GetSelectLureData().Quantity);
+			Host.Errors.Clear();
+			Answer("3_positive_btn_ok");
+			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), Hub.popup_control.m_iPopupState + " gp=" + Hub.popup_control.Popup_General_Panel.Root.activeSelf + " kind=" + typeof(RF2UI_Popup_Control).GetField("m_iGeneral_kind", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.Public).GetValue(Hub.popup_control) + " b=" + typeof(RF2UI_Popup_Control).GetField("m_ibucks_sIndex", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.Public).GetValue(Hub.popup_control) + string.Join("\n", Host.Errors.Distinct()));
+		}
+	
+		[Fact]
+		public void J6_a_locked_map_opens_for_its_price_in_bucks_and_a_short_balance_is_refused()
+		{
+			ToMapSelectVeteran();
+			Assert.False(Hub.CheckOpenMap(1, 0));
+
+			Hub.popup_control.ClickMapOpen(1000801);
+			Assert.True(Host.RunUntil(() => Play.Answered(5018) && !Hub.facebook_json.getNetworkLocks(), 5f));
+			Assert.Equal(1, Player.Instance().MapOpenState_Normal[1]);
+			Assert.True(Hub.CheckOpenMap(1, 0));
+			Assert.Equal(50 - 40, (int)Player.Instance().Bucks);
+
+			Hub.popup_control.ClickMapOpen(1000906);
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 5018) == 2 && !Hub.facebook_json.getNetworkLocks(), 5f));
+			Assert.Equal(0, Player.Instance().MapOpenState_Ex[6]);
+			Assert.Equal(10, (int)Player.Instance().Bucks);
+			Assert.True(Hub.popup_control.Popup_General_Panel.Root.activeSelf);
+		}
+
+		[Fact]
+		public void J9_a_paused_fight_is_revived_for_bucks_then_abandoned_to_idle()
+		{
+			ToBattle();
+			CastAndHook();
+			BattleUI.Instance().BattleUI_PauseBTN();
+			Host.RunUntil(() => false, 0.2f);
+			Assert.Equal(eState.state_Pause, State);
+
+			Play.Click(Hub.popup_control.gameObject, "2_negative_btn_pause", "OnClickQuestInfo");
+			Answer("2_positive_btn");
+			Assert.True(Host.RunUntil(() => Play.Answered(5008) && !Hub.facebook_json.getNetworkLocks(), 5f));
+			Assert.False(Play.Answered(5018));
+			Assert.Equal(50 - 10, Player.Instance().GetTempBucks);
+
+			Play.Click(Hub.popup_control.gameObject, "2_negative_btn_pauseToidle", "OnClickQuestInfo");
+			Assert.True(Host.RunUntil(() => Play.Answered(5011) && State == eState.state_Idle, 10f), State.ToString());
+		}
+
+		[Fact]
+		public void J12_a_catch_posted_earns_the_brag_reward()
+		{
+			ToBattle();
+			Land();
+			FacebookPost post = (FacebookPost)Start.Placeholders.Scene(typeof(FacebookPost))[typeof(FacebookPost)];
+			PlayerLoop.MakePlaceholder(post.gameObject);
+			post.setSetting(new Texture2D(4, 4), 0, 0, "My catch");
+
+			post.onClick_Facebook(new GameObject("BTN_Post"));
+			Assert.True(Host.RunUntil(() => Play.Answered(6010), 5f));
+			Host.RunUntil(() => false, 0.5f);
+			Assert.Equal(GameServerStandIn.Rules.BragPoints, Player.Instance().FriendPoint);
+		}
+
+		[Fact]
+		public void A_cast_needs_the_map_s_energy()
+		{
+			ToMapSelectVeteran();
+			for (int i = 0; i < GameServerStandIn.Rules.MaxEnergy / 2; i++)
+				Host.Server.Handle(6003, "{\"userIndex\":1,\"fishing_type\":1,\"item1\":0}");
+			Assert.StartsWith("{\"ret\":0", Host.Server.Handle(6003, "{\"userIndex\":1,\"fishing_type\":1,\"item1\":0}"));
+			SelectMapPanel.Instance().OnClickGoNormal();
+			Hub.Prepare_grp.go_btn_gofishing.SendMessage("OnClick");
+			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && BattleUI.Instance().IsBattleStart && Play.Answered(4000)));
+			Host.RunUntil(() => false, 1f);
+			int casts = Host.Server.Answered.Count(c => c == 6003);
+
+			SwipeUp();
+			Host.RunUntil(() => false, 1f);
+			Assert.Equal(eState.state_Idle, State);
+			Assert.Equal(casts, Host.Server.Answered.Count(c => c == 6003));
+			Assert.True(Hub.popup_control.Popup_General_Panel.Root.activeSelf);
+		}
+	}
+}
