@@ -26,7 +26,7 @@ namespace Start
 
 		/// <summary>The rod, lure and fish models of the item tables (Rod_prefab/, Lure_prefab/,
 		/// Fish_prefab/).</summary>
-		static readonly bool gearPrefabs = Gear("Rod", 17, Rod) && Gear("Lure", 13, Lure) && Gear("Fish", 11, Fish);
+		static readonly bool modelPrefabs = Gear("Rod", 17, Rod) && Gear("Lure", 13, Lure) && Gear("Fish", 11, Fish);
 
 		static bool Gear(string table, int prefabColumn, Func<string, GameObject> build)
 		{

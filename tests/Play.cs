@@ -60,10 +60,17 @@ namespace Tests
 			return login;
 		}
 
-		/// <summary>A new guest who picks the nickname, logged in and on the map select.</summary>
-		public static void ToMapSelect(string nickname = "Angler")
+		/// <summary>A new guest who picks the nickname, logged in and on the map select; unless
+		/// asked for, the tutorial counts as done (the server has the guest's help flags set).</summary>
+		public static void ToMapSelect(string nickname = "Angler", bool tutorialDone = false)
 		{
-			FaceBookID_Login_NGUI login = ToLoginButtons();
+			Host.Fresh();
+			if (tutorialDone)
+			{
+				Host.Server.Handle(4021, "{\"facebookid\":\"-1\",\"idfa\":\"\"}");
+				for (int help = 1; help <= 30; help++) Host.Server.Handle(4014, "{\"userIndex\":1,\"helpNum\":" + help + "}");
+			}
+			FaceBookID_Login_NGUI login = ToLoginButtonsKeepingServer();
 			Click(login.gameObject, "Guest_Btn", "OnClickBtn_Login");
 			Assert(Host.RunUntil(() => login.nickInputPopup.activeSelf), "the nickname popup");
 			login.nickInput.value = nickname;

@@ -13,16 +13,14 @@ namespace Tests
 
 		static int Count(int code) { return System.Array.FindAll(Host.Server.Answered, c => c == code).Length; }
 
-		/// <summary>On the map select, with its controller and panel (the map select scene's part).</summary>
-		static SelectMapPanel ToMapSelect()
+		/// <summary>On the map select, with its panel.</summary>
+		static SelectMapPanel ToMapSelect(bool tutorialDone = true)
 		{
-			Play.ToMapSelect();
-			Assert.True(Host.RunUntil(() => DailyAlbum.Instance.isCheckDailyAlbum));
+			Play.ToMapSelect("Angler", tutorialDone);
+			Assert.True(Host.RunUntil(() => DailyAlbum.Instance.isCheckDailyAlbum && SelectMapPanel.Instance() != null));
 			Host.RunUntil(() => false, 1f);
 			Assert.True(Host.RunUntil(() => !Hub.facebook_json.getNetworkLocks()));
-			if (Hub.selectMapControl == null)
-				Hub.selectMapControl = (SelectMapControl_New)Placeholders.Scene(typeof(SelectMapControl_New))[typeof(SelectMapControl_New)];
-			return (SelectMapPanel)Placeholders.Scene(typeof(SelectMapPanel))[typeof(SelectMapPanel)];
+			return SelectMapPanel.Instance();
 		}
 
 		static void Reply(int code, int n)
@@ -190,7 +188,7 @@ namespace Tests
 		[Fact]
 		public void J31_the_base_tutorial_talk_ends_through_the_server_which_remembers_it()
 		{
-			ToMapSelect();
+			ToMapSelect(false);
 			HelpMgr help = HelpMgr.Instance();
 			help.StartTalk(8);
 			Assert.Equal(help.GetString("8_1"), help.labTextValueTalk.text);
@@ -208,7 +206,7 @@ namespace Tests
 		[Fact]
 		public void J31_a_talk_before_the_base_tutorial_is_skipped_and_the_how_to_pages_open()
 		{
-			ToMapSelect();
+			ToMapSelect(false);
 			HelpMgr help = HelpMgr.Instance();
 			help.StartTalk(17);
 			Assert.False(help.IsPlayingTalk());

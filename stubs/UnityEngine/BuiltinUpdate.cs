@@ -31,6 +31,11 @@ namespace UnityEngine
 			components.Add(c);
 		}
 
+		internal static void Clear()
+		{
+			components.Clear();
+		}
+
 		static void Tick(float deltaTime)
 		{
 			foreach (Component c in components.ToArray())

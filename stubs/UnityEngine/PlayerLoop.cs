@@ -16,7 +16,8 @@ namespace UnityEngine
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<float, Object>> destroyQueue = new List<KeyValuePair<float, Object>>();
 		static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
-		static readonly Dictionary<string, MethodInfo> methodCache = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methodCache = new Dictionary<(Type, string, int), MethodInfo>();
+		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly List<Action> levelLoads = new List<Action>();
 
 		class InvokeEntry
@@ -59,27 +60,46 @@ namespace UnityEngine
 			return objects.Where(g => !g.destroyed).ToArray();
 		}
 
+		/// <summary>Bumped by every change a search can see (objects and components made,
+		/// destroyed, switched on or off, moved); searches are kept until it moves.</summary>
+		static int sceneVersion;
+		static readonly Dictionary<Type, KeyValuePair<int, Object[]>> searches = new Dictionary<Type, KeyValuePair<int, Object[]>>();
+
+		internal static void Changed()
+		{
+			sceneVersion++;
+		}
+
 		internal static IEnumerable<Object> FindObjects(Type type)
 		{
-			foreach (GameObject g in AllObjects())
+			KeyValuePair<int, Object[]> found;
+			if (searches.TryGetValue(type, out found) && found.Key == sceneVersion) return found.Value;
+			List<Object> list = new List<Object>();
+			foreach (GameObject g in objects)
 			{
-				if (!g.activeInHierarchy) continue;
-				if (type.IsInstanceOfType(g)) { yield return g; continue; }
-				foreach (Component c in g.components.ToArray())
-					if (!c.destroyed && type.IsInstanceOfType(c)) yield return c;
+				if (g.destroyed || !g.activeInHierarchy) continue;
+				if (type.IsInstanceOfType(g)) { list.Add(g); continue; }
+				foreach (Component c in g.components)
+					if (!c.destroyed && type.IsInstanceOfType(c)) list.Add(c);
 			}
+			Object[] result = list.ToArray();
+			searches[type] = new KeyValuePair<int, Object[]>(sceneVersion, result);
+			return result;
 		}
 
 		internal static void Register(GameObject g)
 		{
+			Changed();
 			objects.Add(g);
+			foreach (Component c in g.components)
+				if (c is MonoBehaviour mb) behaviours.Add(mb);
 		}
 
 		// ---- messages ----
 
 		internal static MethodInfo FindMethod(Type type, string name, int argCount)
 		{
-			string key = type.FullName + "|" + name + "|" + argCount;
+			var key = (type, name, argCount);
 			MethodInfo found;
 			if (methodCache.TryGetValue(key, out found)) return found;
 			for (Type t = type; t != null && found == null; t = t.BaseType)
@@ -134,12 +154,16 @@ namespace UnityEngine
 
 		internal static void Added(Component c)
 		{
+			Changed();
 			MonoBehaviour mb = c as MonoBehaviour;
-			if (mb != null) Refresh(mb);
+			if (mb == null) return;
+			behaviours.Add(mb);
+			Refresh(mb);
 		}
 
 		internal static void RefreshTree(GameObject g)
 		{
+			Changed();
 			foreach (Component c in g.components.ToArray())
 				if (c is Behaviour b && !b.destroyed) Refresh(b);
 			foreach (Transform child in g.transform.childList.ToArray())
@@ -219,6 +243,7 @@ namespace UnityEngine
 		internal static void DestroyNow(Object obj)
 		{
 			if (obj.destroyed) return;
+			Changed();
 			GameObject g = obj as GameObject;
 			if (g != null) { DestroyGameObject(g, true); return; }
 			Component c = obj as Component;
@@ -314,7 +339,7 @@ namespace UnityEngine
 		{
 			foreach (Coroutine co in coroutines.ToArray())
 			{
-				if (co.done || !coroutines.Contains(co)) continue;
+				if (co.done) continue;
 				if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) { co.done = true; coroutines.Remove(co); continue; }
 				if (Ready(co, endOfFrame)) Advance(co);
 			}
@@ -413,16 +438,16 @@ namespace UnityEngine
 
 		static MonoBehaviour[] LiveBehaviours()
 		{
+			behaviours.RemoveAll(mb => mb.destroyed);
 			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (GameObject g in objects.ToArray())
-				foreach (Component c in g.components.ToArray())
-					if (c is MonoBehaviour mb && mb.live) list.Add(mb);
+			foreach (MonoBehaviour mb in behaviours)
+				if (mb.live) list.Add(mb);
 			return list.ToArray();
 		}
 
 		/// <summary>Runs frames until <paramref name="seconds"/> of game time have passed, the game
 		/// quits, or <paramref name="until"/> holds. While an HTTP request is in flight the loop waits
-		/// for it in real time. Returns the number of frames run.</summary>
+		/// for it (up to 0.2 s of real time a frame). Returns the number of frames run.</summary>
 		public static int Run(float seconds, Func<bool> until = null)
 		{
 			int rate = Application.targetFrameRate > 0 ? Application.targetFrameRate : DefaultFrameRate;
@@ -431,7 +456,8 @@ namespace UnityEngine
 			int frames = 0;
 			while (Time.time < end && !QuitRequested && (until == null || !until()))
 			{
-				if (WWW.InFlight > 0) System.Threading.Thread.Sleep(2);
+				// The network answers in no game time: the loop waits for the requests in flight.
+				if (WWW.InFlight > 0) System.Threading.SpinWait.SpinUntil(() => WWW.InFlight == 0, 200);
 				Step(dt);
 				frames++;
 			}
@@ -444,6 +470,9 @@ namespace UnityEngine
 			foreach (GameObject g in AllObjects())
 				if (g.transform.parentTransform == null) DestroyGameObject(g, true);
 			objects.Clear();
+			behaviours.Clear();
+			searches.Clear();
+			BuiltinUpdate.Clear();
 			coroutines.Clear();
 			destroyQueue.Clear();
 			invokes.Clear();
