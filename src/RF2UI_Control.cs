@@ -633,7 +633,8 @@ public class RF2UI_Control : MonoBehaviour
 
 	/// <summary>
 	/// Buttons routed here by UIButtonMessage (prepare, fish tank, daily bonus, battle result,
-	/// aquarium), told apart by the Inspector references they are.
+	/// aquarium), told apart by the Inspector references they are; the result's other button (keep on the
+	/// fish panel, OK on the item panel) by the panel showing.
 	/// </summary>
 	public void OnClickBTN(GameObject go)
 	{
@@ -661,6 +662,10 @@ public class RF2UI_Control : MonoBehaviour
 		else if (go.transform == BattleResult_grp.TrReleaseBtn)
 		{
 			m_iBattle_Result_index = 2;
+		}
+		else if (Root_grp[12].activeSelf)
+		{
+			m_iBattle_Result_index = BattleResult_grp.Result_Panel_grp[1].activeSelf ? 3 : 1;
 		}
 		else if (AquariumUI.Instance != null && Array.Exists(AquariumUI.Instance.btn_message, b => b.gameObject == go))
 		{

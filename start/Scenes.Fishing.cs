@@ -100,7 +100,7 @@ namespace Start
 			GameObject root = Placeholders.Prefab(name, typeof(StateManager), typeof(GameData), typeof(BattleUI), typeof(ReelControl), typeof(ReelSkin),
 				typeof(FlickAction), typeof(RodManager), typeof(LureManager), typeof(FishManager), typeof(CameraManager), typeof(ParticleManager),
 				typeof(FlickActionManager), typeof(SetTheHookMgr), typeof(FishLineManager), typeof(FishLineRender), typeof(FishStateManager),
-				typeof(MissionManager), typeof(LiftAniManager), typeof(Fish_Preview), typeof(QuestPreView), typeof(EquipmentWindow), typeof(ItemWindow), typeof(InfoEnergyBar));
+				typeof(MissionManager), typeof(RewardControl), typeof(LiftAniManager), typeof(Fish_Preview), typeof(QuestPreView), typeof(EquipmentWindow), typeof(ItemWindow), typeof(InfoEnergyBar));
 			root.tag = "SceneRoot";
 			foreach (Transform t in root.GetComponentsInChildren<Transform>(true)) PlayerLoop.MakePlaceholder(t.gameObject);
 
@@ -111,6 +111,8 @@ namespace Start
 			Also<RodControl>(rod);
 			lureControl lure = Also<lureControl>(root.GetComponentsInChildren<LureManager>(true)[0]);
 			lure.rodEdge = rod.rodEdge;
+			// The lure hangs from the rod's tip by its hinge.
+			lure.hingeJoint.connectedBody = rod.rodEdge.GetComponent<Rigidbody>();
 			Clip(lure.gameObject, "LureShot", 1f);
 			CameraManager camera = root.GetComponentsInChildren<CameraManager>(true)[0];
 			Also<FollowCamera>(camera);
@@ -156,6 +158,24 @@ namespace Start
 			lift.Line_Small = Part<FishLineRender>(lift.transform, "Line_Small");
 			lift.Line_Small.lineSpot = Blanks<Transform>(lift.Line_Small.transform, "lineSpot", 3);
 			Clip(lift.RootAni.gameObject, "F_Lift_Ani_CamAndSpawnPoint", 2f);
+			// The lifted models, named by fish id: in their plainest form one big model, which
+			// stands for every fish not named.
+			PlayerLoop.Placeholder("Lift_00", lift.FishLift_big_group);
+
+			// The sub-missions of each map, values of the scene that are not in the tree, in their
+			// plainest form: one mission per map, to catch a number of fish.
+			MissionManager missions = root.GetComponentsInChildren<MissionManager>(true)[0];
+			missions.missionDataList = new GameObject[8];
+			for (int i = 0; i < missions.missionDataList.Length; i++)
+			{
+				missions.missionDataList[i] = PlayerLoop.Placeholder("Missions" + i, missions.transform);
+				MissionData mission = Part<MissionData>(missions.missionDataList[i].transform, "Mission0");
+				mission.missionType = 8;
+				mission.questDescEng = mission.questDescKor = new TextAsset("Catch # fish\non this trip");
+				mission.target = new[] { 3f };
+				mission.condition = new[] { 3, 3, 3, 3 };
+				mission.rewardRatio = new[] { 1f };
+			}
 
 			// The item window's nine slots (items 408-416).
 			ItemWindow items = root.GetComponentsInChildren<ItemWindow>(true)[0];
@@ -220,11 +240,18 @@ namespace Start
 					"_AlphaTarget", 12, "_TransformTarget", 21, "_SFXclip", 4);
 			Targets(hub, "BattleResult_grp.HighScore_grp", 7);
 			Button(hub.BattleResult_grp.TrReleaseBtn.gameObject, result, hub.gameObject, "OnClickBTN");
+			// The fish panel's keep button and the item panel's OK button.
+			Button(PlayerLoop.Placeholder("Keep_btn", null), hub.BattleResult_grp.Result_Panel_grp[0].transform, hub.gameObject, "OnClickBTN");
+			Button(PlayerLoop.Placeholder("OK_btn", null), hub.BattleResult_grp.Result_Panel_grp[1].transform, hub.gameObject, "OnClickBTN");
 
 			hub.VFX_GetReward_Coin = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Coin");
 			hub.VFX_GetReward_Bucks = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Bucks");
 			hub.VFX_GetReward_Energy = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Energy");
 			hub.VFX_GetReward_Exp = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Exp");
+
+			// The prepare window's item purchase popup, opened on demand.
+			hub.popup_control.popup_ItemPurchase = Part<ItemPurchasePopup>(hub.popup_control.transform, "ItemPurchasePopup");
+			hub.popup_control.popup_ItemPurchase.gameObject.SetActive(false);
 
 			// The bucks-spent effect of a purchase's confirmation.
 			hub.popup_control.spendBucks = Part<VFX_Spend>(hub.popup_control.transform, "spendBucks");
@@ -243,6 +270,14 @@ namespace Start
 			FishMaterial fishMaterial = Also<FishMaterial>(hub.FishPrf);
 			fishMaterial.matBody = new[] { new Material(), new Material() };
 			fishMaterial.matFin = new[] { new Material(), new Material() };
+		}
+
+		/// <summary>A popup prefab the popup control opens: its root answers for its panel (whose depth
+		/// the control reads) as a blank does.</summary>
+		static GameObject Popup(GameObject prefab)
+		{
+			PlayerLoop.MakePlaceholder(prefab);
+			return prefab;
 		}
 
 		/// <summary>An object of the prefab holding a script, its Inspector references wired as the

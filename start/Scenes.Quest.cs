@@ -16,10 +16,10 @@ namespace Start
 			&& Add("Popup2/QuestClear", name => Placeholders.Prefab(name, typeof(QuestClear_Panel)))
 			&& Add("Popup2/EXmission", name => Placeholders.Prefab(name, typeof(EXmission_Panel)))
 			&& Add("Popup2/EXmissionClear", name => Placeholders.Prefab(name, typeof(EXmissionClear_Panel)))
-			&& Add("Popup2/SubMission", name => Placeholders.Prefab(name, typeof(SubMission_Panel)))
+			&& Add("Popup2/SubMission", name => Popup(Placeholders.Prefab(name, typeof(SubMission_Panel))))
 			&& Add("Popup2/SubMissionClear", name => Placeholders.Prefab(name, typeof(SubMissionClear_Panel)))
 			&& Add("Present", name => Placeholders.Prefab(name, typeof(Present_Panel)))
-			&& Add("DailyGift", name => Placeholders.Prefab(name, typeof(DailyGift_Panel)))
+			&& Add("DailyGift", name => Popup(Placeholders.Prefab(name, typeof(DailyGift_Panel))))
 			&& Add("MapFishInfo", name => Root<MapFishInfo>(name).gameObject)
 			&& Add("SpecialDailyPopup", SpecialDailyPopup);
 

@@ -266,5 +266,129 @@ namespace Tests
 			Assert.Equal(casts, Host.Server.Answered.Count(c => c == 6003));
 			Assert.True(Hub.popup_control.Popup_General_Panel.Root.activeSelf);
 		}
+
+		/// <summary>Sets the fish roll's generator (Well512, the game's own) so that its next roll
+		/// of 0-99 is kind.</summary>
+		static void Roll(int kind)
+		{
+			uint x = 0;
+			while ((x ^ (x << 2)) % 100 != kind) x++;
+			uint[] state = new uint[16];
+			state[15] = x;
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+			typeof(WellRandom.Well512).GetField("state", flags).SetValue(null, state);
+			typeof(WellRandom.Well512).GetField("index", flags).SetValue(null, 0u);
+		}
+
+		/// <summary>Gives up the fight from the pause, back to idle.</summary>
+		static void Abandon()
+		{
+			int abandoned = Host.Server.Answered.Count(c => c == 5011);
+			BattleUI.Instance().BattleUI_PauseBTN();
+			Host.RunUntil(() => false, 0.2f);
+			Play.Click(Hub.popup_control.gameObject, "2_negative_btn_pauseToidle", "OnClickQuestInfo");
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 5011) > abandoned && State == eState.state_Idle, 10f), State.ToString());
+			Host.RunUntil(() => false, 1f);
+		}
+
+		static int ItemCount(int id)
+		{
+			ItemData item = Player.Instance().Inventory.GetItemDataFromID(id);
+			return item == null ? 0 : item.Quantity;
+		}
+
+		[Fact]
+		public void J10_a_pheromone_bought_in_the_prepare_window_is_switched_on_and_spent_by_the_cast()
+		{
+			ToMapSelectVeteran();
+			SelectMapPanel.Instance().OnClickGoNormal();
+			PrepareWindow prepare = Hub.Prepare_grp.m_PrepareWindow;
+			prepare.ItemSlot[1].OnClickItem();
+			Assert.False(Player.Instance().UsePeromon);
+			int price = Hub.GetPrepareItemBucks(1);
+
+			prepare.OnClickBuyItem();
+			ItemPurchasePopup popup = Hub.popup_control.popup_ItemPurchase;
+			Assert.True(popup.gameObject.activeSelf);
+			popup.OnClickPurchase();
+			Assert.True(Host.RunUntil(() => Play.Answered(5006) && !Hub.facebook_json.getNetworkLocks(), 5f));
+			int bought = ItemCount(409);
+			Assert.True(bought > 0);
+			Assert.Equal(50 - price, Player.Instance().GetTempBucks);
+			Assert.True(Player.Instance().UsePeromon);
+			Answer("3_positive_btn_ok");
+
+			Hub.Prepare_grp.go_btn_gofishing.SendMessage("OnClick");
+			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && State == eState.state_Idle && BattleUI.Instance().IsBattleStart));
+			Host.RunUntil(() => false, 1f);
+			SwipeUp();
+			Assert.True(Host.RunUntil(() => Play.Answered(6003) && !Hub.facebook_json.getNetworkLocks(), 5f));
+			Host.RunUntil(() => false, 0.5f);
+			Assert.Equal(bought - 1, ItemCount(409));
+		}
+
+		[Fact]
+		public void J11_a_treasure_chest_pays_its_reward_and_a_bottle_offers_a_sub_mission()
+		{
+			ToBattle();
+			for (int attempt = 0; attempt < 12; attempt++)
+			{
+				Roll(0);
+				CastAndHook();
+				if (FishManager.Instance().fishId == 902) break;
+				Abandon();
+			}
+			Assert.Equal(902, FishManager.Instance().fishId);
+			Fight();
+			Assert.True(Host.RunUntil(() => State == eState.state_Result, 10f), State.ToString());
+			Assert.True(Host.RunUntil(() => Hub.Root_grp[12].activeSelf && Play.Answered(6004) && !Hub.facebook_json.getNetworkLocks(), 5f));
+			int coins = (int)Player.Instance().Coins;
+			Assert.Equal(coins + GameServerStandIn.StandInServer.TreasureCoins, Player.Instance().GetTempCoins);
+
+			Hub.BattleResult_grp.Result_Panel_grp[1].transform.FindChild("OK_btn").gameObject.SendMessage("OnClick");
+			Assert.True(Host.RunUntil(() => State == eState.state_Reward && Hub.popup_control.Popup_DailyGift_Panel.Root.activeSelf, 5f), State.ToString());
+			Play.Click(Hub.popup_control.gameObject, "OK_btn", "OnClickDailyGift");
+			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), State.ToString());
+			Assert.Equal(coins + GameServerStandIn.StandInServer.TreasureCoins, (int)Player.Instance().Coins);
+
+			// The bottle (903) is hooked only by an item roll of a kind FishSelect never asks for
+			// (ItemSelect(0) draws 900-902): a landed item stands in for it.
+			Host.RunUntil(() => false, 1f);
+			Roll(0);
+			CastAndHook();
+			Fight();
+			Assert.True(Host.RunUntil(() => State == eState.state_Result, 10f), State.ToString() + string.Join("\n--\n", Host.Errors.Distinct().Take(6)));
+			Assert.True(Host.RunUntil(() => Hub.Root_grp[12].activeSelf, 5f));
+			FishManager.Instance().fishId = 903;
+			Hub.BattleResult_grp.Result_Panel_grp[1].transform.FindChild("OK_btn").gameObject.SendMessage("OnClick");
+			Assert.True(Host.RunUntil(() => State == eState.state_Mission && Hub.popup_control.Popup_SubMission_Panel.Root.activeSelf, 5f), State.ToString());
+			Assert.Equal("Catch 3 fish", Hub.popup_control.Popup_SubMission_Panel.text_Label_1.text);
+			Play.Click(Hub.popup_control.gameObject, "2_positive_btn", "OnClickSubMission");
+			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), State.ToString());
+			Assert.True(MissionManager.Instance().MissionStart);
+		}
+
+		[Fact]
+		public void The_fish_roll_draws_an_item_or_a_fish_of_the_lure_s_grade_from_the_map()
+		{
+			ToBattle();
+			// The starter lure's grade thresholds: under 70 grade 0, under 100 grade 1.
+			Roll(69);
+			CastAndHook();
+			Assert.Contains(FishManager.Instance().fishId, new[] { 0, 1, 2, 7, 8 });
+			Abandon();
+			Roll(70);
+			CastAndHook();
+			Assert.Equal(18, FishManager.Instance().fishId);
+			Abandon();
+			// 5 is a boss roll; the starter lure reaches no boss, so its first full grade is drawn.
+			Roll(5);
+			CastAndHook();
+			Assert.Equal(18, FishManager.Instance().fishId);
+			Abandon();
+			Roll(4);
+			CastAndHook();
+			Assert.InRange(FishManager.Instance().fishId, 900, 902);
+		}
 	}
 }

@@ -47,11 +47,15 @@ namespace GameServerStandIn
 			return new Reply(1, D("energy", a.energy, "energyTime", a.energyTime, "item408", a.Item(408), "item409", a.Item(409), "item410", a.Item(410)));
 		}
 
-		/// <summary>6004: a catch pays what the client reports, raises the level with the exp, adds the
-		/// items won, keeps the gear's wear and the best weight of the fish.</summary>
+		/// <summary>Coins a treasure chest (catch 902) holds.</summary>
+		public const int TreasureCoins = 100;
+
+		/// <summary>6004: a catch pays what the client reports (and a treasure chest its coins), raises
+		/// the level with the exp, adds the items won, keeps the gear's wear and the best weight of the fish.</summary>
 		Reply Catch(Account a, Request r)
 		{
 			a.SC += Math.Max(0, r.Int("getSC"));
+			if (r.Int("fishid") == 902) a.SC += TreasureCoins;
 			a.bucks += Math.Max(0, r.Int("getBucks"));
 			Rules.AddExp(a, Math.Max(0, r.Int("gExp")));
 			int[] got = r.Ints("getItems");

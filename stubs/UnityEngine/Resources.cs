@@ -46,6 +46,9 @@ namespace UnityEngine
 
 		public TextAsset() : this(new byte[0]) { }
 
+		/// <summary>A text asset of the scene (the host's).</summary>
+		public TextAsset(string text) : this(new System.Text.UTF8Encoding(false).GetBytes(text)) { }
+
 		internal TextAsset(byte[] data)
 		{
 			this.data = data;
