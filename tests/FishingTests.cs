@@ -11,12 +11,13 @@ namespace Tests
 
 		/// <summary>A player who has played before (nickname chosen, the tutorial done) logs in
 		/// as a guest and reaches the map select.</summary>
-		static void ToMapSelectVeteran()
+		static void ToMapSelectVeteran(System.Action before = null)
 		{
 			Host.Fresh();
 			Host.Server.Handle(4021, "{\"facebookid\":\"-1\",\"idfa\":\"\"}");
 			Host.Server.Handle(4022, "{\"facebookid\":\"-1\",\"idfa\":\"\",\"nickName\":\"Angler\"}");
 			for (int help = 1; help <= 30; help++) Host.Server.Handle(4014, "{\"userIndex\":1,\"helpNum\":" + help + "}");
+			if (before != null) before();
 			FaceBookID_Login_NGUI login = Play.ToLoginButtonsKeepingServer();
 			Play.Click(login.gameObject, "Guest_Btn", "OnClickBtn_Login");
 			Assert.True(Host.RunUntil(() => SelectMapPanel.Instance() != null && Play.Answered(9001)));
@@ -34,9 +35,9 @@ namespace Tests
 
 		/// <summary>From the map select: go fishing on the first map in the normal mode, through the
 		/// prepare window, to the fishing screen waiting for a cast.</summary>
-		static void ToBattle()
+		static void ToBattle(System.Action before = null)
 		{
-			ToMapSelectVeteran();
+			ToMapSelectVeteran(before);
 			Host.RunUntil(() => false, 1f);
 			Assert.True(Host.Errors.Count <= 1, string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
 			Host.Errors.Clear();
@@ -389,6 +390,74 @@ namespace Tests
 			Roll(4);
 			CastAndHook();
 			Assert.InRange(FishManager.Instance().fishId, 900, 902);
+		}
+
+		/// <summary>Winds without letting go until the line breaks; the frames the tension stayed
+		/// over the line's limit before it broke.</summary>
+		static int WindUntilBroken()
+		{
+			Vector2 at = ReelOnScreen();
+			int over = 0;
+			Touch(TouchPhase.Began, at.x, at.y);
+			float end = Time.time + 300f;
+			while (State == eState.state_Battle && Time.time < end)
+			{
+				Touch(TouchPhase.Stationary, at.x, at.y);
+				if (State == eState.state_Battle) over = GameData.Instance().Tension > Player.Instance().Tension ? over + 1 : 0;
+				Assert.True(GameData.Instance().Distance <= MapManager.Instance().mapSetting.lineSnapDistance);
+			}
+			Touch(TouchPhase.Ended, at.x, at.y);
+			return over;
+		}
+
+		[Fact]
+		public void Wound_past_its_tension_limit_the_line_breaks_let_go_it_snaps_past_its_distance()
+		{
+			ToBattle();
+			float end;
+			Roll(70);
+			CastAndHook();
+			// Wound over the limit the line holds three frames and breaks on the fourth.
+			Assert.Equal(3, WindUntilBroken());
+			Assert.Equal(eState.state_Failed, State);
+			Assert.Equal(2, Hub.popup_control.m_iPopupState_Battle);
+			Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_LureRecover_Panel.Root.activeSelf, 5f));
+			Play.Click(Hub.popup_control.gameObject, "2_negative_btn", "OnClickLureRecover");
+			Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_General_Panel.Root.activeSelf, 5f));
+			Answer("3_positive_btn_ok");
+			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f));
+			Host.RunUntil(() => false, 1f);
+
+			Roll(70);
+			CastAndHook();
+			// The fish runs the line out; it holds up to the snap distance and snaps on the frame
+			// after the fish takes it past.
+			float snap = MapManager.Instance().mapSetting.lineSnapDistance;
+			int past = 0;
+			end = Time.time + 300f;
+			while (State == eState.state_Battle && Time.time < end)
+			{
+				PlayerLoop.Run(1f / 30f);
+				if (State == eState.state_Battle && GameData.Instance().Distance > snap) past++;
+			}
+			Assert.Equal(eState.state_Failed, State);
+			Assert.Equal(1, Hub.popup_control.m_iPopupState_Battle);
+			Assert.Equal(1, past);
+		}
+
+		[Fact]
+		public void A_lost_fish_wears_the_rod_and_line_by_two_to_five_percent_and_a_worn_out_rod_to_nothing()
+		{
+			ToBattle(() => Host.Server.SetDurability(1, 100, 1));
+			float line = Player.Instance().GetSelectLineData().CurDuration;
+			Assert.Equal(1f, Player.Instance().GetSelectRodData().CurDuration);
+			Roll(70);
+			CastAndHook();
+			WindUntilBroken();
+			Assert.Equal(eState.state_Failed, State);
+			Assert.InRange(Player.Instance().GetSelectLineData().CurDuration, line * 0.95f, line * 0.98f);
+			Assert.Equal(0f, Player.Instance().GetSelectRodData().CurDuration);
+			Assert.True(Host.RunUntil(() => Play.Answered(6009), 5f));
 		}
 	}
 }
