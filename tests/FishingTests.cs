@@ -176,6 +176,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J7_a_fish_landed_and_kept_goes_into_the_tank()
+		{
+			ToBattle();
+			Land();
+			Assert.True(Host.RunUntil(() => Hub.Root_grp[12].activeSelf && Play.Answered(6004) && !Hub.facebook_json.getNetworkLocks(), 5f));
+			Hub.BattleResult_grp.Result_Panel_grp[0].transform.FindChild("Keep_btn").gameObject.SendMessage("OnClick");
+			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), State.ToString());
+			Assert.True(Play.Answered(6007));
+			Assert.Equal(1, Player.Instance().FishTanks.GetFishCount());
+		}
+
+		[Fact]
 		public void J8_a_broken_line_loses_the_lure_wears_the_gear_and_the_lure_is_bought_back()
 		{
 			ToBattle();
