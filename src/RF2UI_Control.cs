@@ -633,8 +633,8 @@ public class RF2UI_Control : MonoBehaviour
 
 	/// <summary>
 	/// Buttons routed here by UIButtonMessage (prepare, fish tank, daily bonus, battle result,
-	/// aquarium), told apart by the Inspector references they are; the result's other button (keep on the
-	/// fish panel, OK on the item panel) by the panel showing.
+	/// aquarium), told apart by the Inspector references they are; the result's other button
+	/// (keep on the fish panel, OK on the item panel) by the result panel showing.
 	/// </summary>
 	public void OnClickBTN(GameObject go)
 	{

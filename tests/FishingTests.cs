@@ -370,7 +370,7 @@ namespace Tests
 			Roll(0);
 			CastAndHook();
 			Fight();
-			Assert.True(Host.RunUntil(() => State == eState.state_Result, 10f), State.ToString() + string.Join("\n--\n", Host.Errors.Distinct().Take(6)));
+			Assert.True(Host.RunUntil(() => State == eState.state_Result, 10f), State.ToString());
 			Assert.True(Host.RunUntil(() => Hub.Root_grp[12].activeSelf, 5f));
 			FishManager.Instance().fishId = 903;
 			Hub.BattleResult_grp.Result_Panel_grp[1].transform.FindChild("OK_btn").gameObject.SendMessage("OnClick");
@@ -426,7 +426,6 @@ namespace Tests
 		public void Wound_past_its_tension_limit_the_line_breaks_let_go_it_snaps_past_its_distance()
 		{
 			ToBattle();
-			float end;
 			Roll(70);
 			CastAndHook();
 			// Wound over the limit the line holds three frames and breaks on the fourth.
@@ -446,7 +445,7 @@ namespace Tests
 			// after the fish takes it past.
 			float snap = MapManager.Instance().mapSetting.lineSnapDistance;
 			int past = 0;
-			end = Time.time + 300f;
+			float end = Time.time + 300f;
 			while (State == eState.state_Battle && Time.time < end)
 			{
 				PlayerLoop.Run(1f / 30f);

@@ -50,8 +50,9 @@ namespace GameServerStandIn
 		/// <summary>Coins a treasure chest (catch 902) holds.</summary>
 		public const int TreasureCoins = 100;
 
-		/// <summary>6004: a catch pays what the client reports (and a treasure chest its coins), raises
-		/// the level with the exp, adds the items won, keeps the gear's wear and the best weight of the fish.</summary>
+		/// <summary>6004: a catch pays what the client reports (a treasure chest its coins too), raises
+		/// the level with the exp, adds the items won, keeps the gear's wear and the best weight of
+		/// the fish.</summary>
 		Reply Catch(Account a, Request r)
 		{
 			a.SC += Math.Max(0, r.Int("getSC"));
