@@ -42,8 +42,8 @@ namespace Start
 		}
 
 		/// <summary>What SceneMain holds for these parts: the popups' localized atlases, one per
-		/// language (GlobalData.langStrPath), the friend and mail rows, the got-item popup, the
-		/// reward effects, the header and the profile card it opens, and the tournament window.</summary>
+		/// language (GlobalData.langStrPath), the friend and mail rows, the reward effects, the
+		/// header and the profile card it opens, and the tournament window.</summary>
 		static void Social(GameObject main)
 		{
 			RF2UI_Popup_Control popups = main.GetComponentsInChildren<RF2UI_Popup_Control>(true)[0];
@@ -56,12 +56,6 @@ namespace Start
 			icons.transform.parent = mail.transform;
 			mail.GetComponent<MailItem>().rewardMgr = icons.GetComponent<RewardIconMgr>();
 			main.GetComponentsInChildren<FriendEvent>(true)[0].MailItem_prefab = mail;
-			// The got-item popup, which a reward of gear opens and every confirmation asks.
-			GameObject getItem = Panel("GetItemUI", typeof(GetItemUI));
-			GameObject result = Panel("GetItemResult", typeof(GetItemResult));
-			result.transform.parent = getItem.transform;
-			getItem.GetComponent<GetItemUI>().result = result.GetComponent<GetItemResult>();
-			getItem.transform.parent = main.transform;
 			RF2UI_Control hub = main.GetComponentsInChildren<RF2UI_Control>(true)[0];
 			hub.PlayerInfo_prefab = PlayerInfo();
 			// The root the popups are added to (settings, profile ...) is always shown.
