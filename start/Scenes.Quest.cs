@@ -71,6 +71,7 @@ namespace Start
 				day.rewardMgr = day.gameObject.AddComponent<RewardIconMgr>();
 				Placeholders.Wire(day.rewardMgr);
 			}
+			bonus.gameObject.SetActive(false);    // shown by DailyBonusEvent.ShowDailyBonus
 
 			// The rank label fonts, one per trophy tier font (0-3).
 			hub.Rank_Font = new UIFont[4];

@@ -37,10 +37,9 @@ namespace Tests
 			SelectMapPanel panel = ToMapSelect();
 
 			panel.OnclickQuestMore();
-			Reply(6020, 1);
-			Assert.True(Window.goButtonDone.activeSelf);
+			Assert.True(Host.RunUntil(() => Window.goButtonDone.activeSelf));
 			Window.OnClickDone();
-			Reply(6020, 2);
+			Reply(6020, 1);
 
 			Assert.Equal(1, Player.Instance().Rank);
 			Assert.True(Hub.popup_control.Popup_Reward.activeSelf);
@@ -53,23 +52,23 @@ namespace Tests
 		{
 			ToMapSelect();
 			Hub.popup_control.ShowQuest_030_Window(1, 0, 0);
-			Reply(6020, 1);
+			Assert.True(Host.RunUntil(() => Window.goButtonDone.activeSelf));
 			Window.OnClickDone();
-			Reply(6020, 2);
+			Reply(6020, 1);
 			int coins = (int)Player.Instance().GetTempCoins;
 
 			Window.OnClickDone();
-			Reply(6020, 3);
+			Reply(6020, 2);
 			Assert.True(Hub.popup_control.Popup_General_Panel.Root.activeSelf);
 
 			for (int i = 0; i < 3; i++) Host.Server.Caught(GlobalData.Instance().UserIndexID, 5, 1);
 			Window.OnClickDone();
-			Reply(6020, 4);
+			Reply(6020, 3);
 			Assert.Equal(coins, (int)Player.Instance().GetTempCoins);
 
 			for (int i = 0; i < 3; i++) Host.Server.Caught(GlobalData.Instance().UserIndexID, 5, 0);
 			Window.OnClickDone();
-			Reply(6020, 5);
+			Reply(6020, 4);
 			Assert.Equal(coins + 300, (int)Player.Instance().GetTempCoins);
 			Assert.Equal(Hub.m_UI_SystemFont.GetRankQuestDesc(103), Window.labQuestDesc.text);
 		}
@@ -126,19 +125,16 @@ namespace Tests
 		public void J30_a_quest_reward_that_raises_the_rank_in_battle_shows_the_rank_up_popup_back_on_the_map_select()
 		{
 			ToMapSelect();
-			HelpMgr.Instance().isCompleteHelp[8] = true;
 			FieldInfo scene = typeof(GameMain).GetField("curScene", BindingFlags.Instance | BindingFlags.NonPublic);
 			scene.SetValue(GameMain.Instance(), GameMain.SceneNum.Battle);
 
 			Hub.popup_control.ShowQuest_030_Window(1, 0, 0);
-			Reply(6020, 1);
+			Assert.True(Host.RunUntil(() => Window.goButtonDone.activeSelf));
 			Window.OnClickDone();
-			Reply(6020, 2);
+			Reply(6020, 1);
 			// Back on the map select (the battle's part), with the quest and reward windows closed.
 			Hub.popup_control.Popup_030_Queset_Panel.Root.SetActive(false);
 			Hub.popup_control.Popup_Reward.SetActive(false);
-			// The error popup of the login's aquarium sync (9001), which this part does not answer.
-			Hub.popup_control.Popup_General_Panel.Root.SetActive(false);
 			scene.SetValue(GameMain.Instance(), GameMain.SceneNum.MapSelect);
 
 			Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_RankUp_Panel.Root.activeSelf));
@@ -209,7 +205,7 @@ namespace Tests
 			ToMapSelect(false);
 			HelpMgr help = HelpMgr.Instance();
 			help.StartTalk(17);
-			Assert.False(help.IsPlayingTalk());
+			Assert.False(help.CheckPlayingTalk(17));
 
 			HowToScript howTo = (HowToScript)Placeholders.Scene(typeof(HowToScript))[typeof(HowToScript)];
 			howTo.ShowHowTo();
@@ -221,12 +217,12 @@ namespace Tests
 		{
 			ToMapSelect();
 
-			Assert.True(Hub.getShowDaily());
-			Assert.True(Hub.bShowSpecialDailyPopup);
-			Hub.ShowDailyBonus();
-
+			// The map select shows the special week's popup, then, once it is confirmed, the calendar.
+			Assert.True(Host.RunUntil(() => SpecialDaily.Instance != null));
 			DailyBonusEvent bonus = Hub.mDailyBonusEvent;
-			Assert.True(bonus.gameObject.activeSelf);
+			Assert.False(bonus.gameObject.activeSelf);
+			Play.Click(SpecialDaily.Instance.gameObject, "ConfirmBtn", "OnBtn");
+			Assert.True(Host.RunUntil(() => bonus.gameObject.activeSelf));
 			Assert.True(bonus.attendItem[0].goCheck.activeSelf);
 			Assert.False(bonus.attendItem[1].goCheck.activeSelf);
 			Assert.Equal("2", bonus.attendItem[1].labDateCount.text);
