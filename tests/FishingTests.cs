@@ -114,11 +114,12 @@ namespace Tests
 			if (holding) Touch(TouchPhase.Ended, at.x, at.y);
 		}
 
-		/// <summary>Casts and fights until a fish is landed and the result shows; a fish too strong
+		/// <summary>Casts (a grade 1 fish first, worth its experience) and fights until a fish is landed and the result shows; a fish too strong
 		/// for the starter gear breaks the line, its lure is not bought back and the player casts
 		/// again.</summary>
 		static void Land()
 		{
+			Roll(70);
 			for (int attempt = 0; attempt < 8; attempt++)
 			{
 				CastAndHook();
@@ -136,9 +137,10 @@ namespace Tests
 			Assert.Fail("no fish landed");
 		}
 
-		/// <summary>Lets go of the reel: the fish runs out the line until it snaps.</summary>
+		/// <summary>Lets go of the reel: the fish (a grade 1 one) runs out the line until it snaps.</summary>
 		static void SnapTheLine()
 		{
+			Roll(70);
 			CastAndHook();
 			Assert.True(Host.RunUntil(() => State != eState.state_Battle, 300f));
 			Assert.Equal(eState.state_Failed, State);
