@@ -9,16 +9,16 @@ namespace Start
 {
 	public static partial class Scenes
 	{
-		static readonly bool questPrefabs = Add("RankUp", name => Placeholders.Prefab(name, typeof(RankUp_Panel)))
-			&& Add("Popup2/NewMap", name => Placeholders.Prefab(name, typeof(NewMap_Panel)))
-			&& Add("Popup2/NewItem", name => Placeholders.Prefab(name, typeof(NewItem_Panel)))
-			&& Add("Popup2/NewQuest", name => Placeholders.Prefab(name, typeof(NewQuest_Panel)))
-			&& Add("Popup2/QuestClear", name => Placeholders.Prefab(name, typeof(QuestClear_Panel)))
-			&& Add("Popup2/EXmission", name => Placeholders.Prefab(name, typeof(EXmission_Panel)))
-			&& Add("Popup2/EXmissionClear", name => Placeholders.Prefab(name, typeof(EXmissionClear_Panel)))
+		static readonly bool questPrefabs = Add("RankUp", name => Popup(Placeholders.Prefab(name, typeof(RankUp_Panel))))
+			&& Add("Popup2/NewMap", name => Popup(Placeholders.Prefab(name, typeof(NewMap_Panel))))
+			&& Add("Popup2/NewItem", name => Popup(Placeholders.Prefab(name, typeof(NewItem_Panel))))
+			&& Add("Popup2/NewQuest", name => Popup(Placeholders.Prefab(name, typeof(NewQuest_Panel))))
+			&& Add("Popup2/QuestClear", name => Popup(Placeholders.Prefab(name, typeof(QuestClear_Panel))))
+			&& Add("Popup2/EXmission", name => Popup(Placeholders.Prefab(name, typeof(EXmission_Panel))))
+			&& Add("Popup2/EXmissionClear", name => Popup(Placeholders.Prefab(name, typeof(EXmissionClear_Panel))))
 			&& Add("Popup2/SubMission", name => Popup(Placeholders.Prefab(name, typeof(SubMission_Panel))))
-			&& Add("Popup2/SubMissionClear", name => Placeholders.Prefab(name, typeof(SubMissionClear_Panel)))
-			&& Add("Present", name => Placeholders.Prefab(name, typeof(Present_Panel)))
+			&& Add("Popup2/SubMissionClear", name => Popup(Placeholders.Prefab(name, typeof(SubMissionClear_Panel))))
+			&& Add("Present", name => Popup(Placeholders.Prefab(name, typeof(Present_Panel))))
 			&& Add("DailyGift", name => Popup(Placeholders.Prefab(name, typeof(DailyGift_Panel))))
 			&& Add("MapFishInfo", name => Root<MapFishInfo>(name).gameObject)
 			&& Add("SpecialDailyPopup", SpecialDailyPopup);

@@ -406,6 +406,9 @@ namespace Tests
 			Assert.InRange(FishManager.Instance().fishId, 900, 902);
 		}
 
+		/// <summary>The line's durability at the last frame of the fight (the fight wears it too).</summary>
+		static float lineInBattle;
+
 		/// <summary>Winds without letting go until the line breaks; the frames the tension stayed
 		/// over the line's limit before it broke.</summary>
 		static int WindUntilBroken()
@@ -418,6 +421,7 @@ namespace Tests
 			{
 				Touch(TouchPhase.Stationary, at.x, at.y);
 				if (State == eState.state_Battle) over = GameData.Instance().Tension > Player.Instance().Tension ? over + 1 : 0;
+				if (State == eState.state_Battle) lineInBattle = Player.Instance().GetSelectLineData().CurDuration;
 				Assert.True(GameData.Instance().Distance <= MapManager.Instance().mapSetting.lineSnapDistance);
 			}
 			Touch(TouchPhase.Ended, at.x, at.y);
@@ -462,13 +466,12 @@ namespace Tests
 		public void A_lost_fish_wears_the_rod_and_line_by_two_to_five_percent_and_a_worn_out_rod_to_nothing()
 		{
 			ToBattle(() => Host.Server.SetDurability(1, 100, 1));
-			float line = Player.Instance().GetSelectLineData().CurDuration;
 			Assert.Equal(1f, Player.Instance().GetSelectRodData().CurDuration);
 			Roll(70);
 			CastAndHook();
 			WindUntilBroken();
 			Assert.Equal(eState.state_Failed, State);
-			Assert.InRange(Player.Instance().GetSelectLineData().CurDuration, line * 0.95f, line * 0.98f);
+			Assert.InRange(Player.Instance().GetSelectLineData().CurDuration, lineInBattle * 0.95f, lineInBattle * 0.98f);
 			Assert.Equal(0f, Player.Instance().GetSelectRodData().CurDuration);
 			Assert.True(Host.RunUntil(() => Play.Answered(6009), 5f));
 		}
