@@ -108,10 +108,10 @@ namespace GameServerStandIn
 				case 7104: reply = TournamentRanking(a, r.Int("mapNum"), r.Int("type")); return true;
 				case 2091: reply = NowPlayProgress(a, r); return true;
 				case 3001: reply = new Reply(1, new Dictionary<string, object>()); return true;   // no Facebook friends: nobody is signed in
-				case 3002: reply = FriendList(a); return true;
+				case 3002: reply = PlayerList(a, a.friends, "fuserid"); return true;
 				case 3007: reply = Recommend(a, r.Str("nickname")); return true;
 				case 3008: reply = RequestFriend(a, r.Int("fuserIndex")); return true;
-				case 3011: reply = RequestList(a); return true;
+				case 3011: reply = PlayerList(a, a.friendRequests, "friendid"); return true;
 				case 3009: reply = ReplyToRequest(a, r.Int("fuserIndex"), r.Int("type") == 1); return true;
 				case 3010: reply = DeleteFriend(a, r.Int("fuserIndex")); return true;
 				case 3003: reply = SendGift(a, r.Int("fuserIndex")); return true;
@@ -329,13 +329,14 @@ namespace GameServerStandIn
 
 		static int TodayInt() { return int.Parse(DateTime.Now.ToString("yyyyMMdd", CultureInfo.InvariantCulture)); }
 
-		Reply FriendList(Account a)
+		/// <summary>3002 and 3011: the rows of the players listed (friends, or who asked to be).</summary>
+		Reply PlayerList(Account a, IEnumerable<int> players, string idKey)
 		{
 			List<object> rows = new List<object>();
-			foreach (int f in a.friends)
+			foreach (int f in players)
 			{
 				Account o = store.ByIndex(f);
-				if (o != null) rows.Add(FriendRow(a, o, "fuserid"));
+				if (o != null) rows.Add(FriendRow(a, o, idKey));
 			}
 			return new Reply(1, Rows(rows));
 		}
@@ -363,17 +364,6 @@ namespace GameServerStandIn
 			if (a.friends.Count >= MaxFriends) return new Reply(-1);
 			o.friendRequests.Add(a.userIndex);
 			return new Reply(1);
-		}
-
-		Reply RequestList(Account a)
-		{
-			List<object> rows = new List<object>();
-			foreach (int f in a.friendRequests)
-			{
-				Account o = store.ByIndex(f);
-				if (o != null) rows.Add(FriendRow(a, o, "friendid"));
-			}
-			return new Reply(1, Rows(rows));
 		}
 
 		/// <summary>3009: accepts (both become friends) or declines a request; -1 when there is none.</summary>
