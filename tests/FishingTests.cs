@@ -114,12 +114,23 @@ namespace Tests
 			if (holding) Touch(TouchPhase.Ended, at.x, at.y);
 		}
 
-		/// <summary>Casts (a grade 1 fish first, worth its experience) and fights until a fish is landed and the result shows; a fish too strong
-		/// for the starter gear breaks the line, its lure is not bought back and the player casts
-		/// again.</summary>
-		static void Land()
+		/// <summary>After a lost fish: the lure is not bought back, the notice is confirmed, back to idle.</summary>
+		static void DeclineLureRecovery()
 		{
-			Roll(70);
+			Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_LureRecover_Panel.Root.activeSelf, 5f));
+			Play.Click(Hub.popup_control.gameObject, "2_negative_btn", "OnClickLureRecover");
+			Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_General_Panel.Root.activeSelf, 5f));
+			Answer("3_positive_btn_ok");
+			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f));
+			Host.RunUntil(() => false, 1f);
+		}
+
+		/// <summary>Casts (the first fish from the roll given: 70 a grade 1 one, worth its experience)
+		/// and fights until a fish is landed and the result shows; a fish too strong for the starter
+		/// gear breaks the line, its lure is not bought back and the player casts again.</summary>
+		static void Land(int roll = 70)
+		{
+			Roll(roll);
 			for (int attempt = 0; attempt < 8; attempt++)
 			{
 				CastAndHook();
@@ -127,12 +138,7 @@ namespace Tests
 				Assert.True(Host.RunUntil(() => State == eState.state_Result || State == eState.state_Failed, 10f), State.ToString());
 				PlayerLoop.Step(1f / 30f);
 				if (State == eState.state_Result) return;
-				Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_LureRecover_Panel.Root.activeSelf, 5f));
-				Play.Click(Hub.popup_control.gameObject, "2_negative_btn", "OnClickLureRecover");
-				Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_General_Panel.Root.activeSelf, 5f));
-				Answer("3_positive_btn_ok");
-				Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f));
-				Host.RunUntil(() => false, 1f);
+				DeclineLureRecovery();
 			}
 			Assert.Fail("no fish landed");
 		}
@@ -181,7 +187,8 @@ namespace Tests
 		public void J7_a_fish_landed_and_kept_goes_into_the_tank()
 		{
 			ToBattle();
-			Land();
+			// A grade 0 fish, as the starter tank takes.
+			Land(69);
 			Assert.True(Host.RunUntil(() => Hub.Root_grp[12].activeSelf && Play.Answered(6004) && !Hub.facebook_json.getNetworkLocks(), 5f));
 			Hub.BattleResult_grp.Result_Panel_grp[0].transform.FindChild("Keep_btn").gameObject.SendMessage("OnClick");
 			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), State.ToString());
@@ -438,12 +445,7 @@ namespace Tests
 			Assert.Equal(3, WindUntilBroken());
 			Assert.Equal(eState.state_Failed, State);
 			Assert.Equal(2, Hub.popup_control.m_iPopupState_Battle);
-			Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_LureRecover_Panel.Root.activeSelf, 5f));
-			Play.Click(Hub.popup_control.gameObject, "2_negative_btn", "OnClickLureRecover");
-			Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_General_Panel.Root.activeSelf, 5f));
-			Answer("3_positive_btn_ok");
-			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f));
-			Host.RunUntil(() => false, 1f);
+			DeclineLureRecovery();
 
 			Roll(70);
 			CastAndHook();
