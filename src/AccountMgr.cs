@@ -12,6 +12,12 @@ public class AccountMgr : MonoBehaviour
 		gameObject.SetActive(true);
 	}
 
+	/// <summary>The popup's switch button: the confirm for a guest (10126) or a linked account (10127).</summary>
+	public void OnClickSwitch(GameObject go)
+	{
+		RF2UI_Control.instance().popup_control.ShowGeneralPopup(GlobalData.Instance().login_SocialType > -1 ? 10127 : 10126, RF2UI_Popup_Control.PopupType.PB_YESNO);
+	}
+
 	public void OnPopupYes(bool flag)
 	{
 		gameObject.SetActive(false);

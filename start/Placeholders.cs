@@ -136,6 +136,7 @@ namespace Start
 		static Component BlankComponent(Type type, string name, Transform parent)
 		{
 			Transform holder = Blank(name, parent);
+			if (typeof(UIRect).IsAssignableFrom(type)) holder.parent.gameObject.AddComponent<UIWidget>();
 			return type == typeof(Transform) ? holder : holder.gameObject.AddComponent(type);
 		}
 
@@ -147,7 +148,8 @@ namespace Start
 		}
 
 		/// <summary>A blank with a blank parent of its own (a label's button, a button's group), so
-		/// that code reaching "x.transform.parent" stays inside the placeholder.</summary>
+		/// that code reaching "x.transform.parent" stays inside the placeholder; a widget's holder is
+		/// a widget too, so that its parent rect ("x.parent", NGUI's) is that holder.</summary>
 		static Transform Blank(string name, Transform parent)
 		{
 			Transform holder = PlayerLoop.Placeholder(name + "_parent", parent).transform;

@@ -14,6 +14,9 @@ namespace Tests
 	{
 		static StandInServer server;
 
+		/// <summary>The language a new start of the game has until it reads the saved one.</summary>
+		static readonly int language = GlobalData.AppLanguage;
+
 		/// <summary>Lines the game logged as errors or exceptions since Fresh.</summary>
 		public static readonly List<string> Errors = new List<string>();
 
@@ -45,6 +48,7 @@ namespace Tests
 			string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 			Application.persistentDataPath = dir;
 			Server.Reset();
+			GlobalData.AppLanguage = language;
 			Start.Scenes.Install();
 			Errors.Clear();
 		}

@@ -146,15 +146,20 @@ namespace Tests
 		public void J4_switching_account_clears_the_saved_login_and_restarts_at_the_login_buttons()
 		{
 			Play.ToMapSelect();
-			Setting_Phone_Panel settings = (Setting_Phone_Panel)Start.Placeholders.Scene(typeof(Setting_Phone_Panel))[typeof(Setting_Phone_Panel)];
+			Setting_Phone_Panel settings = Play.OpenSettings();
+			RF2UI_Popup_Control popups = RF2UI_Control.instance().popup_control;
 
-			settings.OnClick_Setting(new GameObject("FBLoginBtn"));
-			AccountMgr account = RF2UI_Control.instance().popup_control.Popup_Account.GetComponent<AccountMgr>();
+			Play.Click(settings.gameObject, "FBLoginBtn", "OnClick_Setting");
+			AccountMgr account = popups.Popup_Account.GetComponent<AccountMgr>();
 			Assert.True(account.gameObject.activeSelf);
-			account.OnPopupYes(true);
+			Play.Click(account.gameObject, "SwitchBtn", "OnClickSwitch");
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(126), popups.Popup_General_Panel.text_Label.text);
+			Play.Click(popups.gameObject, "2_positive_btn", "OnClick_GeneralPopup");
 
+			Assert.False(account.gameObject.activeSelf);
 			Assert.Equal(-2, EncryptedPlayerPrefs.GetInt("LOGIN_TYPE", 0));
 			Assert.True(Host.RunUntil(() => FaceBookID_Login_NGUI.Instance != null && FaceBookID_Login_NGUI.Instance.Login_Btn_grp.activeSelf));
+			Assert.Empty(Host.Errors);
 		}
 	}
 }

@@ -79,6 +79,16 @@ namespace Tests
 				&& !RF2UI_Control.instance().facebook_json.getNetworkLocks()), "the map select");
 		}
 
+		/// <summary>The map select's settings button, and the popup's first frame.</summary>
+		public static Setting_Phone_Panel OpenSettings()
+		{
+			Click(RF2UI_Control.instance().popup_control.gameObject, "SettingBtn", "ShowSetting");
+			Host.RunUntil(() => false, 0.1f);
+			Setting_Phone_Panel settings = Object.FindObjectOfType(typeof(Setting_Phone_Panel)) as Setting_Phone_Panel;
+			Assert(settings != null, "the settings after their first frame");
+			return settings;
+		}
+
 		public static bool Answered(int code)
 		{
 			return Host.Server.Answered.Contains(code);
