@@ -633,8 +633,9 @@ public class RF2UI_Control : MonoBehaviour
 
 	/// <summary>
 	/// Buttons routed here by UIButtonMessage (prepare, fish tank, daily bonus, battle result,
-	/// aquarium), told apart by the Inspector references they are; the result's other button
-	/// (keep on the fish panel, OK on the item panel) by the result panel showing.
+	/// aquarium, a locked map's lock), told apart by the Inspector references they are; the
+	/// result's other button (keep on the fish panel, OK on the item panel) by the result panel
+	/// showing.
 	/// </summary>
 	public void OnClickBTN(GameObject go)
 	{
@@ -670,6 +671,13 @@ public class RF2UI_Control : MonoBehaviour
 		else if (AquariumUI.Instance != null && Array.Exists(AquariumUI.Instance.btn_message, b => b.gameObject == go))
 		{
 			AquariumUI.Instance.OpenAquarium(0);
+		}
+		else if (SelectMapPanel.Instance() != null && Array.Exists(SelectMapPanel.Instance().map, m => go == m.NormalLock.gameObject || go == m.ExpertLock.gameObject))
+		{
+			// A locked map's lock shows its price and buys the map (store index 1000800 on for the
+			// normal maps, 1000900 on for the expert ones).
+			int map = selectMapControl.MapIndex;
+			popup_control.ClickMapOpen((go == SelectMapPanel.Instance().map[map].NormalLock.gameObject ? 1000800 : 1000900) + map);
 		}
 		else
 		{

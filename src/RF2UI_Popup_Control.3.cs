@@ -638,7 +638,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 	{
 		this.m_iPopupComplete = 0;
 		this.bBucksSync = false;
-		this.m_ibucks_sIndex = kind;
+		this.SetBucksSync_TempValue(0, kind, RF2UI_Control.instance().facebook_json.result_Json_4008.GetStoreInfo_Sales_Price(kind)[1], 0, 0, 0, 0);
 		this.SetPopup_KeyPressEvent("2_positive_btn");
 	}
 

@@ -88,6 +88,9 @@ namespace Start
 				page.ExpertQuest = Part<SelectMapQuest>(page.transform, "ExpertQuest");
 				page.NormalLock = Part<SelectMapLock>(page.transform, "NormalLock");
 				page.ExpertLock = Part<SelectMapLock>(page.transform, "ExpertLock");
+				// A lock, showing the map's price, is the map's buy button.
+				Button(page.NormalLock.gameObject, page.transform, RF2UI_Control.instance().gameObject, "OnClickBTN");
+				Button(page.ExpertLock.gameObject, page.transform, RF2UI_Control.instance().gameObject, "OnClickBTN");
 				panel.map[i] = page;
 			}
 			return root;
@@ -253,8 +256,12 @@ namespace Start
 			hub.popup_control.popup_ItemPurchase = Part<ItemPurchasePopup>(hub.popup_control.transform, "ItemPurchasePopup");
 			hub.popup_control.popup_ItemPurchase.gameObject.SetActive(false);
 
-			// The bucks-spent effect of a purchase's confirmation.
-			hub.popup_control.spendBucks = Part<VFX_Spend>(hub.popup_control.transform, "spendBucks");
+			// The popup of a map bought, opened on demand: its window shows once it has scaled in.
+			OpenMapPopup mapOpened = Part<OpenMapPopup>(hub.popup_control.transform, "OpenMapPopup");
+			mapOpened.TS_start.onFinished.Add(new EventDelegate(mapOpened, "FinishScale"));
+			mapOpened.TA_start.onFinished.Add(new EventDelegate(mapOpened, "FinishAlpha"));
+			mapOpened.gameObject.SetActive(false);
+			hub.popup_control.popup_openMap_Panel = mapOpened;
 
 			// The effect sounds, one short clip per SoundManager.eSoundIndex.
 			string[] sounds = Enum.GetNames(typeof(SoundManager.eSoundIndex));

@@ -17,5 +17,20 @@ namespace Start
 			for (int i = 0; i < 5; i++) result.starSprites[i] = PlayerLoop.Placeholder("Star" + i, result.starSpot.transform).AddComponent<UISprite>();
 			return prefab;
 		});
+
+		/// <summary>What SceneMain holds for these parts: the membership popup (opened on demand) and
+		/// the recharge window's row, whose cash and bucks buttons tap the row.</summary>
+		static void Purchases(GameObject main)
+		{
+			RF2UI_Popup_Control popups = main.GetComponentsInChildren<RF2UI_Popup_Control>(true)[0];
+			popups.popup_Membership = Part<MembershipPopup>(popups.transform, "MembershipPopup");
+			popups.popup_Membership.gameObject.SetActive(false);
+			BucksShopItem item = Root<BucksShopItem>("BucksShopItem");
+			item.goButtonCash.name = "220_btn_cash";
+			item.goButtonBucks.name = "220_btn_bucks";
+			Button(item.goButtonCash, item.transform, item.gameObject, "OnClickBuy");
+			Button(item.goButtonBucks, item.transform, item.gameObject, "OnClickBuy");
+			main.GetComponentsInChildren<RechargePurchase>(true)[0].BucksShopItem_prefab = item.gameObject;
+		}
 	}
 }

@@ -43,7 +43,7 @@ namespace Start
 
 		/// <summary>What SceneMain holds for these parts: the popups' localized atlases, one per
 		/// language (GlobalData.langStrPath), the friend and mail rows, the reward effects, the
-		/// header and the profile card it opens, and the tournament window.</summary>
+		/// header and the profile card it opens, the tournament window and its ranking's row.</summary>
 		static void Social(GameObject main)
 		{
 			RF2UI_Popup_Control popups = main.GetComponentsInChildren<RF2UI_Popup_Control>(true)[0];
@@ -74,6 +74,9 @@ namespace Start
 			// one and hides the other (TournamentMgr.QuitTournamentMgr).
 			hub.Root_grp[13] = hub.tournamentMgr.gameObject;
 			hub.tournamentMgr.gameObject.SetActive(false);
+			// The ranking popup's list copies its row for each ranked player.
+			TournamentRankingPopup ranking = popups.Popup_TournementRanking_Panel.Root.GetComponent<TournamentRankingPopup>();
+			ranking.mScrollView.TemplatePrefab = Root<TournamentRakingItem>("TournamentRakingItem").gameObject;
 		}
 
 		static VFX_GetReward Effect(string name, GameObject main)

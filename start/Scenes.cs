@@ -89,9 +89,10 @@ namespace Start
 						typeof(RechargePurchase), typeof(RetriveTension), typeof(Popup_LureRecoverFont), typeof(SelectMap_UnlockRank),
 						typeof(TournamentMgr), typeof(Store_Equip), typeof(FishingStore), typeof(DailyBonusEvent), typeof(AquariumUI), typeof(AquaDetail),
 						typeof(GetItemUI), typeof(GetItemResult), typeof(BoxCollider), typeof(VFX_Spend), typeof(VFX_GetReward));
-					Reels(main.GetComponentsInChildren<RF2UI_Control>(true)[0].mReelData.transform);
+					Reels(main.GetComponentsInChildren<RF2UI_Control>(true)[0]);
 					Social(main);
 					Quests(main);
+					Purchases(main);
 					main.GetComponentsInChildren<RF2UI_Control>(true)[0].gameObject.name = "NGUI_UI";
 					main.GetComponentsInChildren<RF2UI_Control>(true)[0].UI_Root_prefab_Popup.SetActive(true);    // the root the popup prefabs join
 					main.GetComponentsInChildren<VFX_Spend>(true)[0]._SFXclip = new[] { new AudioClip("spend", 0.5f) };
@@ -113,14 +114,18 @@ namespace Start
 		}
 
 		/// <summary>The reels under RF2UI_Control.mReelData, one ReelData per reel type (0-4; the
-		/// reel items are 800-804), in their plainest form: no bonuses.</summary>
-		static void Reels(Transform holder)
+		/// reel items are 800-804), in their plainest form: no bonuses; and the reel models the shop
+		/// and the inventory show (reel_pref_org), one per reel type.</summary>
+		static void Reels(RF2UI_Control hub)
 		{
+			hub.reel_pref_org = new Object[5];
 			for (int i = 0; i < 5; i++)
 			{
 				GameObject reel = new GameObject("Reel" + i);
-				reel.transform.parent = holder;
+				reel.transform.parent = hub.mReelData.transform;
 				reel.AddComponent<ReelData>().id = i;
+				hub.reel_pref_org[i] = PlayerLoop.Prefab("ReelModel" + i);
+				PlayerLoop.MakePlaceholder((GameObject)hub.reel_pref_org[i]);
 			}
 		}
 	}

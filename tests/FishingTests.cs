@@ -221,18 +221,30 @@ namespace Tests
 		{
 			ToMapSelectVeteran();
 			Assert.False(Hub.CheckOpenMap(1, 0));
+			Play.Click(SelectMapPanel.Instance().gameObject, "Next_btn", "OnClickNextPage");
+			SelectMapSetting page = SelectMapPanel.Instance().map[1];
+			Assert.True(page.NormalLock.gameObject.activeSelf);
 
-			Hub.popup_control.ClickMapOpen(1000801);
+			// The lock shows the map's price and is its buy button; the game shows the map opened.
+			page.NormalLock.gameObject.SendMessage("OnClick");
 			Assert.True(Host.RunUntil(() => Play.Answered(5018) && !Hub.facebook_json.getNetworkLocks(), 5f));
 			Assert.Equal(1, Player.Instance().MapOpenState_Normal[1]);
 			Assert.True(Hub.CheckOpenMap(1, 0));
+			Assert.False(page.NormalLock.gameObject.activeSelf);
 			Assert.Equal(50 - 40, (int)Player.Instance().Bucks);
+			OpenMapPopup opened = Hub.popup_control.popup_openMap_Panel;
+			Assert.True(Host.RunUntil(() => opened.objMapOpenWindow.activeSelf, 5f));
+			Play.Click(opened.gameObject, "Close_btn", "OnClickClose");
+			Assert.False(opened.gameObject.activeSelf);
 
-			Hub.popup_control.ClickMapOpen(1000906);
-			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 5018) == 2 && !Hub.facebook_json.getNetworkLocks(), 5f));
-			Assert.Equal(0, Player.Instance().MapOpenState_Ex[6]);
+			// The expert map costs 60: the game itself refuses it and asks nothing of the server.
+			page.ExpertLock.gameObject.SendMessage("OnClick");
+			Host.RunUntil(() => false, 1f);
+			Assert.Equal(1, Host.Server.Answered.Count(c => c == 5018));
+			Assert.Equal(0, Player.Instance().MapOpenState_Ex[1]);
 			Assert.Equal(10, (int)Player.Instance().Bucks);
-			Assert.True(Hub.popup_control.Popup_General_Panel.Root.activeSelf);
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(4), Hub.popup_control.Popup_General_Panel.text_Label.text);
+			Assert.Empty(Host.Errors);
 		}
 
 		[Fact]

@@ -183,6 +183,12 @@ namespace Tests
 			Assert.Equal(100, Me.GetRemainLureCount(300));
 			Assert.Equal(300, Me.SelectedLureID);
 			Assert.Equal(990, (int)Me.Coins);
+
+			// The reel tab shows every reel with its model.
+			Play.Click(FishingShop.Instance.gameObject, "185_3_Reel_deActive", "OnClickSideTab");
+			Assert.Equal(3, FishingShop.Instance.GetCurrentTab());
+			Assert.Equal(5, FishingShop.Instance.Shop_Scroll_Grid[3].transform.childCount);
+			Assert.Empty(Host.Errors);
 		}
 
 		[Fact]
@@ -213,6 +219,11 @@ namespace Tests
 
 			Assert.Equal(101, Me.SelectedRodID);
 			Assert.Equal(Hub.facebook_json.result_Json_5002.data_rod[1].rIndex.ToString(), Equipped()["rodIndex"].ToString());
+
+			// The reel tab shows the reel held.
+			Play.Click(inven.gameObject, "185_3_Reel_deActive", "OnClickSideTab");
+			Assert.Equal(1, inven.Inven_Scroll_Grid[3].transform.childCount);
+			Assert.Empty(Host.Errors);
 		}
 
 		[Fact]

@@ -13,18 +13,11 @@ namespace Tests
 		static RechargePurchase Shop { get { return RechargePurchase.Instance; } }
 		static Player Me { get { return Player.Instance(); } }
 
-		/// <summary>On the map select once the requests of the login have all been answered, with
-		/// what the popup controller's prefab holds for these jobs: the membership popup (closed)
-		/// and the spend effects of the OK button.</summary>
+		/// <summary>On the map select once the requests of the login have all been answered.</summary>
 		static void ToMapSelect()
 		{
 			Play.ToMapSelect();
 			Host.RunUntil(() => false, 2f);
-			System.Collections.Generic.Dictionary<System.Type, Component> made = Start.Placeholders.Scene(typeof(MembershipPopup), typeof(VFX_Spend));
-			RF2UI_Popup_Control popups = Hub.popup_control;
-			popups.popup_Membership = (MembershipPopup)made[typeof(MembershipPopup)];
-			popups.popup_Membership.gameObject.SetActive(false);
-			popups.spendBucks = popups.spendCoins = (VFX_Spend)made[typeof(VFX_Spend)];
 		}
 
 		/// <summary>Waits for a request's answer to be handled (the block panel goes).</summary>
@@ -64,7 +57,7 @@ namespace Tests
 			BucksShopItem[] rows = OpenShop(Hub.ShowRechargeBucks);
 			Assert.Equal(5, rows.Length);
 
-			rows[0].OnClickBuy(new GameObject("220_btn_cash"));
+			rows[0].goButtonCash.SendMessage("OnClick");
 			Assert.Equal(1, Shop.miBuyProductID);
 			Host.RunUntil(() => false, 2f);
 			Assert.False(Play.Answered(8001));
@@ -72,6 +65,7 @@ namespace Tests
 			SendReceipt(Shop.msBuyReceiptdata);
 			Assert.Equal(50, (int)Me.Bucks);
 			Assert.Equal(PopupManager.Instance().GetPopupMessage(32), Hub.popup_control.Popup_General_Panel.text_Label.text);
+			Assert.Empty(Host.Errors);
 		}
 
 		[Fact]
@@ -190,6 +184,8 @@ namespace Tests
 			Assert.InRange(Me.VipEndTime - GotchaUI.UtcNowMilliseconds, 29 * 86400000L, 30 * 86400000L);
 			Assert.True(popup.remainContents.activeSelf);
 			Assert.Equal("100 x 30" + Hub.m_SourceTextData.Get_TimeName(0), popup.remainEnergyDayValue.text);
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(40), Hub.popup_control.Popup_General_Panel.text_Label.text);
+			Assert.Empty(Host.Errors);
 		}
 
 		[Fact]
