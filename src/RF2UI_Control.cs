@@ -1220,10 +1220,15 @@ public class RF2UI_Control : MonoBehaviour
 	}
 
 	/// <summary>
-	/// An album quest reward was granted (4016): the album shows the quest's next goal.
+	/// An album quest reward was granted (4016): getCount of the quest's reward (0 coins, 1 bucks)
+	/// joins the pending balances, as the spot album's does (4018); the album shows the quest's next goal.
 	/// </summary>
 	public void RewardAlbumQuest(int m_iAlbumQuestFishID, int getCount, int m_iAlbumQuestItemIndex)
 	{
+		Player player = Player.Instance();
+		int rewardId = player.AlbumQuestInfo.getQuestDataFromID(m_iAlbumQuestFishID).rewardId;
+		player.GetTempCoins = (int)player.Coins + (rewardId == 0 ? getCount : 0);
+		player.GetTempBucks = (int)player.Bucks + (rewardId == 1 ? getCount : 0);
 		if (FishAlbum_Panel.Instance != null)
 		{
 			FishAlbum_Panel.Instance.GetReward(m_iAlbumQuestFishID, m_iAlbumQuestItemIndex);

@@ -347,6 +347,13 @@ namespace Tests
 			Assert.True(Host.RunUntil(() => Play.Answered(6003) && !Hub.facebook_json.getNetworkLocks(), 5f));
 			Host.RunUntil(() => false, 0.5f);
 			Assert.Equal(bought - 1, ItemCount(409));
+
+			// None left: the item window's slot offers the pheromone again.
+			ItemWindow items = (ItemWindow)Object.FindObjectOfType(typeof(ItemWindow));
+			items.OnClickItemWindow(new GameObject("item_slot_2"));
+			Answer("2_positive_btn");
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 5006) == 2 && !Hub.facebook_json.getNetworkLocks(), 5f));
+			Assert.Equal(1, ItemCount(409));
 		}
 
 		[Fact]

@@ -238,12 +238,13 @@ namespace Tests
 			rod.CurDuration = 40f;                                  // a fishing trip wore it down
 			Host.Server.SetDurability(GlobalData.Instance().UserIndexID, 100, 40);
 			MyInven inven = OpenInventory(0);
+			int shown = int.Parse(inven.goDisplay[0].GetComponent<InvenRod>().labRepairPriceValue.text);
 
 			Answered(5000, () => inven.OnclickRepairRod());
 			Tap("3_positive_btn_ok");
 
 			Assert.Equal(rod.CurMaxDuration, rod.CurDuration);
-			Assert.Equal(1000 - 30, (int)Me.Coins);
+			Assert.Equal(1000 - shown, (int)Me.Coins);
 		}
 
 		[Fact]
@@ -260,12 +261,13 @@ namespace Tests
 
 			window.OnClickBTN_AllRepair(new GameObject("220_2_0_orange_btn"));
 			RepairPanel repair = Object.FindObjectOfType(typeof(RepairPanel)) as RepairPanel;
+			int shown = int.Parse(repair.labCost.text);
 			Answered(5009, () => repair.OnClickButton(new GameObject("2_positive_btn")));
 			Tap("3_positive_btn_ok");
 
 			Assert.Equal(Me.GetSelectRodData().CurMaxDuration, Me.GetSelectRodData().CurDuration);
 			Assert.Equal(Me.GetSelectLineData().CurMaxDuration, Me.GetSelectLineData().CurDuration);
-			Assert.Equal(1000 - 30 - 10, (int)Me.Coins);
+			Assert.Equal(1000 - shown, (int)Me.Coins);
 		}
 
 		[Fact]

@@ -29,6 +29,15 @@ namespace Tests
 			Host.RunUntil(() => false, 0.2f);
 		}
 
+		/// <summary>A fish landed on a map (0-7, 100 on in the expert mode), reported as the client
+		/// reports it in play: the battle log (2060), then the catch (6004).</summary>
+		static void Landed(int fish, int map)
+		{
+			string me = "{\"userIndex\":" + GlobalData.Instance().UserIndexID + ",\"fishid\":" + fish;
+			Host.Server.Handle(2060, me + ",\"mapIndex\":" + map + ",\"bSuccess\":1}");
+			Host.Server.Handle(6004, me + ",\"fishwe\":1.5,\"getSC\":0,\"gExp\":0}");
+		}
+
 		static QuestWindow Window { get { return Hub.popup_control.Popup_030_Queset_Panel.Root.GetComponent<QuestWindow>(); } }
 
 		[Fact]
@@ -61,12 +70,12 @@ namespace Tests
 			Reply(6020, 2);
 			Assert.True(Hub.popup_control.Popup_General_Panel.Root.activeSelf);
 
-			for (int i = 0; i < 3; i++) Host.Server.Caught(GlobalData.Instance().UserIndexID, 5, 1);
+			for (int i = 0; i < 3; i++) Landed(5, 1);
 			Window.OnClickDone();
 			Reply(6020, 3);
 			Assert.Equal(coins, (int)Player.Instance().GetTempCoins);
 
-			for (int i = 0; i < 3; i++) Host.Server.Caught(GlobalData.Instance().UserIndexID, 5, 0);
+			for (int i = 0; i < 3; i++) Landed(5, 0);
 			Window.OnClickDone();
 			Reply(6020, 4);
 			Assert.Equal(coins + 300, (int)Player.Instance().GetTempCoins);
@@ -261,7 +270,7 @@ namespace Tests
 
 			album.OnClickButton(new GameObject("2_xBtn_popup"));
 			foreach (DailyAlbumFish fish in album.dailyAlbumQuest.dailyFish)
-				Host.Server.Caught(GlobalData.Instance().UserIndexID, fish.fishID, 0);
+				Landed(fish.fishID, 0);
 			album.CheckDailyAlbum(-1);
 			Reply(6022, 3);
 			Assert.True(album.btnComplete.collider.enabled);
@@ -300,15 +309,17 @@ namespace Tests
 		public void J34_the_fish_album_pays_its_quest_every_ten_catches_of_a_fish()
 		{
 			ToMapSelect();
-			for (int i = 0; i < 10; i++) Host.Server.Caught(GlobalData.Instance().UserIndexID, 0, 0);
+			for (int i = 0; i < 10; i++) Landed(0, 0);
 			Hub.facebook_json.ReqAlbumQuest();
 			Reply(4015, 1);
 			FishAlbum_Panel album = FishAlbum_Panel.Instance;
 			Assert.NotNull(album);
 			Assert.True(album.btnReward.collider.enabled);
 
+			int coins = (int)Player.Instance().Coins;
 			album.OnClickReward();
 			Reply(4015, 2);
+			Assert.Equal(coins + 100, (int)Player.Instance().GetTempCoins);
 			Assert.Equal(20, Player.Instance().AlbumQuestInfo.getQuestDataFromID(0).fGoal);
 			Assert.False(album.btnReward.collider.enabled);
 			album.OnClickReward();
@@ -321,8 +332,8 @@ namespace Tests
 		{
 			SelectMapPanel panel = ToMapSelect();
 			int coins = (int)Player.Instance().Coins;
-			foreach (int fish in GlobalData.mapFishID_Ex_1_all) Host.Server.Caught(GlobalData.Instance().UserIndexID, fish, 0);
-			Host.Server.Caught(GlobalData.Instance().UserIndexID, 3, 1);
+			foreach (int fish in GlobalData.mapFishID_Ex_1_all) Landed(fish, 100);
+			Landed(3, 1);
 
 			panel.OnclickMapInfo();
 			Reply(4019, 1);

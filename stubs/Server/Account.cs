@@ -59,6 +59,7 @@ namespace GameServerStandIn
 		public int message { get; set; }
 		public long lostLure { get; set; }      // rIndex of the lure the last fight used up, until bought back
 		public int lostLureID { get; set; }
+		public int tripMap { get; set; }        // the map of the fight under way, as its battle log names it (the mode in the hundreds)
 		public List<Gear> gear { get; set; } = new List<Gear>();
 		public long[] equipped { get; set; } = new long[4];
 		public long nextRIndex { get; set; } = 1;

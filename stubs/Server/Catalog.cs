@@ -44,7 +44,9 @@ namespace GameServerStandIn
 			for (int i = 0; i < 8; i++) Add(1000500 + i, 0, 10 + 5 * i, true);           // tackle boxes
 			for (int i = 0; i < 6; i++) Add(1000600 + i, 0, 10 * (i + 1), true);         // coin packs
 			for (int i = 0; i < 6; i++) Add(1000610 + i, 0, 5 * (i + 1), true);          // energy
-			for (int i = 0; i <= 18; i++) if (i != 6) Add(1000700 + i, 408 + i % 11, 5 + i, true);   // consumables
+			// consumables, slot s of the client's list (1000706 skipped): two packs of each of 408-416, shown
+			// where the client looks for them (ItemWindow: item 408 + k at 2k), the second after the first
+			for (int s = 0; s < 18; s++) Add(s < 6 ? 1000700 + s : 1000701 + s, 408 + s % 9, 5 + s, true).rangeIndex = 2 * (s % 9) + s / 9;
 			for (int i = 0; i < 6; i++) Add(1001000 + i, 0, i < 2 ? 1000 * (i + 1) : 10 * i, i >= 2);   // tank upgrades (bucks from the third, as FishTank)
 			for (int i = 0; i < 10; i++) Add(1002000 + i, 0, 3 + i, true);               // instant tank slots
 			Add(1003000, 417, 5, true);
@@ -61,9 +63,9 @@ namespace GameServerStandIn
 			Add(1000914, 0, 10, true);                                                     // a power-up in a fight
 		}
 
-		void Add(int shopIndex, int itemId, int price, bool bucks)
+		ShopEntry Add(int shopIndex, int itemId, int price, bool bucks)
 		{
-			Shop[shopIndex] = new ShopEntry { shopindex = shopIndex, itemId = itemId, price = price, bucks = bucks };
+			return Shop[shopIndex] = new ShopEntry { shopindex = shopIndex, itemId = itemId, price = price, bucks = bucks };
 		}
 
 		static int Pick(int coins, int bucks) { return bucks > 0 ? bucks : coins; }

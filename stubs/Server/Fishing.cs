@@ -15,7 +15,7 @@ namespace GameServerStandIn
 			switch (code)
 			{
 				case 6003: reply = Cast(a, r); return true;
-				case 2060: reply = new Reply(1); return true;         // the battle log is kept by the log server
+				case 2060: a.tripMap = r.Int("mapIndex"); reply = new Reply(1); return true;   // the battle log (the log server's) names the fight's map
 				case 6004: reply = Catch(a, r); return true;
 				case 6009: reply = LureUsed(a, r); return true;
 				case 5010: reply = RecoverLure(a, r); return true;
@@ -52,7 +52,7 @@ namespace GameServerStandIn
 
 		/// <summary>6004: a catch pays what the client reports (a treasure chest its coins too), raises
 		/// the level with the exp, adds the items won, keeps the gear's wear and the best weight of
-		/// the fish.</summary>
+		/// the fish, and counts the fish as caught on the fight's map (its battle log, 2060, came first).</summary>
 		Reply Catch(Account a, Request r)
 		{
 			a.SC += Math.Max(0, r.Int("getSC"));
@@ -66,6 +66,7 @@ namespace GameServerStandIn
 			float weight = r.Float("fishwe");
 			float best;
 			if (r.Int("fishid") < 900 && (!a.records.TryGetValue(fish, out best) || weight > best)) a.records[fish] = weight;
+			if (r.Int("fishid") < 900) Caught(a, r.Int("fishid"), a.tripMap);
 			Rules.Recharge(a, NowMs());
 			int rank = 1 + store.All.Count(o => o != a && o.totalExp > a.totalExp);
 			return new Reply(1, D("myLv", a.userLv, "uExp", a.userExp, "nExp", Rules.NextExp(a.userLv), "tExp", a.totalExp,

@@ -354,11 +354,12 @@ namespace GameServerStandIn
 			return (int)Math.Ceiling(cost);
 		}
 
-		/// <summary>What a repair costs in coins: the missing durability's share of the repair price.</summary>
+		/// <summary>What a repair costs in coins: the missing durability's share of the repair price,
+		/// in single precision as the client shows and checks it (MyInven.GetRepairPrice).</summary>
 		static int RepairCost(ShopEntry e, Gear g)
 		{
 			if (e.durability <= 0) return 0;
-			return (int)Math.Ceiling(e.repairMaxPrice * (double)(e.durability - g.rDur) / e.durability);
+			return (int)Math.Ceiling((float)e.repairMaxPrice * ((float)(e.durability - g.rDur) / e.durability));
 		}
 
 		/// <summary>Coins become bucks at one per hundred coins, rounded up.</summary>

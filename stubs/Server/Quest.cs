@@ -1,6 +1,6 @@
 // Stand-in for the game's server: quests, daily missions, attendance and the albums (jobs J28-J35).
 // The quest lines and reward tables are the server's own; the client holds the same quest lines
-// in its scene (the host copies them from here). Catches reach these rules through Caught.
+// in its scene (the host copies them from here). Catches (6004) reach these rules through Caught.
 using System;
 using System.Collections.Generic;
 
@@ -76,23 +76,14 @@ namespace GameServerStandIn
 			return false;
 		}
 
-		/// <summary>A fish the player caught on a map (the catch report's part in these rules):
-		/// the album counts, the spot album, the daily album and a catch quest of the main line.</summary>
-		public void Caught(int userIndex, int fishId, int mapIndex)
-		{
-			lock (gate)
-			{
-				Account a = store.ByIndex(userIndex);
-				if (a != null) Caught(a, fishId, mapIndex);
-				store.Save();
-			}
-		}
-
+		/// <summary>A fish the player caught on a map, the mode in the hundreds (the catch report's part
+		/// in these rules): the album counts, the spot album of the map in either mode, the daily album
+		/// and a catch quest of the main line on that map and mode.</summary>
 		void Caught(Account a, int fishId, int mapIndex)
 		{
 			string key = fishId.ToString();
 			a.catches[key] = (a.catches.TryGetValue(key, out int n) ? n : 0) + 1;
-			if (!Spot(a, mapIndex).Contains(fishId)) Spot(a, mapIndex).Add(fishId);
+			if (!Spot(a, mapIndex % 100).Contains(fishId)) Spot(a, mapIndex % 100).Add(fishId);
 			for (int i = 0; i < a.albumFish.Count; i++)
 				if (a.albumFish[i] == fishId) a.albumCount[i]++;
 			Quests(a);
@@ -224,6 +215,7 @@ namespace GameServerStandIn
 			return new Reply(1, D("f_list", list));
 		}
 
+		/// <summary>4016: the fish's quest pays AlbumReward coins once its catches reach it; get_count is what it paid.</summary>
 		Reply AlbumQuestDone(Account a, int fish)
 		{
 			int taken = AlbumTaken(a, fish);
