@@ -625,6 +625,8 @@ public class HelpMgr : MonoBehaviour, TouchObject {
         {
             SelectMapPanel.Instance().OnclickQuestGo();
             SelectMapPanel.Instance().btnQuestGo.GetComponent<TweenScale>().enabled = true;
+            RF2UI_Control.instance().popup_control.StartCoroutine("ShowTutorialEndQuestPopup");
+            RF2UI_Control.instance().popup_control.StartCoroutine("VFX_BtnEvent_OK_TutorialEnd");
         }
         else if (m_iCurrentTalkNumber == 9)
         {

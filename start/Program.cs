@@ -52,12 +52,14 @@ namespace Start
 				Scenes.Load(0, "", false);
 				Object.DontDestroyOnLoad(new GameObject("ScriptedPlayer").AddComponent<ScriptedPlayer>());
 				int frames = PlayerLoop.Run(seconds);
+				string scene = GameMain.Instance() != null ? GameMain.Instance().CurrentScene.ToString() : null;
+				PlayerLoop.End();
 				PlayerPrefs.Save();
 
 				Console.WriteLine();
 				Console.WriteLine("[host] ran " + frames + " frames, " + Time.time.ToString("0.0") + " s of game time" + (PlayerLoop.QuitRequested ? "; the game quit" : ""));
 				Console.WriteLine("[host] levels loaded: " + string.Join(", ", Scenes.Loaded));
-				if (GameMain.Instance() != null) Console.WriteLine("[host] the game's scene: " + GameMain.Instance().CurrentScene);
+				if (scene != null) Console.WriteLine("[host] the game's scene: " + scene);
 				Console.WriteLine("[host] server answered: " + string.Join(" ", server.Answered));
 			}
 			return 0;

@@ -199,6 +199,9 @@ namespace Start
 		static void FishingScreens(RF2UI_Control hub)
 		{
 			hub.selectMapControl = Part<SelectMapControl_New>(hub.transform, "SelectMapControl_New");
+			// The old map select controller, which answers the tutorial's bucks (4006): a reference of
+			// the main prefab to the map select prefab's controller.
+			hub.selectMapControl_old = ((GameObject)Asset("MapSelect", typeof(GameObject))).GetComponentsInChildren<SelectMapControl>(true)[0];
 
 			// The rank each map opens at, a value of the scene that is not in the tree: in its
 			// plainest form a map every second rank, the expert map one rank after the normal one.
@@ -248,6 +251,9 @@ namespace Start
 			hub.VFX_GetReward_Bucks = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Bucks");
 			hub.VFX_GetReward_Energy = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Energy");
 			hub.VFX_GetReward_Exp = Part<VFX_GetReward>(hub.transform, "VFX_GetReward_Exp");
+			// Each flight's sound, played as it lands.
+			foreach (VFX_GetReward effect in new[] { hub.VFX_GetReward_Coin, hub.VFX_GetReward_Bucks, hub.VFX_GetReward_Energy, hub.VFX_GetReward_Exp })
+				Targets(effect, "_SFXclip", 1);
 
 			// The prepare window's item purchase popup, opened on demand.
 			hub.popup_control.popup_ItemPurchase = Part<ItemPurchasePopup>(hub.popup_control.transform, "ItemPurchasePopup");

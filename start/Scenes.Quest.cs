@@ -96,6 +96,10 @@ namespace Start
 				help.goBg[i] = PlayerLoop.Placeholder("goBg_" + i, help.transform);
 				help.goBg[i].SetActive(false);
 			}
+			// The talk's own energy bar (as its go, release and buy buttons are its own copies), shown
+			// over its background while talk 3 tells of energy.
+			help.energyBar = Part<InfoEnergyBar>(help.transform, "energyBar");
+			help.energyBar.gameObject.SetActive(false);
 
 			// The aquarium's detail window starts closed, or the popups that wait for a free screen
 			// (the rank-up) never show.

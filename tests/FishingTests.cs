@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Tests.Play;
 
 namespace Tests
 {
@@ -46,42 +47,6 @@ namespace Tests
 			Hub.Prepare_grp.go_btn_gofishing.SendMessage("OnClick");
 			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && StateManager.Instance().gameState == eState.state_Idle && BattleUI.Instance().IsBattleStart));
 			Host.RunUntil(() => false, 1f);
-		}
-
-		/// <summary>A touch of one frame.</summary>
-		static void Touch(TouchPhase phase, float x, float y)
-		{
-			Input.Feed(new[] { new Touch { fingerId = 0, phase = phase, position = new Vector2(x, y) } });
-			PlayerLoop.Run(1f / 30f);
-		}
-
-		/// <summary>The player's cast: a swipe up over half the screen.</summary>
-		static void SwipeUp()
-		{
-			Touch(TouchPhase.Began, Screen.width / 2f, Screen.height * 0.2f);
-			Touch(TouchPhase.Ended, Screen.width / 2f, Screen.height * 0.8f);
-		}
-
-		/// <summary>The reel's place on the screen (pixels), from its place in the UI.</summary>
-		static Vector2 ReelOnScreen()
-		{
-			Vector3 reel = BattleUI.Instance().reelControl.transform.position;
-			float scale = Screen.height / 960f;
-			return new Vector2(reel.x * scale + Screen.width / 2f, reel.y * scale + Screen.height / 2f);
-		}
-
-		/// <summary>A finger on the reel (one touch winds it) until the condition holds.</summary>
-		static bool Reel(System.Func<bool> until, float seconds = 30f)
-		{
-			Vector2 at = ReelOnScreen();
-			Touch(TouchPhase.Began, at.x, at.y);
-			float end = Time.time + seconds;
-			while (!until() && Time.time < end)
-			{
-				Touch(TouchPhase.Stationary, at.x, at.y);
-			}
-			Touch(TouchPhase.Ended, at.x, at.y);
-			return until();
 		}
 
 		static eState State { get { return StateManager.Instance().gameState; } }

@@ -79,6 +79,66 @@ namespace Tests
 				&& !RF2UI_Control.instance().facebook_json.getNetworkLocks()), "the map select");
 		}
 
+		/// <summary>A touch of one frame.</summary>
+		public static void Touch(TouchPhase phase, float x, float y)
+		{
+			Input.Feed(new[] { new Touch { fingerId = 0, phase = phase, position = new Vector2(x, y) } });
+			PlayerLoop.Run(1f / 30f);
+		}
+
+		/// <summary>The player's cast: a swipe up over half the screen.</summary>
+		public static void SwipeUp()
+		{
+			Touch(TouchPhase.Began, Screen.width / 2f, Screen.height * 0.2f);
+			Touch(TouchPhase.Ended, Screen.width / 2f, Screen.height * 0.8f);
+		}
+
+		/// <summary>The reel's place on the screen (pixels), from its place in the UI.</summary>
+		public static Vector2 ReelOnScreen()
+		{
+			Vector3 reel = BattleUI.Instance().reelControl.transform.position;
+			float scale = Screen.height / 960f;
+			return new Vector2(reel.x * scale + Screen.width / 2f, reel.y * scale + Screen.height / 2f);
+		}
+
+		/// <summary>A finger on the reel (one touch winds it) until the condition holds.</summary>
+		public static bool Reel(System.Func<bool> until, float seconds = 30f)
+		{
+			Vector2 at = ReelOnScreen();
+			Touch(TouchPhase.Began, at.x, at.y);
+			float end = Time.time + seconds;
+			while (!until() && Time.time < end)
+			{
+				Touch(TouchPhase.Stationary, at.x, at.y);
+			}
+			Touch(TouchPhase.Ended, at.x, at.y);
+			return until();
+		}
+
+		/// <summary>The new player's tutorial as the player plays it, until the condition holds: taps
+		/// its talks and the buttons it shows, casts, winds in the bite and the fight, releases the
+		/// fish landed and confirms the notices.</summary>
+		public static void Tutorial(System.Func<bool> until, float seconds = 120f)
+		{
+			HelpMgr help = HelpMgr.Instance();
+			RF2UI_Control hub = RF2UI_Control.instance();
+			float end = Time.time + seconds;
+			while (!Host.RunUntil(until, 0.3f) && Time.time < end)
+			{
+				eState state = StateManager.Instance() != null ? StateManager.Instance().gameState : eState.state_None;
+				if (hub.popup_control.Popup_General_Panel.Root.activeSelf) Click(hub.popup_control.gameObject, "3_positive_btn_ok", "OnClick_GeneralPopup");
+				else if (help.goWelcome.activeSelf || help.goTalk.activeSelf) help.OnClickTalk();
+				else if (help.CheckPlayingTalk(1)) help.OnClickGoButton();
+				else if (help.CheckPlayingTalk(7)) help.OnClickBackButton();
+				else if (state == eState.state_Idle && help.IsPossSwipe()) SwipeUp();
+				else if (state == eState.state_Lure || state == eState.state_Battle)
+					Reel(() => StateManager.Instance().gameState != state || help.goWelcome.activeSelf || help.goTalk.activeSelf, 10f);
+				else if (state == eState.state_Result && hub.BattleResult_grp.TrReleaseBtn.gameObject.activeInHierarchy) hub.BattleResult_grp.TrReleaseBtn.SendMessage("OnClick");
+				else if (help.IsPlayingTalk()) help.OnclickQuestGoButton();
+			}
+			Assert(until(), "the tutorial's goal");
+		}
+
 		public static bool Answered(int code)
 		{
 			return Host.Server.Answered.Contains(code);

@@ -284,22 +284,18 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J27_the_tutorials_bucks_are_given_once_and_the_balance_synced()
+		public void J27_the_tutorials_bucks_are_given_once_at_its_end_and_the_balance_synced()
 		{
-			ToMapSelect();
-			// The map select's controller (issue 4's screen), asleep: only its reward popup is used.
-			GameObject mapSelect = new GameObject("SelectMapControl");
-			mapSelect.SetActive(false);
-			Hub.selectMapControl_old = mapSelect.AddComponent<SelectMapControl>();
-
-			Net.SetJsonData(4006, false, null);
-			Assert.True(Host.RunUntil(() => Play.Answered(2000) && (int)Me.Bucks == 60));
+			Play.ToMapSelect();
+			Play.Tutorial(() => Play.Answered(2000) && (int)Me.Bucks == 60);
 			Assert.Equal(PopupManager.Instance().GetPopupMessage(46), Hub.popup_control.Popup_General_Panel.text_Label.text);
+			Assert.True(Hub.popup_control.Popup_030_Queset_Panel.Root.activeSelf);
 
-			Net.SetJsonData(4006, false, null);
-			Host.RunUntil(() => false, 1f);
+			Host.RunUntil(() => false, 5f);
+			Assert.Single(Host.Server.Answered, 4006);
 			Assert.Single(Host.Server.Answered, 2000);
 			Assert.Equal(60, (int)Me.Bucks);
+			Assert.DoesNotContain(Host.Errors, e => e.Contains("Exception"));
 		}
 	}
 }

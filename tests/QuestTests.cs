@@ -172,13 +172,7 @@ namespace Tests
 		{
 			HelpMgr help = HelpMgr.Instance();
 			help.StartTalk(8);
-			for (int i = 0; i < 12 && !help.IsEndBaseTutorial(); i++)
-			{
-				help.OnClickTalk();
-				help.OnclickQuestGoButton();
-				Host.RunUntil(() => false, 0.2f);
-			}
-			Assert.True(Host.RunUntil(() => help.IsEndBaseTutorial()));
+			Play.Tutorial(() => help.IsEndBaseTutorial());
 		}
 
 		[Fact]
@@ -197,6 +191,16 @@ namespace Tests
 			Hub.facebook_json.SetJsonData(4013, false, null);
 			Reply(4013, 2);
 			Assert.True(HelpMgr.Instance().IsEndBaseTutorial());
+		}
+
+		[Fact]
+		public void J31_the_new_players_talks_lead_from_the_map_select_to_the_fishing_spot_and_its_first_cast()
+		{
+			ToMapSelect(false);
+			Play.Tutorial(() => StateManager.Instance() != null && StateManager.Instance().gameState == eState.state_Cast);
+
+			Assert.True(HelpMgr.Instance().isCompleteHelp[3]);
+			Assert.Empty(Host.Errors);
 		}
 
 		[Fact]

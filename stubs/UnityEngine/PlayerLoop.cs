@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: the player's frame loop. Unity itself is the host that drives the
 // scripts; here a host program (or a test) calls Step/Run. It sends the MonoBehaviour messages
-// (Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy), resumes coroutines, runs Invoke
-// timers, destroys at the end of the frame and loads levels through the host's LevelLoaded hook.
+// (Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy, OnApplicationQuit), resumes
+// coroutines, runs Invoke timers, destroys at the end of the frame, loads levels through the host's
+// LevelLoaded hook and, when the player ends, destroys the scenes' objects.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -49,8 +50,10 @@ namespace UnityEngine
 		/// script's Inspector references before the script wakes.</summary>
 		public static Action<Component> WireScript;
 
-		/// <summary>Set by Application.Quit.</summary>
+		/// <summary>Set by Application.Quit: the player ends at the end of that frame.</summary>
 		public static bool QuitRequested { get; internal set; }
+
+		static bool ended;
 
 		/// <summary>Frames per second of game time when Application.targetFrameRate is not set.</summary>
 		public const int DefaultFrameRate = 30;
@@ -434,6 +437,24 @@ namespace UnityEngine
 			Action[] loads = levelLoads.ToArray();
 			levelLoads.Clear();
 			foreach (Action load in loads) load();
+			if (QuitRequested) End();
+		}
+
+		/// <summary>The end of the player, when the game quits or the host stops the loop: the
+		/// scripts are sent OnApplicationQuit, then every object of the scenes is destroyed.</summary>
+		public static void End()
+		{
+			if (ended) return;
+			ended = true;
+			foreach (MonoBehaviour mb in LiveBehaviours()) Message(mb, "OnApplicationQuit");
+			DestroyAll();
+		}
+
+		static void DestroyAll()
+		{
+			Changed();
+			foreach (GameObject g in AllObjects())
+				if (g.transform.parentTransform == null) DestroyGameObject(g, true);
 		}
 
 		static MonoBehaviour[] LiveBehaviours()
@@ -446,7 +467,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Runs frames until <paramref name="seconds"/> of game time have passed, the game
-		/// quits, or <paramref name="until"/> holds. While an HTTP request is in flight the loop waits
+		/// has quit, or <paramref name="until"/> holds. While an HTTP request is in flight the loop waits
 		/// for it (up to 0.2 s of real time a frame). Returns the number of frames run.</summary>
 		public static int Run(float seconds, Func<bool> until = null)
 		{
@@ -454,7 +475,7 @@ namespace UnityEngine
 			float dt = 1f / rate;
 			float end = Time.time + seconds;
 			int frames = 0;
-			while (Time.time < end && !QuitRequested && (until == null || !until()))
+			while (Time.time < end && !ended && (until == null || !until()))
 			{
 				// The network answers in no game time: the loop waits for the requests in flight.
 				if (WWW.InFlight > 0) System.Threading.SpinWait.SpinUntil(() => WWW.InFlight == 0, 200);
@@ -467,8 +488,7 @@ namespace UnityEngine
 		/// <summary>Destroys every object and clears all state (between tests).</summary>
 		public static void Reset()
 		{
-			foreach (GameObject g in AllObjects())
-				if (g.transform.parentTransform == null) DestroyGameObject(g, true);
+			DestroyAll();
 			objects.Clear();
 			behaviours.Clear();
 			searches.Clear();
@@ -478,6 +498,7 @@ namespace UnityEngine
 			invokes.Clear();
 			levelLoads.Clear();
 			QuitRequested = false;
+			ended = false;
 			fixedTime = 0f;
 			Time.Reset();
 			Application.loadedLevelValue = 0;
