@@ -47,6 +47,7 @@ namespace Start
 
 			using (StandInServer server = new StandInServer(Path.Combine(Resources.RootPath, "Data", "ItemData"), Path.Combine(run, "server.json")))
 			{
+				server.Clock = GameClock();
 				server.Start();
 				Scenes.Install();
 				Scenes.Load(0, "", false);
@@ -61,6 +62,14 @@ namespace Start
 				Console.WriteLine("[host] server answered: " + string.Join(" ", server.Answered));
 			}
 			return 0;
+		}
+
+		/// <summary>The server's clock as the game's: the wall clock now, run on by the game's time
+		/// (the game counts the energy refill in it from the server's last time).</summary>
+		public static Func<long> GameClock()
+		{
+			long start = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - (long)(Time.time * 1000f);
+			return () => start + (long)(Time.time * 1000f);
 		}
 	}
 }

@@ -45,6 +45,7 @@ namespace Tests
 			string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 			Application.persistentDataPath = dir;
 			Server.Reset();
+			Server.Clock = Start.Program.GameClock();
 			Start.Scenes.Install();
 			Errors.Clear();
 		}

@@ -61,8 +61,9 @@ namespace Tests
 		}
 
 		/// <summary>A new guest who picks the nickname, logged in and on the map select; unless
-		/// asked for, the tutorial counts as done (the server has the guest's help flags set).</summary>
-		public static void ToMapSelect(string nickname = "Angler", bool tutorialDone = false)
+		/// asked for, the tutorial counts as done (the server has the guest's help flags set).
+		/// before: what the server is given first (set up by the test).</summary>
+		public static void ToMapSelect(string nickname = "Angler", bool tutorialDone = false, System.Action before = null)
 		{
 			Host.Fresh();
 			if (tutorialDone)
@@ -70,6 +71,7 @@ namespace Tests
 				Host.Server.Handle(4021, "{\"facebookid\":\"-1\",\"idfa\":\"\"}");
 				for (int help = 1; help <= 30; help++) Host.Server.Handle(4014, "{\"userIndex\":1,\"helpNum\":" + help + "}");
 			}
+			if (before != null) before();
 			FaceBookID_Login_NGUI login = ToLoginButtonsKeepingServer();
 			Click(login.gameObject, "Guest_Btn", "OnClickBtn_Login");
 			Assert(Host.RunUntil(() => login.nickInputPopup.activeSelf), "the nickname popup");

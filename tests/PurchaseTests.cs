@@ -16,9 +16,9 @@ namespace Tests
 		/// <summary>On the map select once the requests of the login have all been answered, with
 		/// what the popup controller's prefab holds for these jobs: the membership popup (closed)
 		/// and the spend effects of the OK button.</summary>
-		static void ToMapSelect()
+		static void ToMapSelect(bool tutorialDone = false, System.Action before = null)
 		{
-			Play.ToMapSelect();
+			Play.ToMapSelect(tutorialDone: tutorialDone, before: before);
 			Host.RunUntil(() => false, 2f);
 			System.Collections.Generic.Dictionary<System.Type, Component> made = Start.Placeholders.Scene(typeof(MembershipPopup), typeof(VFX_Spend));
 			RF2UI_Popup_Control popups = Hub.popup_control;
@@ -139,27 +139,35 @@ namespace Tests
 		[Fact]
 		public void J24_energy_syncs_at_login_counts_down_to_the_next_point_and_is_asked_again_then()
 		{
-			ToMapSelect();
+			// The operator's hot time, set on the server before the login (shown past the tutorial).
+			ToMapSelect(true, () => Host.Server.HotTime = new GameServerStandIn.HotTime { endTime = Host.Server.Clock() + 3600000L, hotEnergy = 1, originalEnergy = 2, rareRatio = 3 });
 			InfoMoneyBar bar = (InfoMoneyBar)Start.Placeholders.Scene(typeof(InfoMoneyBar))[typeof(InfoMoneyBar)];
 			Host.RunUntil(() => false, 0.1f);
 			Assert.Equal(new[] { 1, 2, 2, 3 }, Hub.spendEnergy);
 			Assert.Equal(5, Me.EnergyReccoverMinute);
 			Assert.Equal("50/50", bar.lb_ticketCount.text);
 			Assert.Equal("MAX", bar.lb_ticketTimer.text);
+			PlayerInfoUI header = Object.FindObjectOfType(typeof(PlayerInfoUI)) as PlayerInfoUI;
+			Assert.True(header.GoHotTime.activeSelf);
+			Assert.Equal("2", header.labHotTimeOrg.text);
+			Assert.Equal("1", header.labHotTimeHot.text);
+			Assert.Equal(3, Me.GetRareRatio());   // the named fish's share of a cast (State_Cast)
 
-			// Five points spent; the last one came back 4 min 50 s ago on the server's clock.
+			// A cast's request (State_Cast) takes its energy on the server; the next point comes
+			// back in the server's answer when the game's count of five minutes ends.
+			int cost = Hub.spendEnergy[Hub.selectMapControl.SpendEnergyCode];
 			int syncs = Host.Server.Answered.Count(c => c == 4000);
-			Me.Energy = 45;
-			Me.EnergyTime = Me.EnergyTimeServer + (long)(Me.EnergyDeltaTime * 1000f) - 290000L;
+			Net.Game_Start();
+			Assert.True(Host.RunUntil(() => Play.Answered(6003) && !Net.getNetworkLocks()));
 			Host.RunUntil(() => false, 0.1f);
-			Assert.Equal("45/50", bar.lb_ticketCount.text);
-			Assert.Equal("00:09", bar.lb_ticketTimer.text);
-			Host.RunUntil(() => false, 8f);
+			Assert.Equal(50 - cost + "/50", bar.lb_ticketCount.text);
+			Assert.Equal("04:59", bar.lb_ticketTimer.text);
+			Host.RunUntil(() => false, 295f);
 			Assert.Equal(syncs, Host.Server.Answered.Count(c => c == 4000));
 
-			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 4000) == syncs + 1, 3f));
+			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 4000) == syncs + 1, 10f));
 			Host.RunUntil(() => false, 0.5f);
-			Assert.Equal("50/50", bar.lb_ticketCount.text);
+			Assert.Equal(51 - cost + "/50", bar.lb_ticketCount.text);
 			Assert.Equal(syncs + 1, Host.Server.Answered.Count(c => c == 4000));
 		}
 
@@ -187,7 +195,7 @@ namespace Tests
 			Assert.True(Me.IsVIP && Me.IsTotalVIP);
 			Assert.Equal(30, Me.VipRemainDays);
 			Assert.Equal(100, Me.VipEnergy);
-			Assert.InRange(Me.VipEndTime - GotchaUI.UtcNowMilliseconds, 29 * 86400000L, 30 * 86400000L);
+			Assert.InRange(Me.VipEndTime - Host.Server.Clock(), 29 * 86400000L, 30 * 86400000L);   // the server's days
 			Assert.True(popup.remainContents.activeSelf);
 			Assert.Equal("100 x 30" + Hub.m_SourceTextData.Get_TimeName(0), popup.remainEnergyDayValue.text);
 		}
@@ -250,7 +258,10 @@ namespace Tests
 			Assert.Equal(1000, (int)Me.Coins);
 			Assert.False(gotcha.normalGotchaFreeBtn.activeSelf);
 			Assert.True(gotcha.normalGotchaBtn.activeSelf);
-			Assert.Equal(string.Format(Hub.m_SourceTextData.GetGotchaTime("Hm"), 23, 59), gotcha.normalTimer.text);
+			// The next free draw is a day away on the server's clock; the label counts on the device's
+			// clock, which the game's time runs ahead of or behind here by seconds.
+			Assert.InRange(ReddotManager.Instance.normalGotchaTime - Host.Server.Clock(), 86340000L, 86400000L);
+			Assert.Contains(gotcha.normalTimer.text, new[] { string.Format(Hub.m_SourceTextData.GetGotchaTime("Hm"), 23, 59), string.Format(Hub.m_SourceTextData.GetGotchaTime("Dhm"), 1, 0, 0) });
 
 			Assert.True(gotcha.result.gameObject.activeSelf);
 			gotcha.result.SendMessage("OnClick");

@@ -1,4 +1,4 @@
-// Stand-in for the IGAWorks (Adbrix/LiveOps) Android plugin's IgaworksUnityPluginAOS: accepts the game's analytics, LiveOps and coupon calls and only logs them; its callbacks are never raised.
+// Stand-in for the IGAWorks (Adbrix/LiveOps) Android plugin's IgaworksUnityPluginAOS: accepts the game's analytics, LiveOps and coupon calls and logs them; no coupon service can be reached here, so a coupon check is answered as not valid through OnSendCouponFailed, and the other callbacks are never raised.
 using System;
 using UnityEngine;
 
@@ -18,7 +18,7 @@ namespace IgaworksUnityAOS
 		/// <summary>Raised when a coupon was accepted: message, item key, item name, quantity (never here).</summary>
 		public static Action<string, int, string, long> OnSendCouponSucceed;
 
-		/// <summary>Raised when a coupon was refused, with the message (never here).</summary>
+		/// <summary>Raised when a coupon was refused, with the message (every coupon here).</summary>
 		public static Action<string> OnSendCouponFailed;
 
 		public static void InitPlugin()
@@ -105,6 +105,8 @@ namespace IgaworksUnityAOS
 			public static void checkCoupon(string coupon)
 			{
 				Log("Coupon.checkCoupon(" + coupon + ")");
+				if (OnSendCouponFailed != null)
+					OnSendCouponFailed("not a valid coupon: " + coupon);
 			}
 		}
 	}

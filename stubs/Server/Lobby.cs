@@ -4,8 +4,21 @@ using System.Collections.Generic;
 
 namespace GameServerStandIn
 {
+	/// <summary>A hot time the operator sets (2070): until its end (Unix ms), the energy it shows
+	/// beside the usual one and the rare fish ratio it adds.</summary>
+	public sealed class HotTime
+	{
+		public long endTime;
+		public int hotEnergy;
+		public int originalEnergy;
+		public int rareRatio;
+	}
+
 	public sealed partial class StandInServer
 	{
+		/// <summary>The hot time the operator has set for every player, if any.</summary>
+		public HotTime HotTime;
+
 		static Dictionary<string, object> D(params object[] kv)
 		{
 			Dictionary<string, object> d = new Dictionary<string, object>();
@@ -120,10 +133,12 @@ namespace GameServerStandIn
 			return new Reply(1, D("questID", a.nowPlayQuest, "questCnt", a.nowPlayCount, "qRID", MissionRewardCoins, "qRValue", MissionRewardValue));
 		}
 
+		/// <summary>2070: the counts, and the hot time while it lasts (zeros when there is none).</summary>
 		Reply MessageCount(Account a)
 		{
-			return new Reply(1, D("mailCount", a.mails.Count, "fInviteCount", a.friendRequests.Count, "fMessageCount", 0, "end_hot_time", 0, "hot_time_energy", 0,
-				"original_energy", 0, "rare_fish_ratio", 0, "spot_fish", SpotCounts(a)));
+			HotTime h = HotTime != null && HotTime.endTime > NowMs() ? HotTime : new HotTime();
+			return new Reply(1, D("mailCount", a.mails.Count, "fInviteCount", a.friendRequests.Count, "fMessageCount", 0, "end_hot_time", h.endTime, "hot_time_energy", h.hotEnergy,
+				"original_energy", h.originalEnergy, "rare_fish_ratio", h.rareRatio, "spot_fish", SpotCounts(a)));
 		}
 	}
 }

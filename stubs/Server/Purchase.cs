@@ -92,7 +92,7 @@ namespace GameServerStandIn
 		}
 
 		/// <summary>Energy purchases are counted per day.</summary>
-		static int EnergyBuyCount(Account a)
+		int EnergyBuyCount(Account a)
 		{
 			long today = NowMs() / Day;
 			if (a.energyBuyDay != today)

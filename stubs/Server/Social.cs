@@ -244,8 +244,8 @@ namespace GameServerStandIn
 		}
 
 		/// <summary>7102: a catch in the tournament of that map. The catch's coins, bucks, experience
-		/// and items count as in any trip; the score is the number of fish (type 0) or the biggest
-		/// weight (type 1). ret 2: no tournament is open on that map any more.</summary>
+		/// and items count as in any trip; the score, of the tournament's fish only, is the number
+		/// of them (type 0) or the biggest weight (type 1). ret 2: no tournament is open on that map any more.</summary>
 		Reply TournamentCatch(Account a, Request r)
 		{
 			Tournament t = Current();
@@ -256,7 +256,7 @@ namespace GameServerStandIn
 			int[] got = r.Ints("getItems");
 			for (int i = 0; i < got.Length && i < a.items.Length; i++) a.AddItem(408 + i, got[i]);
 			float weight = r.Float("fishwe");
-			if (open)
+			if (open && r.Int("fishid") == t.tFish)
 			{
 				string key = t.tIndex.ToString(CultureInfo.InvariantCulture);
 				float before = Score(a, t.tIndex);

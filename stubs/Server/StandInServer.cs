@@ -146,7 +146,7 @@ namespace GameServerStandIn
 			return null;
 		}
 
-		/// <summary>Forgets every player and the notices posted (between tests).</summary>
+		/// <summary>Forgets every player, the notices posted and the hot time set (between tests).</summary>
 		public void Reset()
 		{
 			lock (gate)
@@ -154,6 +154,7 @@ namespace GameServerStandIn
 				store.Clear();
 				answered.Clear();
 				Notices.Clear();
+				HotTime = null;
 			}
 		}
 
@@ -163,9 +164,12 @@ namespace GameServerStandIn
 			try { loop?.Wait(1000); } catch (AggregateException) { }
 		}
 
-		static long NowMs()
+		/// <summary>The server's clock (Unix ms): the wall clock unless the host sets the game's.</summary>
+		public Func<long> Clock = () => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+		long NowMs()
 		{
-			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+			return Clock();
 		}
 
 		/// <summary>Rows keyed "0".."n-1", as the client's list replies are.</summary>
