@@ -49,6 +49,7 @@ namespace Tests
 			Application.persistentDataPath = dir;
 			Server.Reset();
 			GlobalData.AppLanguage = language;
+			Server.Clock = Start.Program.GameClock();
 			Start.Scenes.Install();
 			Errors.Clear();
 		}
