@@ -1426,6 +1426,12 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 								tempPlayer.QuickItemPrice418 = _saleAndPrice[1];
 							}
 							
+							//power-up
+							_saleAndPrice = result_Json_4008.GetStoreInfo_Sales_Price(1000914);
+							if( _saleAndPrice != null && _saleAndPrice[1] > 0 ){
+								tempPlayer.TempPowerUp = _saleAndPrice[1];
+							}
+							
 							//2차 탭이 아니면 가지고 있는 리스트에 선물세일 적용
 							FishingStore _store 	= FishingStore.Instance();
 							

@@ -236,9 +236,10 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J9_a_paused_fight_is_revived_for_bucks_then_abandoned_to_idle()
+		public void J9_a_paused_fight_is_revived_for_bucks_a_power_up_refused_for_want_of_them_then_abandoned_to_idle()
 		{
-			ToBattle();
+			// 40 of the 50 bucks spent on consumables: 10 left, the revive's price.
+			ToBattle(() => Host.Server.Handle(5006, "{\"userIndex\":1,\"type\":2,\"shopindex\":1000705,\"bcount\":4}"));
 			CastAndHook();
 			BattleUI.Instance().BattleUI_PauseBTN();
 			Host.RunUntil(() => false, 0.2f);
@@ -248,7 +249,17 @@ namespace Tests
 			Answer("2_positive_btn");
 			Assert.True(Host.RunUntil(() => Play.Answered(5008) && !Hub.facebook_json.getNetworkLocks(), 5f));
 			Assert.False(Play.Answered(5018));
-			Assert.Equal(50 - 10, Player.Instance().GetTempBucks);
+			Assert.Equal(0, Player.Instance().GetTempBucks);
+			Answer("3_positive_btn_ok");
+			Assert.True(Host.RunUntil(() => (int)Player.Instance().Bucks == 0, 5f));
+
+			// The power-up's price (10, from 4008) is offered and the empty balance refused.
+			Play.Click(Hub.popup_control.gameObject, "2_PowerUp_btn", "OnClickQuestInfo");
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(89).Replace("#", "10"), Hub.popup_control.Popup_General_Panel.text_Label.text);
+			Answer("2_positive_btn");
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(4), Hub.popup_control.Popup_General_Panel.text_Label.text);
+			Host.RunUntil(() => false, 0.5f);
+			Assert.Equal(1, Host.Server.Answered.Count(c => c == 5008));
 
 			Play.Click(Hub.popup_control.gameObject, "2_negative_btn_pauseToidle", "OnClickQuestInfo");
 			Assert.True(Host.RunUntil(() => Play.Answered(5011) && State == eState.state_Idle, 10f), State.ToString());
