@@ -29,6 +29,7 @@ public class cSystemResult : GameSystem
 	public override void Start()
 	{
         SendLureRemove();
+        CheckNamedFish();
 
         Player.Instance().TempPowerUpStr = 0;
 

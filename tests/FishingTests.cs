@@ -33,15 +33,16 @@ namespace Tests
 			Play.Click(Hub.popup_control.gameObject, button, "OnClick_GeneralPopup");
 		}
 
-		/// <summary>From the map select: go fishing on the first map in the normal mode, through the
-		/// prepare window, to the fishing screen waiting for a cast.</summary>
-		static void ToBattle(System.Action before = null)
+		/// <summary>From the map select: go fishing on the first map in the normal (or expert) mode,
+		/// through the prepare window, to the fishing screen waiting for a cast.</summary>
+		static void ToBattle(System.Action before = null, bool expert = false)
 		{
 			ToMapSelectVeteran(before);
 			Host.RunUntil(() => false, 1f);
 			Assert.True(Host.Errors.Count <= 1, string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
 			Host.Errors.Clear();
-			SelectMapPanel.Instance().OnClickGoNormal();
+			if (expert) SelectMapPanel.Instance().OnClickGoExpert();
+			else SelectMapPanel.Instance().OnClickGoNormal();
 			Assert.True(Hub.Root_grp[8].activeSelf, string.Join("\n", Host.Errors.Take(5)));
 			Hub.Prepare_grp.go_btn_gofishing.SendMessage("OnClick");
 			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && StateManager.Instance().gameState == eState.state_Idle && BattleUI.Instance().IsBattleStart));
@@ -127,8 +128,9 @@ namespace Tests
 
 		/// <summary>Casts (the first fish from the roll given: 70 a grade 1 one, worth its experience)
 		/// and fights until a fish is landed and the result shows; a fish too strong for the starter
-		/// gear breaks the line, its lure is not bought back and the player casts again.</summary>
-		static void Land(int roll = 70)
+		/// gear breaks the line, its lure is not bought back and the player casts again; atResult
+		/// runs before the result's first frame.</summary>
+		static void Land(int roll = 70, System.Action atResult = null)
 		{
 			Roll(roll);
 			for (int attempt = 0; attempt < 8; attempt++)
@@ -136,6 +138,7 @@ namespace Tests
 				CastAndHook();
 				Fight();
 				Assert.True(Host.RunUntil(() => State == eState.state_Result || State == eState.state_Failed, 10f), State.ToString());
+				if (State == eState.state_Result && atResult != null) atResult();
 				PlayerLoop.Step(1f / 30f);
 				if (State == eState.state_Result) return;
 				DeclineLureRecovery();
@@ -399,6 +402,30 @@ namespace Tests
 			Play.Click(Hub.popup_control.gameObject, "2_positive_btn", "OnClickSubMission");
 			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), State.ToString());
 			Assert.True(MissionManager.Instance().MissionStart);
+		}
+
+		[Fact]
+		public void J11_a_named_fish_appears_at_a_catch_s_result_on_an_expert_map_after_seven_fish_rolls()
+		{
+			// Rank 3 (level 4) is the least a named fish appears to.
+			ToBattle(() => Host.Server.Handle(6004, "{\"userIndex\":1,\"gExp\":600}"), true);
+			// Every fish rolled on an expert map counts to the check's 7: six here, the landed one the seventh.
+			for (int cast = 0; cast < 6; cast++)
+			{
+				Roll(69);
+				CastAndHook();
+				Abandon();
+			}
+			// The result's named-fish roll (2 in 100) comes out under 2.
+			int seed = -1;
+			do Random.seed = ++seed; while (Random.Range(0, 100) >= 2);
+			Land(69, () => Random.seed = seed);
+			Assert.True(GameData.Instance().NamedFishAppeared);
+
+			Hub.BattleResult_grp.TrReleaseBtn.SendMessage("OnClick");
+			Assert.True(Host.RunUntil(() => State == eState.state_NamedFishEvent, 5f), State.ToString());
+			PlayerLoop.Step(1f / 30f);
+			Assert.Equal(1, GameData.Instance().NamedFishCount);
 		}
 
 		[Fact]

@@ -3,7 +3,15 @@ namespace UnityEngine
 {
 	public static class Random
 	{
-		static readonly System.Random generator = new System.Random();
+		static System.Random generator = new System.Random();
+		static int seedValue;
+
+		/// <summary>The generator's seed: set, it starts the numbers over (one seed, one sequence).</summary>
+		public static int seed
+		{
+			get { return seedValue; }
+			set { seedValue = value; generator = new System.Random(value); }
+		}
 
 		/// <summary>A number from min up to but not including max (min when they are equal; when max is
 		/// below min, from max + 1 up to min).</summary>
