@@ -13,6 +13,12 @@ namespace Start
 			{
 				SellFish_Panel panel = OnRoot<SellFish_Panel>(PlayerLoop.Prefab(name));
 				Sized(panel, 6, "UI_FontText");
+				// Its two buttons, which Awake points at OnClickSellFish: the cancel (hidden on the map
+				// select) and the confirm, shown until a sale starts.
+				Transform group = panel.transform;
+				foreach (string part in new[] { "Tween_panel", "Anchor_Center", "Btn_grp" }) group = PlayerLoop.Placeholder(part, group).transform;
+				panel.Popup_SellFish_Panel.btn_grp = new[] { PlayerLoop.Placeholder("2_X_btn", group), PlayerLoop.Placeholder("3_positive_btn", group) };
+				panel.btn_message = Array.ConvertAll(panel.Popup_SellFish_Panel.btn_grp, b => b.GetComponent<UIButtonMessage>());
 				return panel.gameObject;
 			})
 			&& Add("Upgrade", name =>

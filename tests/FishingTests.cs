@@ -11,7 +11,7 @@ namespace Tests
 
 		/// <summary>A player who has played before (nickname chosen, the tutorial done) logs in
 		/// as a guest and reaches the map select.</summary>
-		static void ToMapSelectVeteran(System.Action before = null)
+		internal static void ToMapSelectVeteran(System.Action before = null)
 		{
 			Host.Fresh();
 			Host.Server.Handle(4021, "{\"facebookid\":\"-1\",\"idfa\":\"\"}");
@@ -21,10 +21,8 @@ namespace Tests
 			FaceBookID_Login_NGUI login = Play.ToLoginButtonsKeepingServer();
 			Play.Click(login.gameObject, "Guest_Btn", "OnClickBtn_Login");
 			Assert.True(Host.RunUntil(() => SelectMapPanel.Instance() != null && Play.Answered(9001)));
-			// Until the aquarium's sync (9001) is answered by its part, its failure notice is
-			// closed as a player would.
+			// The map select's screen starts (SelectMapControl.StartUI) in its first frames.
 			Host.RunUntil(() => false, 0.2f);
-			if (Hub.popup_control.Popup_General_Panel.Root.activeSelf) Answer("3_positive_btn_ok");
 		}
 
 		/// <summary>A button of the general popup.</summary>
@@ -33,11 +31,17 @@ namespace Tests
 			Play.Click(Hub.popup_control.gameObject, button, "OnClick_GeneralPopup");
 		}
 
-		/// <summary>From the map select: go fishing on the first map in the normal (or expert) mode,
-		/// through the prepare window, to the fishing screen waiting for a cast.</summary>
-		static void ToBattle(System.Action before = null, bool expert = false)
+		/// <summary>A player who has played before, from the start to the fishing screen.</summary>
+		internal static void ToBattle(System.Action before = null, bool expert = false)
 		{
 			ToMapSelectVeteran(before);
+			GoFishing(expert);
+		}
+
+		/// <summary>From the map select: go fishing on the first map in the normal (or expert) mode,
+		/// through the prepare window, to the fishing screen waiting for a cast.</summary>
+		internal static void GoFishing(bool expert = false)
+		{
 			Host.RunUntil(() => false, 1f);
 			Assert.True(Host.Errors.Count <= 1, string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
 			Host.Errors.Clear();
@@ -57,7 +61,7 @@ namespace Tests
 		}
 
 		/// <summary>The player's cast: a swipe up over half the screen.</summary>
-		static void SwipeUp()
+		internal static void SwipeUp()
 		{
 			Touch(TouchPhase.Began, Screen.width / 2f, Screen.height * 0.2f);
 			Touch(TouchPhase.Ended, Screen.width / 2f, Screen.height * 0.8f);

@@ -128,6 +128,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void J13_a_tank_full_at_login_is_sold_at_the_map_select_through_its_own_button_then_the_swipe_casts()
+		{
+			FishingTests.ToMapSelectVeteran(() => { for (int i = 0; i < 5; i++) Host.Server.Handle(6007, "{\"userIndex\":1,\"fishid\":10,\"fishwe\":2}"); });
+			Assert.True(Host.RunUntil(() => Popups.Popup_General_Panel.Root.activeSelf, 5f));
+			Shows(48);                        // sell the fish in your tank first
+			Assert.Equal(Me.FishTanks.MaxFishCount, Me.FishTanks.GetFishCount());    // 5 of 5
+			int price = Me.FishTanks.TotalFishCost();
+
+			Tap("3_positive_btn_ok");
+			GameObject sell = Popups.Popup_SellFish_Panel.btn_grp[1];
+			Assert.True(Popups.Popup_SellFish_Panel.Root.activeSelf && sell.activeInHierarchy);
+			Assert.False(Popups.Popup_SellFish_Panel.btn_grp[0].activeSelf);    // no cancel on the map select
+			sell.SendMessage("OnClick");
+			Assert.True(Host.RunUntil(() => Play.Answered(6005) && !Popups.Popup_Back.activeSelf, 10f));
+			Assert.Equal(0, Me.FishTanks.GetFishCount());
+			Assert.Equal(1000 + price, (int)Me.Coins);
+
+			FishingTests.GoFishing();
+			FishingTests.SwipeUp();
+			Assert.True(Host.RunUntil(() => StateManager.Instance().gameState == eState.state_Cast, 5f), StateManager.Instance().gameState.ToString());
+		}
+
+		[Fact]
 		public void J14_the_tank_upgrade_raises_capacity_and_grade_limit_for_its_shop_price()
 		{
 			Play.ToMapSelect();
