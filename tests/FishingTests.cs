@@ -12,7 +12,7 @@ namespace Tests
 
 		/// <summary>A player who has played before (nickname chosen, the tutorial done) logs in
 		/// as a guest and reaches the map select.</summary>
-		static void ToMapSelectVeteran(System.Action before = null)
+		internal static void ToMapSelectVeteran(System.Action before = null)
 		{
 			Host.Fresh();
 			Host.Server.Handle(4021, "{\"facebookid\":\"-1\",\"idfa\":\"\"}");
@@ -22,10 +22,8 @@ namespace Tests
 			FaceBookID_Login_NGUI login = Play.ToLoginButtonsKeepingServer();
 			Play.Click(login.gameObject, "Guest_Btn", "OnClickBtn_Login");
 			Assert.True(Host.RunUntil(() => SelectMapPanel.Instance() != null && Play.Answered(9001)));
-			// Until the aquarium's sync (9001) is answered by its part, its failure notice is
-			// closed as a player would.
+			// The map select's screen starts (SelectMapControl.StartUI) in its first frames.
 			Host.RunUntil(() => false, 0.2f);
-			if (Hub.popup_control.Popup_General_Panel.Root.activeSelf) Answer("3_positive_btn_ok");
 		}
 
 		/// <summary>A button of the general popup.</summary>
@@ -34,15 +32,22 @@ namespace Tests
 			Play.Click(Hub.popup_control.gameObject, button, "OnClick_GeneralPopup");
 		}
 
-		/// <summary>From the map select: go fishing on the first map in the normal mode, through the
-		/// prepare window, to the fishing screen waiting for a cast.</summary>
-		static void ToBattle(System.Action before = null)
+		/// <summary>A player who has played before, from the start to the fishing screen.</summary>
+		internal static void ToBattle(System.Action before = null, bool expert = false)
 		{
 			ToMapSelectVeteran(before);
+			GoFishing(expert);
+		}
+
+		/// <summary>From the map select: go fishing on the first map in the normal (or expert) mode,
+		/// through the prepare window, to the fishing screen waiting for a cast.</summary>
+		internal static void GoFishing(bool expert = false)
+		{
 			Host.RunUntil(() => false, 1f);
 			Assert.True(Host.Errors.Count <= 1, string.Join("\n----\n", Host.Errors.Distinct().Take(8)));
 			Host.Errors.Clear();
-			SelectMapPanel.Instance().OnClickGoNormal();
+			if (expert) SelectMapPanel.Instance().OnClickGoExpert();
+			else SelectMapPanel.Instance().OnClickGoNormal();
 			Assert.True(Hub.Root_grp[8].activeSelf, string.Join("\n", Host.Errors.Take(5)));
 			Hub.Prepare_grp.go_btn_gofishing.SendMessage("OnClick");
 			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && StateManager.Instance().gameState == eState.state_Idle && BattleUI.Instance().IsBattleStart));
@@ -92,8 +97,9 @@ namespace Tests
 
 		/// <summary>Casts (the first fish from the roll given: 70 a grade 1 one, worth its experience)
 		/// and fights until a fish is landed and the result shows; a fish too strong for the starter
-		/// gear breaks the line, its lure is not bought back and the player casts again.</summary>
-		static void Land(int roll = 70)
+		/// gear breaks the line, its lure is not bought back and the player casts again; atResult
+		/// runs before the result's first frame.</summary>
+		static void Land(int roll = 70, System.Action atResult = null)
 		{
 			Roll(roll);
 			for (int attempt = 0; attempt < 8; attempt++)
@@ -101,6 +107,7 @@ namespace Tests
 				CastAndHook();
 				Fight();
 				Assert.True(Host.RunUntil(() => State == eState.state_Result || State == eState.state_Failed, 10f), State.ToString());
+				if (State == eState.state_Result && atResult != null) atResult();
 				PlayerLoop.Step(1f / 30f);
 				if (State == eState.state_Result) return;
 				DeclineLureRecovery();
@@ -213,9 +220,10 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J9_a_paused_fight_is_revived_for_bucks_then_abandoned_to_idle()
+		public void J9_a_paused_fight_is_revived_for_bucks_a_power_up_refused_for_want_of_them_then_abandoned_to_idle()
 		{
-			ToBattle();
+			// 40 of the 50 bucks spent on consumables: 10 left, the revive's price.
+			ToBattle(() => Host.Server.Handle(5006, "{\"userIndex\":1,\"type\":2,\"shopindex\":1000705,\"bcount\":4}"));
 			CastAndHook();
 			BattleUI.Instance().BattleUI_PauseBTN();
 			Host.RunUntil(() => false, 0.2f);
@@ -225,7 +233,17 @@ namespace Tests
 			Answer("2_positive_btn");
 			Assert.True(Host.RunUntil(() => Play.Answered(5008) && !Hub.facebook_json.getNetworkLocks(), 5f));
 			Assert.False(Play.Answered(5018));
-			Assert.Equal(50 - 10, Player.Instance().GetTempBucks);
+			Assert.Equal(0, Player.Instance().GetTempBucks);
+			Answer("3_positive_btn_ok");
+			Assert.True(Host.RunUntil(() => (int)Player.Instance().Bucks == 0, 5f));
+
+			// The power-up's price (10, from 4008) is offered and the empty balance refused.
+			Play.Click(Hub.popup_control.gameObject, "2_PowerUp_btn", "OnClickQuestInfo");
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(89).Replace("#", "10"), Hub.popup_control.Popup_General_Panel.text_Label.text);
+			Answer("2_positive_btn");
+			Assert.Equal(PopupManager.Instance().GetPopupMessage(4), Hub.popup_control.Popup_General_Panel.text_Label.text);
+			Host.RunUntil(() => false, 0.5f);
+			Assert.Equal(1, Host.Server.Answered.Count(c => c == 5008));
 
 			Play.Click(Hub.popup_control.gameObject, "2_negative_btn_pauseToidle", "OnClickQuestInfo");
 			Assert.True(Host.RunUntil(() => Play.Answered(5011) && State == eState.state_Idle, 10f), State.ToString());
@@ -372,6 +390,30 @@ namespace Tests
 			Play.Click(Hub.popup_control.gameObject, "2_positive_btn", "OnClickSubMission");
 			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), State.ToString());
 			Assert.True(MissionManager.Instance().MissionStart);
+		}
+
+		[Fact]
+		public void J11_a_named_fish_appears_at_a_catch_s_result_on_an_expert_map_after_seven_fish_rolls()
+		{
+			// Rank 3 (level 4) is the least a named fish appears to.
+			ToBattle(() => Host.Server.Handle(6004, "{\"userIndex\":1,\"gExp\":600}"), true);
+			// Every fish rolled on an expert map counts to the check's 7: six here, the landed one the seventh.
+			for (int cast = 0; cast < 6; cast++)
+			{
+				Roll(69);
+				CastAndHook();
+				Abandon();
+			}
+			// The result's named-fish roll (2 in 100) comes out under 2.
+			int seed = -1;
+			do Random.seed = ++seed; while (Random.Range(0, 100) >= 2);
+			Land(69, () => Random.seed = seed);
+			Assert.True(GameData.Instance().NamedFishAppeared);
+
+			Hub.BattleResult_grp.TrReleaseBtn.SendMessage("OnClick");
+			Assert.True(Host.RunUntil(() => State == eState.state_NamedFishEvent, 5f), State.ToString());
+			PlayerLoop.Step(1f / 30f);
+			Assert.Equal(1, GameData.Instance().NamedFishCount);
 		}
 
 		[Fact]
