@@ -79,6 +79,10 @@ namespace Start
 			SelectMapControl control = root.GetComponentsInChildren<SelectMapControl>(true)[0];
 			SelectMapPanel panel = root.GetComponentsInChildren<SelectMapPanel>(true)[0];
 			control.uiObject = root.GetComponentsInChildren<SelectMapUI>(true)[0].gameObject;
+			// The old map select controller, which answers the tutorial's bucks (4006): the hub holds
+			// the map select prefab's controller.
+			RF2UI_Control hub = RF2UI_Control.instance();
+			hub.selectMapControl_old = control;
 
 			panel.map = new SelectMapSetting[8];
 			for (int i = 0; i < panel.map.Length; i++)
@@ -89,8 +93,8 @@ namespace Start
 				page.NormalLock = Part<SelectMapLock>(page.transform, "NormalLock");
 				page.ExpertLock = Part<SelectMapLock>(page.transform, "ExpertLock");
 				// A lock, showing the map's price, is the map's buy button.
-				Button(page.NormalLock.gameObject, page.transform, RF2UI_Control.instance().gameObject, "OnClickBTN");
-				Button(page.ExpertLock.gameObject, page.transform, RF2UI_Control.instance().gameObject, "OnClickBTN");
+				Button(page.NormalLock.gameObject, page.transform, hub.gameObject, "OnClickBTN");
+				Button(page.ExpertLock.gameObject, page.transform, hub.gameObject, "OnClickBTN");
 				panel.map[i] = page;
 			}
 			return root;
@@ -202,9 +206,6 @@ namespace Start
 		static void FishingScreens(RF2UI_Control hub)
 		{
 			hub.selectMapControl = Part<SelectMapControl_New>(hub.transform, "SelectMapControl_New");
-			// The old map select controller, which answers the tutorial's bucks (4006): a reference of
-			// the main prefab to the map select prefab's controller.
-			hub.selectMapControl_old = ((GameObject)Asset("MapSelect", typeof(GameObject))).GetComponentsInChildren<SelectMapControl>(true)[0];
 
 			// The rank each map opens at, a value of the scene that is not in the tree: in its
 			// plainest form a map every second rank, the expert map one rank after the normal one.
