@@ -120,6 +120,13 @@ namespace Start
 								arr.SetValue(et == typeof(GameObject) ? Hidden(f.Name + "_" + i, parent) : (object)BlankComponent(et, f.Name + "_" + i, parent), i);
 						f.SetValue(target, arr);
 					}
+					else if (ft == typeof(AudioClip[]) && value != null && ((Array)value).Length == 0)
+					{
+						// The scene's sounds: as many short clips as the scripts' fixed indices need.
+						AudioClip[] clips = new AudioClip[SceneArrays.Length(t, f.Name)];
+						for (int i = 0; i < clips.Length; i++) clips[i] = new AudioClip(f.Name + i, 0.5f);
+						f.SetValue(target, clips);
+					}
 					else if (ft.IsArray && ft.GetElementType().IsValueType && value != null && ((Array)value).Length == 0)
 					{
 						// A list of values the scene sets: as long as the scripts' fixed indices need.

@@ -49,13 +49,24 @@ namespace Start
 		}
 
 		/// <summary>A fish model: its body (the first child) with its swimming take, named as the
-		/// takes are ("Fish_Fish000_Swim").</summary>
+		/// takes are ("Fish_Fish000_Swim"), and its material sets.</summary>
 		static GameObject Fish(string name)
 		{
 			GameObject fish = PlayerLoop.Prefab(name);
 			PlayerLoop.MakePlaceholder(fish);
 			Clip(fish.transform.GetChild(0).gameObject, "Fish_" + name + "_Swim", 1f);
+			FishMaterials(fish.transform);
 			return fish;
+		}
+
+		/// <summary>A fish model's FishMaterial with a body and a fin material for each type the
+		/// game sets (0 its own, 1 a hooked fish or one not caught on the spot album, 2 one not
+		/// caught in the fish album).</summary>
+		static void FishMaterials(Component model)
+		{
+			FishMaterial materials = Also<FishMaterial>(model);
+			materials.matBody = new[] { new Material(), new Material(), new Material() };
+			materials.matFin = new[] { new Material(), new Material(), new Material() };
 		}
 
 		/// <summary>A lure model, named as the lure models are, after the lure's index
@@ -234,10 +245,10 @@ namespace Start
 			Transform result = hub.Root_grp[12].transform;
 			hub.BattleResult_grp.iTween_Result_fish = Part<iTween_Result_Fish>(result, "iTween_Result_fish");
 			hub.BattleResult_grp.iTween_Result_item = Part<iTween_Result>(result, "iTween_Result_item");
-			// The result panels' animated parts (as many as their animations name) and sounds.
+			// The result panels' animated parts (as many as their animations name).
 			foreach (Component panel in new Component[] { hub.BattleResult_grp.iTween_Result_fish, hub.BattleResult_grp.iTween_Result_item })
 				Targets(panel, "_CoinBucksTransformTarget", 4, "_CoinBucksAlphaTarget", 4, "_NewFishTransformTarget", 2, "_NewFishAlphaTarget", 3,
-					"_AlphaTarget", 12, "_TransformTarget", 21, "_SFXclip", 4);
+					"_AlphaTarget", 12, "_TransformTarget", 21);
 			Targets(hub, "BattleResult_grp.HighScore_grp", 7);
 			Button(hub.BattleResult_grp.TrReleaseBtn.gameObject, result, hub.gameObject, "OnClickBTN");
 			// The fish panel's keep button and the item panel's OK button.
@@ -265,11 +276,9 @@ namespace Start
 			// The aquarium's detail panel opens on demand; while it shows, the scene takes no touch.
 			hub.transform.parent.GetComponentsInChildren<AquaDetail>(true)[0].gameObject.SetActive(false);
 
-			// The fish model the battle copies for a hooked fish, with its two material sets.
+			// The fish model the battle copies for a hooked fish, with its material sets.
 			hub.FishPrf = Part<FishPrf>(hub.transform, "FishPrf");
-			FishMaterial fishMaterial = Also<FishMaterial>(hub.FishPrf);
-			fishMaterial.matBody = new[] { new Material(), new Material() };
-			fishMaterial.matFin = new[] { new Material(), new Material() };
+			FishMaterials(hub.FishPrf);
 		}
 
 		/// <summary>A popup prefab the popup control opens: its root answers for its panel (whose depth
@@ -328,8 +337,7 @@ namespace Start
 			return list;
 		}
 
-		/// <summary>Inspector lists of a script (field path, length): parts of the screen, or short
-		/// sounds.</summary>
+		/// <summary>Inspector lists of a script (field path, length): parts of the screen.</summary>
 		static void Targets(object script, params object[] fields)
 		{
 			for (int i = 0; i < fields.Length; i += 2)
@@ -342,7 +350,7 @@ namespace Start
 				Transform parent = ((Component)script).transform;
 				Array list = Array.CreateInstance(f.FieldType.GetElementType(), n);
 				for (int k = 0; k < n; k++)
-					list.SetValue(f.FieldType.GetElementType() == typeof(AudioClip) ? (object)new AudioClip(f.Name + k, 0.5f) : PlayerLoop.Placeholder(f.Name + k, parent), k);
+					list.SetValue(PlayerLoop.Placeholder(f.Name + k, parent), k);
 				f.SetValue(owner, list);
 			}
 		}

@@ -37,9 +37,7 @@ namespace Start
 			&& Add("VFX_GetCoinEff", name =>
 			{
 				// The coins an aquarium fish sold for fly to the counter; its sound's end applies them.
-				VFX_GetCoin coins = OnRoot<VFX_GetCoin>(PlayerLoop.Prefab(name));
-				coins._SFXclip = new[] { new AudioClip("coin", 0.5f) };
-				return coins.gameObject;
+				return OnRoot<VFX_GetCoin>(PlayerLoop.Prefab(name)).gameObject;
 			})
 			&& Add("PackageInner_Item_Rod", PackageInnerItem)
 			&& Add("PackageInner_Item_Line", PackageInnerItem)

@@ -94,7 +94,6 @@ namespace Start
 					Quests(main);
 					main.GetComponentsInChildren<RF2UI_Control>(true)[0].gameObject.name = "NGUI_UI";
 					main.GetComponentsInChildren<RF2UI_Control>(true)[0].UI_Root_prefab_Popup.SetActive(true);    // the root the popup prefabs join
-					main.GetComponentsInChildren<VFX_Spend>(true)[0]._SFXclip = new[] { new AudioClip("spend", 0.5f) };
 					Sized(main.GetComponentsInChildren<GetItemResult>(true)[0], 5, "starSprites");
 					main.GetComponentsInChildren<AquaDetail>(true)[0].gameObject.SetActive(false);    // shown by AquariumUI.ClickDetail
 					Sized(main.GetComponentsInChildren<AquariumUI>(true)[0], 1, "btn_message");        // the aquarium's button

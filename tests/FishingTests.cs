@@ -181,6 +181,8 @@ namespace Tests
 			Hub.BattleResult_grp.TrReleaseBtn.SendMessage("OnClick");
 			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), string.Join("\n", Host.Errors.Distinct()));
 			Assert.Equal(0, Player.Instance().FishTanks.GetFishCount());
+			// The experience's effect flew to the bar and hid itself at its sound's end.
+			Assert.False(Hub.VFX_GetReward_Exp.gameObject.activeSelf, string.Join("\n", Host.Errors.Distinct()));
 		}
 
 		[Fact]

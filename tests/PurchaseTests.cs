@@ -14,17 +14,15 @@ namespace Tests
 		static Player Me { get { return Player.Instance(); } }
 
 		/// <summary>On the map select once the requests of the login have all been answered, with
-		/// what the popup controller's prefab holds for these jobs: the membership popup (closed)
-		/// and the spend effects of the OK button.</summary>
+		/// what the popup controller's prefab holds for these jobs: the membership popup (closed).</summary>
 		static void ToMapSelect()
 		{
 			Play.ToMapSelect();
 			Host.RunUntil(() => false, 2f);
-			System.Collections.Generic.Dictionary<System.Type, Component> made = Start.Placeholders.Scene(typeof(MembershipPopup), typeof(VFX_Spend));
+			System.Collections.Generic.Dictionary<System.Type, Component> made = Start.Placeholders.Scene(typeof(MembershipPopup));
 			RF2UI_Popup_Control popups = Hub.popup_control;
 			popups.popup_Membership = (MembershipPopup)made[typeof(MembershipPopup)];
 			popups.popup_Membership.gameObject.SetActive(false);
-			popups.spendBucks = popups.spendCoins = (VFX_Spend)made[typeof(VFX_Spend)];
 		}
 
 		/// <summary>Waits for a request's answer to be handled (the block panel goes).</summary>
@@ -107,6 +105,8 @@ namespace Tests
 
 			Assert.Equal(40, (int)Me.Bucks);
 			Assert.Equal(2000, (int)Me.Coins);
+			// The bucks-spent effect played and stopped itself at its sound's end.
+			Assert.False(Hub.popup_control.spendBucks.enabled, string.Join("\n", Host.Errors.Distinct()));
 		}
 
 		[Fact]

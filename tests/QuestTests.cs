@@ -314,6 +314,10 @@ namespace Tests
 			album.OnClickReward();
 			Reply(4016, 2);
 			Assert.True(Hub.popup_control.Popup_General_Panel.Root.activeSelf);
+
+			// The page of a fish not yet caught (its model in the blank material).
+			album.mScrollView.transform.GetChild(1).GetComponent<AlbumItem>().OnClickItem();
+			Assert.Equal(GlobalData.Instance().GetFishDataFromIndex(1).Fishname, album.labFishName.text);
 		}
 
 		[Fact]
@@ -321,14 +325,15 @@ namespace Tests
 		{
 			SelectMapPanel panel = ToMapSelect();
 			int coins = (int)Player.Instance().Coins;
-			foreach (int fish in GlobalData.mapFishID_Ex_1_all) Host.Server.Caught(GlobalData.Instance().UserIndexID, fish, 0);
+			// Every fish of the map caught but the first, whose row shows its model in the blank material.
+			foreach (int fish in GlobalData.mapFishID_Ex_1_all) if (fish != 0) Host.Server.Caught(GlobalData.Instance().UserIndexID, fish, 0);
 			Host.Server.Caught(GlobalData.Instance().UserIndexID, 3, 1);
 
 			panel.OnclickMapInfo();
 			Reply(4019, 1);
 			MapFishInfo info = Hub.UI_Root_prefab_Popup.GetComponentsInChildren<MapFishInfo>(true)[0];
-			Assert.Equal("19 / 17", info.labFishCount.text);
-			Assert.EndsWith("(19 / 3)", info.labMission.text);
+			Assert.Equal("18 / 17", info.labFishCount.text);
+			Assert.EndsWith("(18 / 3)", info.labMission.text);
 
 			info.OnClickDone();
 			Reply(4018, 1);
