@@ -101,6 +101,8 @@ namespace Tests
 
 			Assert.Equal(40, (int)Me.Bucks);
 			Assert.Equal(2000, (int)Me.Coins);
+			// The bucks-spent effect played and stopped itself at its sound's end.
+			Assert.False(Hub.popup_control.spendBucks.enabled, string.Join("\n", Host.Errors.Distinct()));
 		}
 
 		[Fact]
