@@ -205,9 +205,10 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 				if( result == 1 ){
 					int _count	= obj.Count;
 					// An empty reply, or a single empty entry, means no recommendations. The
-					// packet is cleared and a popup is shown.
+					// packet and its rows are cleared and a popup is shown.
 					if( _count == 0 || _count == 1 &&  ( obj["0"] as Dictionary<string,object>).Count == 0 ){
 						mFriendPanel7.recommandListPacket = null;	
+						mFriendPanel7.SetFriendList(m_iSocketKind);
 						mFriendEvent.mRF2UI_Control.popup_control.ShowGeneralPopup(94, RF2UI_Popup_Control.PopupType.PB_OK);
 					}
 					
@@ -291,6 +292,7 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 				if( result == 1 ){
 					// _count also sets the invite badge, so an empty list resets it to 0.
 					int _count = obj.Count;
+					mFriendPanel_3011.requestListPacket = null;
 					if( _count > 0 ){ 
 						mFriendPanel_3011.requestListPacket = new Result_3002();
 						mFriendPanel_3011.requestListPacket.ret 	= result;
@@ -2946,13 +2948,15 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 					tempPlayer.EnergyTime 				= long.Parse(result_Json_6004.data.myEnergyTime.ToString());
 					Player.Instance().SetEnergyAlarm();
 					// Fish IDs of 900 and above are special catches and do not count toward the
-					// map daily missions; mapMode 0 and 1 count separately.
+					// map daily missions and map quests; mapMode 0 and 1 count separately.
 					if( (int)mGame_FishID < 900 ){				//일반 낚시 했을 때
 						if( GameData.Instance().mapMode == 0 ){
 							mFriendEvent.mRF2UI_Control.mDailyMissionEvent.CheckDailyMission(2);
+							tempPlayer.MapQuest_FishEA_Normal[GameData.Instance().mapIndex]++;
 						}
 						else if( GameData.Instance().mapMode == 1 ){
 							mFriendEvent.mRF2UI_Control.mDailyMissionEvent.CheckDailyMission(3);
+							tempPlayer.MapQuest_FishEA_Ex[GameData.Instance().mapIndex]++;
 						}
 					}
 					

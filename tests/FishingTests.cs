@@ -43,6 +43,12 @@ namespace Tests
 			Host.Errors.Clear();
 			SelectMapPanel.Instance().OnClickGoNormal();
 			Assert.True(Hub.Root_grp[8].activeSelf, string.Join("\n", Host.Errors.Take(5)));
+			SetOff();
+		}
+
+		/// <summary>From the prepare window to the fishing screen waiting for a cast.</summary>
+		internal static void SetOff()
+		{
 			Hub.Prepare_grp.go_btn_gofishing.SendMessage("OnClick");
 			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && StateManager.Instance().gameState == eState.state_Idle && BattleUI.Instance().IsBattleStart));
 			Host.RunUntil(() => false, 1f);
@@ -128,7 +134,7 @@ namespace Tests
 		/// <summary>Casts (the first fish from the roll given: 70 a grade 1 one, worth its experience)
 		/// and fights until a fish is landed and the result shows; a fish too strong for the starter
 		/// gear breaks the line, its lure is not bought back and the player casts again.</summary>
-		static void Land(int roll = 70)
+		internal static void Land(int roll = 70)
 		{
 			Roll(roll);
 			for (int attempt = 0; attempt < 8; attempt++)
@@ -340,9 +346,7 @@ namespace Tests
 			Assert.True(Player.Instance().UsePeromon);
 			Answer("3_positive_btn_ok");
 
-			Hub.Prepare_grp.go_btn_gofishing.SendMessage("OnClick");
-			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && State == eState.state_Idle && BattleUI.Instance().IsBattleStart));
-			Host.RunUntil(() => false, 1f);
+			SetOff();
 			SwipeUp();
 			Assert.True(Host.RunUntil(() => Play.Answered(6003) && !Hub.facebook_json.getNetworkLocks(), 5f));
 			Host.RunUntil(() => false, 0.5f);

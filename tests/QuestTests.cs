@@ -31,6 +31,9 @@ namespace Tests
 
 		static QuestWindow Window { get { return Hub.popup_control.Popup_030_Queset_Panel.Root.GetComponent<QuestWindow>(); } }
 
+		/// <summary>The window's first map quest row: the first map's, normal mode.</summary>
+		static SubQuestItem FirstMapQuest { get { return Window.mGrid.transform.GetChild(0).GetComponent<SubQuestItem>(); } }
+
 		[Fact]
 		public void J28_the_first_main_quest_is_claimed_from_the_quest_window_and_the_next_one_shows()
 		{
@@ -44,7 +47,26 @@ namespace Tests
 			Assert.Equal(1, Player.Instance().Rank);
 			Assert.True(Hub.popup_control.Popup_Reward.activeSelf);
 			Assert.Equal(Hub.m_UI_SystemFont.GetRankQuestDesc(102), Window.labQuestDesc.text);
-			Assert.Equal("Catch 5 fish here.", Window.mGrid.transform.GetChild(0).GetComponent<SubQuestItem>().labQuestDesc.text);
+			Assert.Equal("Catch 5 fish here.", FirstMapQuest.labQuestDesc.text);
+
+			// The map quest's go button sets off on its map; once five fish are landed there its
+			// row offers the reward.
+			FirstMapQuest.OnClickGo();
+			FishingTests.SetOff();
+			for (int i = 1; i <= 5; i++)
+			{
+				FishingTests.Land();
+				Reply(6004, i);
+				Hub.BattleResult_grp.TrReleaseBtn.SendMessage("OnClick");
+				Assert.True(Host.RunUntil(() => StateManager.Instance().gameState == eState.state_Idle, 5f));
+				Host.RunUntil(() => false, 1f);
+			}
+			int coins = (int)Player.Instance().GetTempCoins;
+			Hub.popup_control.ShowQuest_030_Window(0, 0, 0);
+			Assert.True(Host.RunUntil(() => FirstMapQuest.goButtonDone.activeSelf, 5f));
+			FirstMapQuest.OnClickDone();
+			Reply(6020, 2);
+			Assert.Equal(coins + 200, (int)Player.Instance().GetTempCoins);
 		}
 
 		[Fact]
