@@ -49,6 +49,12 @@ namespace Tests
 			if (expert) SelectMapPanel.Instance().OnClickGoExpert();
 			else SelectMapPanel.Instance().OnClickGoNormal();
 			Assert.True(Hub.Root_grp[8].activeSelf, string.Join("\n", Host.Errors.Take(5)));
+			SetOff();
+		}
+
+		/// <summary>From the prepare window to the fishing screen waiting for a cast.</summary>
+		internal static void SetOff()
+		{
 			Hub.Prepare_grp.go_btn_gofishing.SendMessage("OnClick");
 			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && StateManager.Instance().gameState == eState.state_Idle && BattleUI.Instance().IsBattleStart));
 			Host.RunUntil(() => false, 1f);
@@ -99,7 +105,7 @@ namespace Tests
 		/// and fights until a fish is landed and the result shows; a fish too strong for the starter
 		/// gear breaks the line, its lure is not bought back and the player casts again; atResult
 		/// runs before the result's first frame.</summary>
-		static void Land(int roll = 70, System.Action atResult = null)
+		internal static void Land(int roll = 70, System.Action atResult = null)
 		{
 			Roll(roll);
 			for (int attempt = 0; attempt < 8; attempt++)
@@ -337,9 +343,7 @@ namespace Tests
 			Assert.True(Player.Instance().UsePeromon);
 			Answer("3_positive_btn_ok");
 
-			Hub.Prepare_grp.go_btn_gofishing.SendMessage("OnClick");
-			Assert.True(Host.RunUntil(() => StateManager.Instance() != null && State == eState.state_Idle && BattleUI.Instance().IsBattleStart));
-			Host.RunUntil(() => false, 1f);
+			SetOff();
 			SwipeUp();
 			Assert.True(Host.RunUntil(() => Play.Answered(6003) && !Hub.facebook_json.getNetworkLocks(), 5f));
 			Host.RunUntil(() => false, 0.5f);
