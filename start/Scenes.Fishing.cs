@@ -284,9 +284,6 @@ namespace Start
 			sound.sndClips = new AudioClip[sounds.Length];
 			for (int i = 0; i < sounds.Length; i++) sound.sndClips[i] = new AudioClip(sounds[i], 0.5f);
 
-			// The aquarium's detail panel opens on demand; while it shows, the scene takes no touch.
-			hub.transform.parent.GetComponentsInChildren<AquaDetail>(true)[0].gameObject.SetActive(false);
-
 			// The fish model the battle copies for a hooked fish, with its material sets.
 			hub.FishPrf = Part<FishPrf>(hub.transform, "FishPrf");
 			FishMaterials(hub.FishPrf);

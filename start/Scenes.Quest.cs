@@ -101,10 +101,6 @@ namespace Start
 			help.energyBar = Part<InfoEnergyBar>(help.transform, "energyBar");
 			help.energyBar.gameObject.SetActive(false);
 
-			// The aquarium's detail window starts closed, or the popups that wait for a free screen
-			// (the rank-up) never show.
-			main.GetComponentsInChildren<AquaDetail>(true)[0].gameObject.SetActive(false);
-
 			main.GetComponentsInChildren<GlobalData>(true)[0].fishLocation = (TextAsset)Resources.Load("Data/FishLocation", typeof(TextAsset));
 		}
 

@@ -42,7 +42,7 @@ namespace Start
 		}
 
 		/// <summary>What SceneMain holds for these parts: the popups' localized atlases, one per
-		/// language (GlobalData.langStrPath), the friend and mail rows, the reward effects, the
+		/// language (GlobalData.langStrPath), the friend and mail rows, the
 		/// header and the profile card it opens, the tournament window and its ranking's row.</summary>
 		static void Social(GameObject main)
 		{
@@ -58,18 +58,11 @@ namespace Start
 			main.GetComponentsInChildren<FriendEvent>(true)[0].MailItem_prefab = mail;
 			RF2UI_Control hub = main.GetComponentsInChildren<RF2UI_Control>(true)[0];
 			hub.PlayerInfo_prefab = PlayerInfo();
-			// The root the popups are added to (settings, profile ...) is always shown.
-			hub.UI_Root_prefab_Popup.SetActive(true);
 			// The header (coins, bucks, energy, level) with its eight trophy groups and info button.
 			GameObject header = Panel("PlayerInfoUI", typeof(PlayerInfoUI));
 			header.GetComponent<PlayerInfoUI>().Trophy_grp = Trophies(header.transform);
 			header.GetComponent<PlayerInfoUI>().mUIControl = hub;
 			header.transform.parent = main.transform;
-			// The reward effects the gift and mail popups play (coins, bucks, energy, experience).
-			hub.VFX_GetReward_Coin = Effect("VFX_GetReward_Coin", main);
-			hub.VFX_GetReward_Bucks = Effect("VFX_GetReward_Bucks", main);
-			hub.VFX_GetReward_Energy = Effect("VFX_GetReward_Energy", main);
-			hub.VFX_GetReward_Exp = Effect("VFX_GetReward_Exp", main);
 			// The tournament window (Root_grp[13]) is the object TournamentMgr is on: it shows the
 			// one and hides the other (TournamentMgr.QuitTournamentMgr).
 			hub.Root_grp[13] = hub.tournamentMgr.gameObject;
@@ -77,13 +70,6 @@ namespace Start
 			// The ranking popup's list copies its row for each ranked player.
 			TournamentRankingPopup ranking = popups.Popup_TournementRanking_Panel.Root.GetComponent<TournamentRankingPopup>();
 			ranking.mScrollView.TemplatePrefab = Root<TournamentRakingItem>("TournamentRakingItem").gameObject;
-		}
-
-		static VFX_GetReward Effect(string name, GameObject main)
-		{
-			GameObject go = Panel(name, typeof(VFX_GetReward));
-			go.transform.parent = main.transform;
-			return go.GetComponent<VFX_GetReward>();
 		}
 
 		static UIAtlas[] Atlases(string name, Transform parent)

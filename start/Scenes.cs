@@ -98,7 +98,6 @@ namespace Start
 					Sized(main.GetComponentsInChildren<GetItemResult>(true)[0], 5, "starSprites");
 					main.GetComponentsInChildren<AquaDetail>(true)[0].gameObject.SetActive(false);    // shown by AquariumUI.ClickDetail
 					Sized(main.GetComponentsInChildren<AquariumUI>(true)[0], 1, "btn_message");        // the aquarium's button
-					main.GetComponentsInChildren<SoundManager>(true)[0].sndClips = Array.ConvertAll(Enum.GetNames(typeof(SoundManager.eSoundIndex)), n => new AudioClip(n, 1f));
 					FishingScreens(main.GetComponentsInChildren<RF2UI_Control>(true)[0]);
 					return main;
 				case "UI Root_prefab_Title":

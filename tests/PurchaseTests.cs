@@ -40,6 +40,7 @@ namespace Tests
 		{
 			int before = Host.Server.Answered.Count(c => c == 8001);
 			Shop.msBuyReceiptdata = receipt;
+			Hub.blockPanel.SetActive(true);   // as the controller blocks the screen until the answer
 			Net.SendBuyCompleteCashItem();
 			Assert.True(Host.RunUntil(() => Host.Server.Answered.Count(c => c == 8001) > before && !Hub.blockPanel.activeSelf));
 		}
