@@ -136,6 +136,8 @@ public class RF2UI_Control : MonoBehaviour
 	void Awake()
 	{
 		ChangeLanuage(EncryptedPlayerPrefs.GetInt("APPLanguage", GlobalData.AppLanguage));
+		// The catch result's camera fade is there before the first lift whitens the screen with it.
+		BattleResult_grp.iTween_Result_fish.FirstAwake();
 	}
 
 	void OnDestroy()

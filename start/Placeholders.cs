@@ -122,10 +122,15 @@ namespace Start
 					}
 					else if (ft == typeof(AudioClip[]) && value != null && ((Array)value).Length == 0)
 					{
-						// The scene's sounds: as many short clips as the scripts' fixed indices need.
+						// The scene's sounds: as many short clips as the scripts' fixed indices need (a
+						// single sound below: one).
 						AudioClip[] clips = new AudioClip[SceneArrays.Length(t, f.Name)];
 						for (int i = 0; i < clips.Length; i++) clips[i] = new AudioClip(f.Name + i, 0.5f);
 						f.SetValue(target, clips);
+					}
+					else if (ft == typeof(AudioClip) && (value as Object) == null)
+					{
+						f.SetValue(target, new AudioClip(f.Name, 0.5f));
 					}
 					else if (ft.IsArray && ft.GetElementType().IsValueType && value != null && ((Array)value).Length == 0)
 					{

@@ -154,6 +154,7 @@ namespace Tests
 			Land();
 			Assert.True(Host.RunUntil(() => Player.Instance().TotalExp > exp && Play.Answered(6009), 5f));
 			Assert.True(Play.Answered(6004));
+			Assert.Empty(Host.Errors);   // the lift whitens the screen with the result's camera fade
 
 			Host.Errors.Clear();
 			Hub.BattleResult_grp.TrReleaseBtn.SendMessage("OnClick");

@@ -284,13 +284,10 @@ namespace Tests
 		[Fact]
 		public void J20_repair_all_in_battle_restores_the_worn_rod_and_line_at_once()
 		{
-			Play.ToMapSelect();
-			Me.GetSelectRodData().CurDuration = 40f;                // a fishing trip wore them down
-			Me.GetSelectLineData().CurDuration = 80f;
-			Host.Server.SetDurability(GlobalData.Instance().UserIndexID, 100, 40);
-			Host.Server.SetDurability(GlobalData.Instance().UserIndexID, 200, 80);
-			EquipmentWindow window = (EquipmentWindow)Start.Placeholders.Scene(typeof(BattleUI), typeof(EquipmentWindow))[typeof(EquipmentWindow)];
-			Host.RunUntil(() => false, 0.5f);
+			// Earlier trips wore them down.
+			FishingTests.ToBattle(() => { Host.Server.SetDurability(1, 100, 40); Host.Server.SetDurability(1, 200, 80); });
+			EquipmentWindow window = BattleUI.Instance().EquipmentWindow_grp;
+			Assert.True(window.gameObject.activeInHierarchy);
 			Idle();
 
 			window.OnClickBTN_AllRepair(new GameObject("220_2_0_orange_btn"));
@@ -302,6 +299,7 @@ namespace Tests
 			Assert.Equal(Me.GetSelectRodData().CurMaxDuration, Me.GetSelectRodData().CurDuration);
 			Assert.Equal(Me.GetSelectLineData().CurMaxDuration, Me.GetSelectLineData().CurDuration);
 			Assert.Equal(1000 - shown, (int)Me.Coins);
+			Assert.Empty(Host.Errors);
 		}
 
 		[Fact]
