@@ -12,6 +12,7 @@ public class Player : MonoBehaviour
 	private static Player inst = null;
 
 	private const int MAP_COUNT = 8;			// maps per mode (SelectMapControl_New.MAX_STAGE)
+	private const int MAP_QUEST_STEPS = 9;		// steps of a map's quest line (the quest id's last two digits)
 
 	public RankUpManager rankMan;			// rank, rank points
 
@@ -675,7 +676,9 @@ public class Player : MonoBehaviour
 			MapQuest_Lv_Ex[mapIndex]++;
 			MapQuest_FishEA_Ex[mapIndex] = 0;
 		}
-		mapQuestData[mapMode * MAP_COUNT + mapIndex, 0]++;
+		// After the last step the line is done: no goal is left.
+		if (mapQuestData[mapMode * MAP_COUNT + mapIndex, 0] % 100 < MAP_QUEST_STEPS) mapQuestData[mapMode * MAP_COUNT + mapIndex, 0]++;
+		else mapQuestData[mapMode * MAP_COUNT + mapIndex, 1] = 0;
 	}
 
 	//----------------------------------

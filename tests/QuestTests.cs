@@ -1,4 +1,3 @@
-using System.Reflection;
 using Start;
 using UnityEngine;
 using Xunit;
@@ -76,6 +75,9 @@ namespace Tests
 			FirstMapQuest.OnClickDone();
 			Reply(6020, 2);
 			Assert.Equal(coins + 200, (int)Player.Instance().GetTempCoins);
+			Assert.True(Hub.popup_control.Popup_Reward.activeSelf);
+			Assert.Equal("0/5", FirstMapQuest.labCount.text);   // the map's next step
+			Assert.Empty(Host.Errors);
 		}
 
 		[Fact]
@@ -156,22 +158,24 @@ namespace Tests
 		public void J30_a_quest_reward_that_raises_the_rank_in_battle_shows_the_rank_up_popup_back_on_the_map_select()
 		{
 			ToMapSelect();
-			FieldInfo scene = typeof(GameMain).GetField("curScene", BindingFlags.Instance | BindingFlags.NonPublic);
-			scene.SetValue(GameMain.Instance(), GameMain.SceneNum.Battle);
+			FishingTests.GoFishing();
 
 			Hub.popup_control.ShowQuest_030_Window(1, 0, 0);
 			Assert.True(Host.RunUntil(() => Window.goButtonDone.activeSelf));
 			Window.OnClickDone();
 			Reply(6020, 1);
-			// Back on the map select (the battle's part), with the quest and reward windows closed.
-			Hub.popup_control.Popup_030_Queset_Panel.Root.SetActive(false);
-			Hub.popup_control.Popup_Reward.SetActive(false);
-			scene.SetValue(GameMain.Instance(), GameMain.SceneNum.MapSelect);
-
-			Assert.True(Host.RunUntil(() => Hub.popup_control.Popup_RankUp_Panel.Root.activeSelf));
+			// The reward taken and the next quest closed over the fishing spot, then back to the
+			// harbour with the battle's own button.
+			Assert.False(Hub.popup_control.Popup_RankUp_Panel.Root.activeSelf);
+			Hub.popup_control.OnClickReward_030(Hub.popup_control.Popup_Reward.transform.FindChild("Win_ani").FindChild("Btn_grp").FindChild("620_positive_btn").gameObject);
+			Window.OnClickClose();
+			Host.RunUntil(() => false, 2f);
+			BattleUI.Instance().BattleUI_BackBTN();
+			Assert.True(Host.RunUntil(() => GameMain.Instance().CurrentScene == GameMain.SceneNum.MapSelect && Hub.popup_control.Popup_RankUp_Panel.Root.activeSelf));
 			Assert.Equal("LV.2", Hub.popup_control.Popup_RankUp_Panel.RankLV_higher_Label.text);
 			Hub.popup_control.OnClickQuestRankUp();
 			Assert.False(Hub.popup_control.IsPopupShow);
+			Assert.Empty(Host.Errors);
 		}
 
 		[Fact]

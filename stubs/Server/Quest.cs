@@ -28,7 +28,7 @@ namespace GameServerStandIn
 		public const int MapCount = 8;
 		/// <summary>Map quests: one per map and mode (slot mode*8 + map), id 10000 + mode*1000 + map*100 + step.
 		/// The count sent with it is the fish it asks for; its reward is coins.</summary>
-		public const int MapQuestFish = 5, MapQuestCoins = 200;
+		public const int MapQuestFish = 5, MapQuestCoins = 200, MapQuestSteps = 9;
 
 		/// <summary>Daily missions 1-7 (1 repair, 2 catches on normal maps, 3 on EX maps, 4 flick
 		/// actions, 7 missions cleared) and the all-clear (8): goal, reward kind (0 coins, 1 bucks), value.</summary>
@@ -149,9 +149,10 @@ namespace GameServerStandIn
 			}
 			if (claim)
 			{
-				if (count < q.questCnt) return new Reply(0);
+				if (q.questCnt == 0 || count < q.questCnt) return new Reply(0);
 				Pay(a, q.rewardID, q.rewardCnt);
-				q.questID++;
+				if (q.questID % 100 < MapQuestSteps) q.questID++;
+				else q.questCnt = 0;    // the map's last step: its quest line is done
 			}
 			return BalanceReply(a);
 		}
