@@ -264,8 +264,8 @@ namespace Tests
 
 			Assert.True(gotcha.result.gameObject.activeSelf);
 			gotcha.result.SendMessage("OnClick");
-			gotcha.result.SendMessage("OnClick");
 			Assert.Equal(held + 1, Held());
+			Assert.Empty(Host.Errors);
 		}
 
 		[Fact]
