@@ -122,14 +122,14 @@ namespace Start
 					}
 					else if (ft == typeof(AudioClip[]) && value != null && ((Array)value).Length == 0)
 					{
-						// The scene's sounds: as many short clips as the scripts' fixed indices need (a
-						// single sound below: one).
+						// The scene's sounds: as many short clips as the scripts' fixed indices need.
 						AudioClip[] clips = new AudioClip[SceneArrays.Length(t, f.Name)];
 						for (int i = 0; i < clips.Length; i++) clips[i] = new AudioClip(f.Name + i, 0.5f);
 						f.SetValue(target, clips);
 					}
 					else if (ft == typeof(AudioClip) && (value as Object) == null)
 					{
+						// A single sound: one short clip.
 						f.SetValue(target, new AudioClip(f.Name, 0.5f));
 					}
 					else if (ft.IsArray && ft.GetElementType().IsValueType && value != null && ((Array)value).Length == 0)
