@@ -7,7 +7,7 @@ public class cSystemNamedFishEvent : GameSystem
 {
 	/// <summary>
 	/// This alternates on each entry. A count of 0 becomes 1. A count that is already set clears
-	/// the appearance flag and resets the count to 0.
+	/// the appearance flag and resets the count to 0. The next frame goes back to idle.
 	/// </summary>
 	public override void Start()
 	{
@@ -29,6 +29,7 @@ public class cSystemNamedFishEvent : GameSystem
 
 	public override void Update()
 	{
+		StateManager.Instance().ChangeState(eState.state_Idle);
 	}
 
 	public override void End(eState nextState)

@@ -104,10 +104,10 @@ namespace Tests
 		/// <summary>Casts (the first fish from the roll given: 70 a grade 1 one, worth its experience)
 		/// and fights until a fish is landed and the result shows; a fish too strong for the starter
 		/// gear breaks the line, its lure is not bought back and the player casts again; atResult
-		/// runs before the result's first frame.</summary>
-		internal static void Land(int roll = 70, System.Action atResult = null)
+		/// runs before the result's first frame; below bounds the cast's second roll.</summary>
+		internal static void Land(int roll = 70, System.Action atResult = null, int below = 100)
 		{
-			Roll(roll);
+			Roll(roll, below);
 			for (int attempt = 0; attempt < 8; attempt++)
 			{
 				CastAndHook();
@@ -294,16 +294,24 @@ namespace Tests
 		}
 
 		/// <summary>Sets the fish roll's generator (Well512, the game's own) so that its next roll
-		/// of 0-99 is kind.</summary>
-		static void Roll(int kind)
+		/// of 0-99 is kind, and the one after it under below.</summary>
+		internal static void Roll(int kind, int below = 100)
 		{
-			uint x = 0;
-			while ((x ^ (x << 2)) % 100 != kind) x++;
-			uint[] state = new uint[16];
-			state[15] = x;
 			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
-			typeof(WellRandom.Well512).GetField("state", flags).SetValue(null, state);
-			typeof(WellRandom.Well512).GetField("index", flags).SetValue(null, 0u);
+			System.Action<uint> seed = x =>
+			{
+				uint[] state = new uint[16];
+				state[15] = x;
+				typeof(WellRandom.Well512).GetField("state", flags).SetValue(null, state);
+				typeof(WellRandom.Well512).GetField("index", flags).SetValue(null, 0u);
+			};
+			uint n = 0;
+			for (; ; n++)
+			{
+				seed(n);
+				if (WellRandom.Well512.Next() % 100 == kind && WellRandom.Well512.Next() % 100 < below) break;
+			}
+			seed(n);
 		}
 
 		/// <summary>Gives up the fight from the pause, back to idle.</summary>
@@ -421,6 +429,19 @@ namespace Tests
 			Assert.True(Host.RunUntil(() => State == eState.state_NamedFishEvent, 5f), State.ToString());
 			PlayerLoop.Step(1f / 30f);
 			Assert.Equal(1, GameData.Instance().NamedFishCount);
+			Assert.True(Host.RunUntil(() => State == eState.state_Idle, 5f), State.ToString());
+			Host.RunUntil(() => false, 1f);
+			// Each cast while the named fish is out counts; past 7 the event is entered again and ends it.
+			for (int cast = 0; cast < 7; cast++)
+			{
+				Assert.True(GameData.Instance().NamedFishAppeared);
+				Roll(69);
+				CastAndHook();
+				Abandon();
+			}
+			Assert.False(GameData.Instance().NamedFishAppeared);
+			Assert.Equal(0, GameData.Instance().NamedFishCount);
+			Assert.Equal(eState.state_Idle, State);
 		}
 
 		[Fact]

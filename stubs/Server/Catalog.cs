@@ -23,6 +23,8 @@ namespace GameServerStandIn
 	{
 		public readonly SortedDictionary<int, ShopEntry> Shop = new SortedDictionary<int, ShopEntry>();
 		public readonly List<int> FishIds = new List<int>();
+		/// <summary>The ordinary fish (ids under 500) each map holds, by the game's FishLocation table.</summary>
+		public readonly SortedDictionary<int, List<int>> MapFish = new SortedDictionary<int, List<int>>();
 		/// <summary>Every fish of the table, with its daily album reward (type, value).</summary>
 		public readonly SortedDictionary<int, int[]> FishDaily = new SortedDictionary<int, int[]>();
 
@@ -36,6 +38,17 @@ namespace GameServerStandIn
 						if (int.Parse(p.Name) < 700) FishIds.Add(int.Parse(p.Name));
 						FishDaily[int.Parse(p.Name)] = new[] { p.Value[27].GetInt32(), p.Value[28].GetInt32() };
 					}
+			string location = Path.Combine(folder, "..", "FishLocation.txt");
+			if (File.Exists(location))
+				foreach (string line in File.ReadAllLines(location))
+				{
+					string[] f = line.Split(',');
+					for (int i = 1; i < f.Length && int.Parse(f[0]) < 500; i++)
+					{
+						if (!MapFish.ContainsKey(int.Parse(f[i]))) MapFish[int.Parse(f[i])] = new List<int>();
+						MapFish[int.Parse(f[i])].Add(int.Parse(f[0]));
+					}
+				}
 			Table(folder, "Rod", r => Gear(r, 5, 18));
 			Table(folder, "Line", r => Gear(r, 5, 22));
 			Table(folder, "Lure", r => Gear(r, -1, -1));

@@ -134,19 +134,19 @@ namespace GameServerStandIn
 			public int tIndex, tMap, tFish, tType, start, end;   // start/end: local HHMM
 		}
 
-		/// <summary>The tournament of slot k of day (days since 1970 by the local clock).</summary>
+		/// <summary>The tournament of slot k of day (days since 1970 by the local clock), on map 0 for one of its fish.</summary>
 		Tournament Slot(int day, int k)
 		{
 			int n = day * (24 / SlotHours) + k;
 			return new Tournament
 			{
 				tIndex = n, tMap = 0, tType = k % 2,
-				tFish = catalog.FishIds.Count == 0 ? 0 : catalog.FishIds[n % Math.Min(10, catalog.FishIds.Count)],
+				tFish = catalog.MapFish.TryGetValue(0, out List<int> fish) ? fish[n % fish.Count] : 0,
 				start = k * SlotHours * 100, end = (k * SlotHours + SlotHours - 1) * 100 + 59,
 			};
 		}
 
-		static int DayNumber() { return (int)(DateTime.Now.Date - new DateTime(1970, 1, 1)).TotalDays; }
+		int DayNumber() { return (int)(DateTime.Now.Date.AddDays(DayShift) - new DateTime(1970, 1, 1)).TotalDays; }
 
 		Tournament Current() { return Slot(DayNumber(), DateTime.Now.Hour / SlotHours); }
 

@@ -146,7 +146,7 @@ namespace GameServerStandIn
 			return null;
 		}
 
-		/// <summary>Forgets every player, the notices posted and the hot time set (between tests).</summary>
+		/// <summary>Forgets every player, the notices posted, the hot time set and the calendar's shift (between tests).</summary>
 		public void Reset()
 		{
 			lock (gate)
@@ -155,6 +155,7 @@ namespace GameServerStandIn
 				answered.Clear();
 				Notices.Clear();
 				HotTime = null;
+				DayShift = 0;
 			}
 		}
 
