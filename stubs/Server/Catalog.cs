@@ -42,11 +42,12 @@ namespace GameServerStandIn
 			if (File.Exists(location))
 				foreach (string line in File.ReadAllLines(location))
 				{
-					string[] f = line.Split(',');
-					for (int i = 1; i < f.Length && int.Parse(f[0]) < 500; i++)
+					int[] f = System.Array.ConvertAll(line.Split(','), int.Parse);   // a fish, then the maps it lives on
+					if (f[0] >= 500) continue;
+					for (int i = 1; i < f.Length; i++)
 					{
-						if (!MapFish.ContainsKey(int.Parse(f[i]))) MapFish[int.Parse(f[i])] = new List<int>();
-						MapFish[int.Parse(f[i])].Add(int.Parse(f[0]));
+						if (!MapFish.ContainsKey(f[i])) MapFish[f[i]] = new List<int>();
+						MapFish[f[i]].Add(f[0]);
 					}
 				}
 			Table(folder, "Rod", r => Gear(r, 5, 18));
