@@ -172,8 +172,8 @@ public class AquaDetail : MonoBehaviour
 
 
 		// 무게 (성장 시 증가 무게)
-		float fAfterGrowx = float.Parse(mAquaData.f_base_we) * gaugeValue;
-		// f_base_we is a string and is parsed with the current culture, so a value that does not
+		float fAfterGrowx = float.Parse(mAquaData.f_base_we, System.Globalization.CultureInfo.InvariantCulture) * gaugeValue;
+		// f_base_we is a string and is parsed with the invariant culture, so a value that does not
 		// parse throws here.
 		labWeightMaxValue.text = string.Format("{0:f2} " + RF2UI_Control.instance().m_SourceTextData.GetLbs(), fAfterGrowx);
 		labWeightValue_complete.text = labWeightMaxValue.text;
