@@ -16,6 +16,8 @@ public class AquariumItem : MonoBehaviour
 	int m_iGiftPeriod = 0; // 3, 2, 1일 기간
 	int m_iPosition; // 위치
 	int m_iFishID = 0;
+	Vector3 m_vFishPointPos;
+	Vector3 m_vFishPointScale;
 	
 	int m_iGrow_type; // 성장형, 에너지형 타입
 
@@ -58,12 +60,14 @@ public class AquariumItem : MonoBehaviour
 	#endregion
 
 	/// <summary>
-	/// The layer change is started once per item, however often its state is set.
+	/// The layer change is started once per item for the empty and not-opened states; each loaded fish starts it again.
 	/// </summary>
 	bool bIsChangeLayer;
 
 	void Awake()
 	{
+		m_vFishPointPos = FishPoint.transform.localPosition;
+		m_vFishPointScale = FishPoint.transform.localScale;
 		infish_labDone.text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(33);
 		empty_labEmpty.text = RF2UI_Control.instance().m_UI_SystemFont.GetAqua(2);
 		noopen_labAdd.text = RF2UI_Control.instance().m_UI_SystemFont.GetAqua(4);
@@ -191,8 +195,9 @@ public class AquariumItem : MonoBehaviour
 		infish_labPrice.text = mAquaSlotData.f_grow_price.ToString();
 
 
-		// Fish id 39 moves FishPoint and rescales it, and nothing here resets that for the next
-		// fish placed in this slot.
+		// Fish id 39 moves FishPoint and rescales it; other fish use the original placement.
+		FishPoint.transform.localPosition = m_vFishPointPos;
+		FishPoint.transform.localScale = m_vFishPointScale;
 		if(m_iFishID == 39)
 		{
 			Vector3 vPos = FishPoint.transform.localPosition;
@@ -209,7 +214,7 @@ public class AquariumItem : MonoBehaviour
 
 		loadFish (rData);
         
-        if(this.gameObject.activeSelf && !bIsChangeLayer)
+        if(this.gameObject.activeSelf)
         {
 			bIsChangeLayer = true;
 			StartCoroutine(ChangeLayer());
