@@ -43,6 +43,9 @@ public class BiteMessage : MessageControl {
 		bStartMsg = true;
 		scalefactor = 0.0f;
 		colorAlpha = 1.0f;
+		Color color = renderer.material.color;
+		color.a = colorAlpha;
+		renderer.material.color = color;
 		gameObject.SetActive(true);
 		transform.localScale = Vector3.one * scalefactor;
 	}
