@@ -57,7 +57,7 @@ public class CameraManager : MonoBehaviour {
 			if( MapManager.Instance() != null )
 				bEnd = MapManager.Instance().IsBeginEnd();
 
-			if(g == null && bEnd == false)
+			if(g == null || bEnd == false)
 				return;
 
 			Begin(g);
