@@ -279,7 +279,7 @@ public class DailyAlbum : MonoBehaviour {
 	/// panel once the server replies.
 	/// </summary>
 	public void CheckDailyAlbum(int fid){
-		if(isCheckDailyAlbum){
+		if(isCheckDailyAlbum && fid < 0){
 			backGround.SetActive(true);
 		}
 		
