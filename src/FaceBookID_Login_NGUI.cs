@@ -158,6 +158,14 @@ public class FaceBookID_Login_NGUI : MonoBehaviour
     private void CallbackFacebookAPI(FBResult result)
     {
         var dict = Facebook.MiniJSON.Json.Deserialize(result.Text) as Dictionary<string, object>;
+        if (dict == null)
+        {
+            // [로그인화면으로 돌아감]
+            Support.StopIndicator();
+            ActiveLoginBtn();
+            GlobalData.Instance().bLaunchFacebook = false;
+            return;
+        }
         RF2UI_Control rf2ui = RF2UI_Control.instance();
         string first_name = string.Empty;
         string name = string.Empty;
@@ -587,6 +595,13 @@ public class FaceBookID_Login_NGUI : MonoBehaviour
                     RF2UI_Control.instance().facebook_json.SetJsonData(PACKETINFO.REQ_GAME_LOGIN_4022, true, OnGameLoginComplete);
                 }
             }
+        }
+        else
+        {
+            mPlayState = NOTTHING;
+            Support.StopIndicator();
+            ActiveLoginBtn();
+            GlobalData.Instance().ServerStateStep = 13;
         }
     }
 
