@@ -72,7 +72,7 @@ public class FileIO : MonoBehaviour
 	{
 		if (IsNotSave)
 			return;
-		fileName += fName;
+		fileName = fName;
 		FileStream fileStream = new FileStream (fileName, FileMode.OpenOrCreate);
 		fileStream.Write (data, 0, size);
 		fileStream.Close ();
@@ -80,7 +80,7 @@ public class FileIO : MonoBehaviour
 	
 	public void FileLoad (string fName, ref byte[] data, int size)
 	{
-		fileName += fName;
+		fileName = fName;
 		FileStream fileStream = new FileStream (fileName, FileMode.Open);
 		fileStream.Read (data, 0, size);
 		fileStream.Close ();
@@ -577,7 +577,7 @@ public class FileIO : MonoBehaviour
 		
 		byte[] encrytData = new byte[decryndataCount + 1024];
 		
-		Array.Copy (rowEncrytData, 0, encrytData, 4, rowEncrytData.Length - 4);
+		Array.Copy (rowEncrytData, 4, encrytData, 0, rowEncrytData.Length - 4);
 		
 		byte[] decrytData = DecryptFile (encrytData, decryndataCount, sSecretKey);          
 		
@@ -1079,7 +1079,9 @@ public class FileIO : MonoBehaviour
 		if (rowEncrytData == null)
 			return false;
 		
-		byte[] decrytData = DecryptFile (rowEncrytData, 4, sSecretKey);
+		byte[] encrytData = new byte[rowEncrytData.Length + 1024];
+		Array.Copy (rowEncrytData, 0, encrytData, 0, rowEncrytData.Length);
+		byte[] decrytData = DecryptFile (encrytData, 4, sSecretKey);
 		rowEncrytData = decrytData;
 		
 		int cnt = 0;
