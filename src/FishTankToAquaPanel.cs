@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using JsonFx.Json;
 using UnityEngine;
 
@@ -76,7 +77,7 @@ public class FishTankToAquaPanel : MonoBehaviour
         send_f_id = (int)data.id;
         send_f_grade = (int)data.level;
         // The weight is sent as a string with two decimals, e.g. 3.456 gives "3.46".
-        send_f_base_we = string.Format("{0:f2}", fSize);
+        send_f_base_we = string.Format(CultureInfo.InvariantCulture, "{0:f2}", fSize);
         send_fishtank_position = fishTank_index + 1;
 
         send_f_base_price = 0;
