@@ -278,14 +278,13 @@ public class FishingStore : MonoBehaviour {
 		bNewItem = false;
 		bLoad = true;
 		
-		// Reset stops at 122 and 222, one below RodEnd and LineEnd, so those last ids are not
-		// restocked here.
-		for (int i = 100; i <= 122; i++)
+		// Reset restocks rods and lines up to RodEnd and LineEnd inclusive.
+		for (int i = 100; i <= RodEnd; i++)
 		{
 		   AddRodSalesGoods(i);
 		}
 		
-		for (int i = 200; i <= 222; i++)
+		for (int i = 200; i <= LineEnd; i++)
 		{
 			AddLineSalesGoods(i);
 		}
