@@ -1,5 +1,6 @@
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
+using System.Globalization;
 
 /// <summary>
 /// Line stats. Tension follows the upgrade level and the named bonus, and lists sort by rangeIndex.
@@ -63,7 +64,7 @@ public class LineData : MonoBehaviour, System.IComparable<LineData>
 		get
 		{
 			// The star text is scaled by 10 and rounded, so "2.5" gives 25.
-			int result = Mathf.RoundToInt(float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLineGradeStar((int)id))*10.0f);
+			int result = Mathf.RoundToInt(float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLineGradeStar((int)id), CultureInfo.InvariantCulture)*10.0f);
 			return result;
 		}
 	}
