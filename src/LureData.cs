@@ -51,7 +51,7 @@ public class LureData : MonoBehaviour, System.IComparable<LureData>
 		get
 		{
 			// The star text is scaled by 10 and rounded, so "1.5" gives 15.
-			int result = Mathf.RoundToInt(float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLureGradeStar((int)id))*10.0f);
+			int result = Mathf.RoundToInt(float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLureGradeStar((int)id), System.Globalization.CultureInfo.InvariantCulture)*10.0f);
 			return result;
 		}
 	}
