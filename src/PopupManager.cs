@@ -90,9 +90,8 @@ public class PopupManager : MonoBehaviour
 		popup.popupManager = this;
 		popup.SetPopupType(winType);
 		popup.SetButton(btnType);
-		// Unlike GetPopupMessage, this uses msgNum as the key unshifted and does not load the
-		// table, so GetPopupMessage must have run at least once first.
-		string str = dicPopup[msgNum.ToString()].ToString();
+		// Reads the message through GetPopupMessage, which loads the table and shifts the key.
+		string str = GetPopupMessage(msgNum);
 		popup.SetMessage(str, replace);
 		bEnable = true;
 	}
