@@ -57,7 +57,6 @@ public class QuestManager : MonoBehaviour{
 	
 	public int StartQuestCount{
 		get{
-			nStartQuestCnt = 3;
 			return nStartQuestCnt;
 		}		
 		set{nStartQuestCnt = value;}
