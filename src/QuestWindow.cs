@@ -59,6 +59,7 @@ public class QuestWindow : MonoBehaviour {
 		{
 			Destroy(mGrid.transform.GetChild(i).gameObject);
 		}
+		mGrid.transform.DetachChildren();
 
 		float fHeight = 0;
 
