@@ -212,9 +212,8 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 						mFriendEvent.mRF2UI_Control.popup_control.ShowGeneralPopup(94, RF2UI_Popup_Control.PopupType.PB_OK);
 					}
 					
-					// The single-empty-entry case still reaches this block with count 1 after the
-					// packet was set to null.
-					if( _count > 0 ){
+					// The list is built only when the reply holds real entries.
+					else if( _count > 0 ){
 						mFriendPanel7.recommandListPacket.GetData = new List<Result_3002.Result_3002_Data>();
 						for( int i = 0; i < _count; i++){
 							Dictionary<string, object> _tmp 		= obj[string.Empty + i] as Dictionary<string, object>;
