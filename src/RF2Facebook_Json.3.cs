@@ -1117,7 +1117,7 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 					}
 	      	
 					strJson += "\"fishId\":"+Searched_FishID+ ",";
-	      	  		strJson += "\"fishWe\":"+Searched_FishSize;
+	      	  		strJson += "\"fishWe\":"+Searched_FishSize.ToString(System.Globalization.CultureInfo.InvariantCulture);
 					strJson += "}";
 				}
 				strJson += "}";
