@@ -33,7 +33,7 @@ public partial class RF2Facebook_Json : MonoBehaviour
 			}
 			encText = ms.ToArray ();
 		}
-		string act_encText = Encoding.UTF8.GetString (encText);
+		string act_encText = Encoding.UTF8.GetString (encText).TrimEnd ('\0');
 		return act_encText;
 	}
 	
