@@ -221,6 +221,8 @@ public partial class RF2Facebook_Json : MonoBehaviour
             catch(Exception e)
             {
                 Debug.LogError("error on network:" + m_iSocketNum + "," + e);
+                onServerReturn.Remove(m_iSocketNum);
+                Support.StopIndicator();
             }
         }
         else
