@@ -475,6 +475,9 @@ public class ReelControl : MonoBehaviour, TouchObject
     }
     public void TouchEnded(Touch touch)
     {
+        if (fingerId != touch.fingerId)
+            return;
+
         TouchEndReel();
     }
 
