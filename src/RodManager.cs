@@ -77,7 +77,7 @@ public class RodManager : MonoBehaviour {
                     else
                     {
                             //Ani4 -> Ani3로 바꾸면서 translate[1] 떨림현상 잡음
-                            rodObject.GetComponent<Animation>().AddClip(rodObject.GetComponent<Animation>().clip, "ani3", 20 - frame + 28, 20 - curAniFrame + 28);
+                            rodObject.GetComponent<Animation>().AddClip(rodObject.GetComponent<Animation>().clip, "ani3", 20 - curAniFrame + 28, 20 - frame + 28);
                         rodObject.GetComponent<Animation>().Play("ani3");
                     }
 
@@ -112,7 +112,7 @@ public class RodManager : MonoBehaviour {
         }
         else
         {//Ani4 -> Ani3로 바꾸면서 translate[1] 떨림현상 잡음
-            rodObject.GetComponent<Animation>().AddClip(rodObject.GetComponent<Animation>().clip, "ani3", 20 - frame + 28, 20 - curAniFrame + 28);
+            rodObject.GetComponent<Animation>().AddClip(rodObject.GetComponent<Animation>().clip, "ani3", 20 - curAniFrame + 28, 20 - frame + 28);
             rodObject.GetComponent<Animation>().Play("ani3");
         }
 
