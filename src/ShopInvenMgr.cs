@@ -263,6 +263,8 @@ public class ShopInvenMgr : MonoBehaviour
         {
             return;
         }
+        if (goInven != null && MyInven.Instance.IsPossClose() == false)
+            return;
         if (goFishingShop != null)
         {
             Destroy(goFishingShop);
