@@ -232,12 +232,13 @@ public class cSystemLure : GameSystem
 
             prevRollCnt = curRollCnt;
 
-            // Reaching zero ends the cast with no fish. The bite checks below still run this
+            // Reaching zero ends the cast with no fish. The bite checks below are skipped this
             // frame.
             if (g.Distance <= 0)
             {
                 g.Distance = 0;
                 StateManager.Instance().ChangeState(eState.state_Idle);
+                return;
             }
 
             // During the help talk a bite is only possible inside the force-catch distance, and
