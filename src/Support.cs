@@ -1047,11 +1047,11 @@ public class Support
 	public static void GetCurrnetNowPlayMission(){
 		if (Application.platform == RuntimePlatform.Android) {
 			jc.CallStatic ("GetCurrentNowPlayMission");
-		}
+		} else {
 		
-		// This runs on every platform, so on Android the callback gets "-1" right after the native
-		// request as well.
-		MonoSingleton<NowPlay>.Instance.OnMissionNumCallback ("-1"); 
+			// Off Android, the callback gets "-1" at once.
+			MonoSingleton<NowPlay>.Instance.OnMissionNumCallback ("-1"); 
+		}
 	}
 
 	public static void ShowCompleteNowPlayMission(){
