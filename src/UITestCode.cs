@@ -9,8 +9,10 @@ public class UITestCode : MonoBehaviour
 
 	void Start () 
 	{
-		// Camera.current may be null outside rendering, which would throw here.
-		Debug.Log("Camera name is : " + Camera.current.name + " pos: " + Camera.current.transform.position.ToString());
+		// Camera.current may be null outside rendering, so fall back to the main camera.
+		Camera cam = Camera.current != null ? Camera.current : Camera.main;
+		if (cam != null)
+			Debug.Log("Camera name is : " + cam.name + " pos: " + cam.transform.position.ToString());
 	}
 	
 	// Update is called once per frame

@@ -14,5 +14,15 @@ namespace UnityEngine
 
 		/// <summary>The camera being rendered with, set only during rendering: never, here.</summary>
 		public static Camera current { get { return null; } }
+
+		/// <summary>The camera on the first active object tagged "MainCamera".</summary>
+		public static Camera main
+		{
+			get
+			{
+				GameObject g = GameObject.FindGameObjectWithTag("MainCamera");
+				return g != null ? g.GetComponent<Camera>() : null;
+			}
+		}
 	}
 }
