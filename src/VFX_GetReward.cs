@@ -32,6 +32,7 @@ public class VFX_GetReward : MonoBehaviour {
     public float _RotationTime = 1f;
 
 	bool isSound = false;
+	bool isExp = false;
 	
 	// Use this for initialization
 	void Start () 
@@ -69,6 +70,7 @@ public class VFX_GetReward : MonoBehaviour {
 		iTween.Stop(gameObject);
 		iTweenTargetStop(_Target);
 		TargetInitialization(_Target, _Light_VFX, _StartPos, _EndPos);
+		isExp		= false;
 		_isOnEnable = true;
 		isSound 	= true;
 	}
@@ -85,6 +87,7 @@ public class VFX_GetReward : MonoBehaviour {
 		iTween.Stop(gameObject);
 		iTweenTargetStop(_Target);
 		TargetInitialization(_Target, _Light_VFX, _StartPos, _EndPos2);
+		isExp		= true;
 		_isOnEnable = true;
 		isSound 	= true;
 	}
@@ -133,14 +136,14 @@ public class VFX_GetReward : MonoBehaviour {
     void MoveX(Vector2 _Value)
     {
         _Target[(int)_Value.x].transform.position
-            = new Vector3(Mathf.Lerp(_StartPos.transform.position.x, _EndPos.transform.position.x, _Value.y * _Value.y), _Target[(int)_Value.x].transform.position.y,
-                                             Mathf.Lerp(_StartPos.transform.position.z, _EndPos.transform.position.z, _Value.y));
+            = new Vector3(Mathf.Lerp(_StartPos.transform.position.x, (isExp ? _EndPos2 : _EndPos).transform.position.x, _Value.y * _Value.y), _Target[(int)_Value.x].transform.position.y,
+                                             Mathf.Lerp(_StartPos.transform.position.z, (isExp ? _EndPos2 : _EndPos).transform.position.z, _Value.y));
     }
 
     void MoveY(Vector2 _Value)
     {
         _Target[(int)_Value.x].transform.position
-            = new Vector3(_Target[(int)_Value.x].transform.position.x, Mathf.Lerp(_StartPos.transform.position.y, _EndPos.transform.position.y, _Value.y),
+            = new Vector3(_Target[(int)_Value.x].transform.position.x, Mathf.Lerp(_StartPos.transform.position.y, (isExp ? _EndPos2 : _EndPos).transform.position.y, _Value.y),
                                              _Target[(int)_Value.x].transform.position.z);
     }
 
