@@ -118,6 +118,7 @@ public class VFX_Spend : MonoBehaviour {
     {
         _isMove = false;
         iTweenTargetStop(_Target); 
+        iTween.Stop(gameObject);
         TargetInitialization(_Target, _SetPos);
 
         if ((gameObject.GetComponent<AudioSource>() != null))
