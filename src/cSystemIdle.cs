@@ -457,7 +457,8 @@ public class cSystemIdle : GameSystem
 			BattleUI.Instance().BackClick = false;
 			nPopupState = 4;
 			 PopupManager.Instance().ShowPopup(PopupWindowUI.WindowType.PW_SHORT, PopupWindowUI.ButtonType.PB_OK ,12);
-			
+
+			bPopup		= true;
 		}
 		
 		bucksUse	= eBucksUse.none;
