@@ -26,7 +26,7 @@ public class iTween_Rankup : MonoBehaviour
 		0.0f,
 		0.0f,
 		1.0f,
-		1.0f,
+		0.0f,
 		0.0f
 	};
 	
