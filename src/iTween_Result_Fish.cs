@@ -338,8 +338,9 @@ public class iTween_Result_Fish : MonoBehaviour {
 			_NewFishAlphaTarget[i].GetComponent<UISprite>().alpha = 0.0f;
 		}
 
-		// Starts at 1, so alpha target 0 keeps its current value; it is the one faded out on a new
-		// fish.
+		// Alpha target 0 is the one faded out on a new fish, so it is set back to full; the loop
+		// starts at 1.
+		ChangeAlpha(new Vector2(0.0f, 1.0f));
 		for(int i = 1; i < _AlphaTarget.Length; ++i)
 		{
 			if(i == (_AlphaTarget.Length - 4)) {
