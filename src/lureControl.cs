@@ -76,13 +76,13 @@ public class lureControl : MonoBehaviour
 			float sqrDist = deltaV.sqrMagnitude;
 		
 			//최대 거리 
-			if(sqrDist > lineLength)
+			if(sqrDist > lineLength * lineLength)
 			{
 				//기본 길이로 설정 
-				deltaV *= lineLength / sqrDist;
-				// The squared distance is compared with lineLength, and the scale is lineLength /
-				// sqrDist. With lineLength 1.2 and an offset of 2, sqrDist is 4, the scale is 0.3
-				// and the new offset is 0.6.
+				deltaV *= lineLength / Mathf.Sqrt(sqrDist);
+				// The squared distance is compared with the squared lineLength, and the scale is
+				// lineLength / distance. With lineLength 1.2 and an offset of 2, the scale is 0.6
+				// and the new offset is 1.2.
 				rigidbody.position = rodEdge.position + deltaV;
 				rigidbody.velocity = Vector3.zero;
 			}
@@ -212,9 +212,9 @@ public class lureControl : MonoBehaviour
 		float sqrDist = deltaV.sqrMagnitude;
 	
 		//초과 거리 포지션 
-		if(sqrDist > lineLength)
+		if(sqrDist > lineLength * lineLength)
 		{
-			deltaV *= lineLength / sqrDist;
+			deltaV *= lineLength / Mathf.Sqrt(sqrDist);
 			rigidbody.position = rodEdge.position + deltaV;
 			
 			Vector3 v = rigidbody.velocity;
