@@ -5,6 +5,7 @@ using Facebook;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Analytics;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 public class FaceBookID_Login_NGUI : MonoBehaviour
 {
@@ -801,7 +802,7 @@ public class FaceBookID_Login_NGUI : MonoBehaviour
                         {
                             FishData fishData = GlobalData.Instance().GetFishDataOriginal(int.Parse(fishID[i].ToString()));
 
-                            fishData.Size = float.Parse(fishSize[i].ToString());
+                            fishData.Size = float.Parse(fishSize[i].ToString(), CultureInfo.InvariantCulture);
 
                             if (fishData.Size > 0)
                             {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
@@ -201,7 +202,7 @@ public class GotchaResultUI : MonoBehaviour
         equipGrade.spriteName = gradeIcon[int.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetRodGrade(getID))];
 
         // May be fractional, for example 3.5 gives three full stars and one half star.
-        float totalStarCount = float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetRodGradeStar(getID));
+        float totalStarCount = float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetRodGradeStar(getID), CultureInfo.InvariantCulture);
 
         StarInit();
 
@@ -275,7 +276,7 @@ public class GotchaResultUI : MonoBehaviour
         equipName.text = getName;
         equipGrade.spriteName = gradeIcon[int.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLineGrade(getID))];
 
-        float totalStarCount = float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLineGradeStar(getID));
+        float totalStarCount = float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLineGradeStar(getID), CultureInfo.InvariantCulture);
 
         StarInit();
 
@@ -372,7 +373,7 @@ public class GotchaResultUI : MonoBehaviour
         equipName.text = getName;
         equipGrade.spriteName = gradeIcon[int.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLureGrade(getID))];
 
-        float totalStarCount = float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLureGradeStar(getID));
+        float totalStarCount = float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLureGradeStar(getID), CultureInfo.InvariantCulture);
 
         StarInit();
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using JsonFx.Json;
 using Facebook.MiniJSON;
 using System;
+using System.Globalization;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public partial class RF2Facebook_Json : MonoBehaviour {
@@ -2332,7 +2333,7 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 							case 1002008:
 							case 1002009:
 								tempPlayer.FishTanks.AddFishDataTemp( GameData.Instance().fishData );		//임시 슬롯
-								string _tankSize = string.Format ("{0:f2}",GameData.Instance().fishData.Size);
+								string _tankSize = string.Format (CultureInfo.InvariantCulture, "{0:f2}",GameData.Instance().fishData.Size);
 								Game_FishTank_IN( GameData.Instance().fishData.id.ToString(), _tankSize );
 								mFriendEvent.mRF2UI_Control.popup_control.SetBuyKind(1);
 								if( tempPlayer.FishTanks.Level < tempPlayer.FishTanks.MaxLevel ){
@@ -2851,7 +2852,7 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 						float fishrecord 					= 0;
 						int _tmpRecordType					= 0;
 						for( int i = 0; i < count; i++ ){
-							fishrecord 						= float.Parse(list_fishAlbum[i].fishrecord.ToString());
+							fishrecord 						= float.Parse(list_fishAlbum[i].fishrecord.ToString(), CultureInfo.InvariantCulture);
 							fishid							= int.Parse(list_fishAlbum[i].fishid.ToString() );
 							_tmpRecordType					= (int)GlobalData.Instance().GetFishDataOriginal( fishid ).index;
 							// A best size is only ever raised, never lowered.

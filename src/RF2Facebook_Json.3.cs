@@ -2,6 +2,7 @@ using IFacebook;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Analytics;
 using CodeStage.AntiCheat.ObscuredTypes;
 using JALVEDOR.GameSetting;
@@ -158,7 +159,7 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 				strJson += "\"getSC\":"+mGame_GetCoin+ ",";
 				strJson += "\"getBucks\":"+mGame_GetBuck+ ",";
 				strJson += "\"fishid\":"+mGame_FishID+ ",";
-				strJson += "\"fishwe\":"+mGame_FishLbs+ ",";
+				strJson += "\"fishwe\":"+((float)mGame_FishLbs).ToString(CultureInfo.InvariantCulture)+ ",";
 				strJson += "\"gauge\":"+ClientTournamentConnectReq.gauge+ ",";
 				strJson += "\"rodIndex\":"+ClientTournamentConnectReq.rodIndex+ ",";
 				strJson += "\"rodDur\":"+ClientTournamentConnectReq.rodDur+ ",";
@@ -758,7 +759,7 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 				strJson += "\"getSC\":"+mGame_GetCoin+ ",";
 				strJson += "\"getBucks\":"+mGame_GetBuck+ ",";
 				strJson += "\"fishid\":"+mGame_FishID+ ",";
-				strJson += "\"fishwe\":"+mGame_FishLbs+ ",";
+				strJson += "\"fishwe\":"+((float)mGame_FishLbs).ToString(CultureInfo.InvariantCulture)+ ",";
 				strJson += "\"gauge\":"+fishingEndResult.gauge+ ",";
 				strJson += "\"rodIndex\":"+fishingEndResult.rodIndex+ ",";
 				strJson += "\"rodDur\":"+fishingEndResult.rodDur+ ",";
@@ -1117,7 +1118,7 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 					}
 	      	
 					strJson += "\"fishId\":"+Searched_FishID+ ",";
-	      	  		strJson += "\"fishWe\":"+Searched_FishSize.ToString(System.Globalization.CultureInfo.InvariantCulture);
+	      	  		strJson += "\"fishWe\":"+Searched_FishSize.ToString(CultureInfo.InvariantCulture);
 					strJson += "}";
 				}
 				strJson += "}";

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
 using System.IO;
+using System.Globalization;
 using JsonFx.Json;
 using UnityEngine;
 using Vectrosity;
@@ -166,8 +167,8 @@ public partial class RF2Facebook_Json : MonoBehaviour
 
     
 	private static int FishRankSort(Result_6006.Result_6006_Data a, Result_6006.Result_6006_Data b){
-		float aFishWeigth = float.Parse(a.fishrecord);
-		float bFishWeigth = float.Parse(b.fishrecord);
+		float aFishWeigth = float.Parse(a.fishrecord, CultureInfo.InvariantCulture);
+		float bFishWeigth = float.Parse(b.fishrecord, CultureInfo.InvariantCulture);
 		if(aFishWeigth == bFishWeigth) return 0;
 		else // 내림 차순
 		{
@@ -199,7 +200,7 @@ public partial class RF2Facebook_Json : MonoBehaviour
 			m_Fish_Lbs =  m_Fish_Lbs_base = GameData.Instance ().FishSize;
 		}
 		i_MyInfoIdx = list_rank.FindIndex(t => t.firstname.Equals(mynick));
-		float iFishRecord = float.Parse(list_rank[i_MyInfoIdx].fishrecord);
+		float iFishRecord = float.Parse(list_rank[i_MyInfoIdx].fishrecord, CultureInfo.InvariantCulture);
 		if(iFishRecord < m_Fish_Lbs_base){ // 잡히는 순간에 랭킹 100 이내의 물고기 무게 보다 클 경우 목록에서 정렬을 잘못할 수 있으므로 표시된 랭킹의 경우만 로직을 적용하고 그 외의 랭킹의 경우는 사용자가 접속시 잡힌 물고기의 최대 무게를 기준으로 순위를 정해준다.
 			float m_value = m_Fish_Lbs = m_Fish_Lbs_base;
 			list_rank[i_MyInfoIdx].fishrecord = m_value.ToString();
@@ -215,7 +216,7 @@ public partial class RF2Facebook_Json : MonoBehaviour
         {
 			idx = (i == i_MyInfoIdx) ? 0 : idxType;
 			high_grp[idx].SetActive(true);
-			high_grp[idx].transform.GetChild(0).FindChild("3_lbs_Value").gameObject.GetComponent<UILabel>().text = string.Format("{0:f2}", float.Parse(list_rank[i].fishrecord));
+			high_grp[idx].transform.GetChild(0).FindChild("3_lbs_Value").gameObject.GetComponent<UILabel>().text = string.Format("{0:f2}", float.Parse(list_rank[i].fishrecord, CultureInfo.InvariantCulture));
 			high_grp[idx].transform.GetChild(0).FindChild("4_name_Label").gameObject.GetComponent<UILabel>().text = list_rank[i].firstname;
 			high_grp[idx].transform.GetChild(0).FindChild("4_ranking").gameObject.GetComponent<UILabel>().text = (i+1).ToString();
 			high_grp[idx].name = string.Format("{0:d2}_HighScore",i+1);
@@ -251,7 +252,7 @@ public partial class RF2Facebook_Json : MonoBehaviour
 		// 나의 정보가 5위 아래에 표시되는 경우
 		if(i_MyInfoIdx >= 5 && i_MyInfoIdx < 999999){
 			high_grp[0].SetActive(true);
-			high_grp[0].transform.GetChild(0).FindChild("3_lbs_Value").gameObject.GetComponent<UILabel>().text = string.Format("{0:f2}", float.Parse(list_rank[i_MyInfoIdx].fishrecord));
+			high_grp[0].transform.GetChild(0).FindChild("3_lbs_Value").gameObject.GetComponent<UILabel>().text = string.Format("{0:f2}", float.Parse(list_rank[i_MyInfoIdx].fishrecord, CultureInfo.InvariantCulture));
 			high_grp[0].transform.GetChild(0).FindChild("4_name_Label").gameObject.GetComponent<UILabel>().text = list_rank[i_MyInfoIdx].firstname;
 			high_grp[0].transform.GetChild(0).FindChild("4_ranking").gameObject.GetComponent<UILabel>().text = ((i_MyInfoIdx+1).ToString());
 			high_grp[0].name = string.Format("{0:d2}_HighScore",i_MyInfoIdx+1);

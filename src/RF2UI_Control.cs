@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// The UI hub on the persistent "NGUI_UI" object, reached as RF2UI_Control.instance(). It holds the
@@ -1144,7 +1145,7 @@ public class RF2UI_Control : MonoBehaviour
 
 		if (Player.Instance().FishTanks.AddFishData(fish))
 		{
-			facebook_json.Game_FishTank_IN(((int)fish.id).ToString(), string.Format("{0:f2}", fish.Size));
+			facebook_json.Game_FishTank_IN(((int)fish.id).ToString(), string.Format(CultureInfo.InvariantCulture, "{0:f2}", fish.Size));
 			SetBattleResultFishTankInfo();
 			return true;
 		}
@@ -1223,7 +1224,7 @@ public class RF2UI_Control : MonoBehaviour
 			AlbumRankingList = new List<AlbumRankingData>();
 			for (int i = 0; i < list.Count; i++)
 			{
-				AlbumRankingList.Add(new AlbumRankingData(long.Parse(list[i].userid), list[i].firstname, float.Parse(list[i].fishrecord), list[i].so_userid, list[i].soType));
+				AlbumRankingList.Add(new AlbumRankingData(long.Parse(list[i].userid), list[i].firstname, float.Parse(list[i].fishrecord, CultureInfo.InvariantCulture), list[i].so_userid, list[i].soType));
 			}
 		}
 		SetFishAlbumRank();

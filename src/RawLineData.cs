@@ -1,5 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using System;
+using System.Globalization;
 using UnityEngine;
 
 [Serializable]
@@ -36,7 +37,7 @@ public class RawLineData
 		get {
 			// Parsed as a float and scaled by 10, so "4.5" gives 45; a malformed value throws
 			// FormatException.
-			int starSum = Mathf.RoundToInt(float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLineGradeStar((int)id)) * 10);
+			int starSum = Mathf.RoundToInt(float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLineGradeStar((int)id), CultureInfo.InvariantCulture) * 10);
 			return starSum;
 		}
 	}

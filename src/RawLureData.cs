@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using System;
+using System.Globalization;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 [Serializable]
@@ -32,7 +33,7 @@ public class RawLureData
 		get {
 			// The star text is scaled by 10, so "2.5" gives 25. Text that is not a number throws
 			// FormatException.
-			int starSum = Mathf.RoundToInt(float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLureGradeStar((int)id)) * 10);
+			int starSum = Mathf.RoundToInt(float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetLureGradeStar((int)id), CultureInfo.InvariantCulture) * 10);
 			return starSum;
 		}
 	}

@@ -1,5 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using System;
+using System.Globalization;
 using UnityEngine;
 
 [Serializable]
@@ -32,7 +33,7 @@ public class RawRodData
 		get {
 			// The star text is parsed as a float and scaled by 10, so "3.5" gives 35. Text that
 			// does not parse throws FormatException.
-			int starSum = Mathf.RoundToInt(float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetRodGradeStar((int)id)) * 10);
+			int starSum = Mathf.RoundToInt(float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetRodGradeStar((int)id), CultureInfo.InvariantCulture) * 10);
 			return starSum;
 		}
 	}

@@ -1,5 +1,6 @@
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
+using System.Globalization;
 
 /// <summary>
 /// Rod stats. Power follows the upgrade level and the named bonus, and lists sort by rangeIndex.
@@ -53,7 +54,7 @@ public class RodData : MonoBehaviour, System.IComparable<RodData>
 		get
 		{
 			// The star text is scaled by 10 and rounded, so "3.0" gives 30.
-			int result = Mathf.RoundToInt(float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetRodGradeStar((int)id))*10.0f);
+			int result = Mathf.RoundToInt(float.Parse(RF2UI_Control.instance().m_UI_SystemFont.GetRodGradeStar((int)id), CultureInfo.InvariantCulture)*10.0f);
 			return result;
 		}
 	}
