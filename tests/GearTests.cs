@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -172,6 +173,7 @@ namespace Tests
 		public void J15_a_tank_fish_grows_in_the_aquarium_and_sells_there()
 		{
 			Play.ToMapSelect();
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");    // a device whose decimal separator is a comma
 			Idle();
 			Keep(10, 2.5f);
 
@@ -181,6 +183,7 @@ namespace Tests
 			AquaSlotData slot = AquariumUI.Instance.aquaInfoData.data.aqua_list[0];
 			Assert.Equal(10, slot.f_id);
 			Assert.Equal(8, slot.f_grow_price);
+			Assert.Equal("2.50", slot.f_base_we);
 
 			AquariumUI.Instance.btn_message[0].SendMessage("OnClick");
 			Assert.True(Host.RunUntil(() => AquariumUI.Instance.IsActive()));

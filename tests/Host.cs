@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using GameServerStandIn;
 using UnityEngine;
@@ -16,6 +17,9 @@ namespace Tests
 
 		/// <summary>The language a new start of the game has until it reads the saved one.</summary>
 		static readonly int language = GlobalData.AppLanguage;
+
+		/// <summary>The device's culture, which a test may change for its own run.</summary>
+		static readonly CultureInfo culture = CultureInfo.CurrentCulture;
 
 		/// <summary>Lines the game logged as errors or exceptions since Fresh.</summary>
 		public static readonly List<string> Errors = new List<string>();
@@ -49,6 +53,7 @@ namespace Tests
 			Application.persistentDataPath = dir;
 			Server.Reset();
 			GlobalData.AppLanguage = language;
+			CultureInfo.CurrentCulture = culture;
 			Server.Clock = Start.Program.GameClock();
 			Start.Scenes.Install();
 			Errors.Clear();
