@@ -332,7 +332,7 @@ public class FileIO : MonoBehaviour
 			float size = player.FishTanks.GetBesFishSize (i);
 			if (size == 0)
 				continue;
-			BitConverter.GetBytes ((int)i).CopyTo (data, cnt);
+			BitConverter.GetBytes (i).CopyTo (data, cnt);
 			cnt += 4;
 			BitConverter.GetBytes (size).CopyTo (data, cnt);
 			cnt += 4;
@@ -607,10 +607,10 @@ public class FileIO : MonoBehaviour
 		
 		nReadPos += 80;
 		
-		player.Coins = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		player.Coins = BitConverter.ToInt32 (encrytData, nReadPos);
 		nReadPos += 4;
 		
-		player.Bucks = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		player.Bucks = BitConverter.ToInt32 (encrytData, nReadPos);
 		nReadPos += 4;
 		
 		player.OpenExMap = BitConverter.ToInt32 (encrytData, nReadPos);
@@ -649,7 +649,7 @@ public class FileIO : MonoBehaviour
 			player.Inventory.AddRodData (rodData);
 		}
 		
-		int v = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		int v = BitConverter.ToInt32 (encrytData, nReadPos);
 		nReadPos += 4;
 		player.SelectedRodPartNumber = v;
 		nReadPos += 4;
@@ -672,7 +672,7 @@ public class FileIO : MonoBehaviour
 			
 			player.Inventory.AddLureData (lure);
 		}
-		v = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		v = BitConverter.ToInt32 (encrytData, nReadPos);
 		nReadPos += 4;
 		if (lureCount != 0)
 			player.SelectLureIndex (v);
@@ -714,8 +714,8 @@ public class FileIO : MonoBehaviour
 		}
 		
 		
-		v = (int)BitConverter.ToInt32 (encrytData, nReadPos);
-		v = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		v = BitConverter.ToInt32 (encrytData, nReadPos);
+		v = BitConverter.ToInt32 (encrytData, nReadPos);
 		nReadPos += 4;
 		player.SelectedLinePartNumber = v;
 		player.SelectLineIndex (v);
@@ -838,38 +838,38 @@ public class FileIO : MonoBehaviour
 		nReadPos += 4;
 		nReadPos += 4;
 		
-		QuestInfoData.nUpgradeItemCount = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		QuestInfoData.nUpgradeItemCount = BitConverter.ToInt32 (encrytData, nReadPos);
 		nReadPos += 4;
-		QuestInfoData.nCoinCount = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		QuestInfoData.nCoinCount = BitConverter.ToInt32 (encrytData, nReadPos);
 		nReadPos += 4;
-		QuestInfoData.nBucksCount = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		QuestInfoData.nBucksCount = BitConverter.ToInt32 (encrytData, nReadPos);
 		nReadPos += 4;
-		QuestInfoData.nUsePheromonCount = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		QuestInfoData.nUsePheromonCount = BitConverter.ToInt32 (encrytData, nReadPos);
 		nReadPos += 4;
 		
-		QuestInfoData.nExMissionCount = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		QuestInfoData.nExMissionCount = BitConverter.ToInt32 (encrytData, nReadPos);
 		nReadPos += 4;	
 				
 		nReadPos += 4;
 		nReadPos += 4;
 		nReadPos += 4;
 				
-		GlobalData.Instance ().SyncBucks = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		GlobalData.Instance ().SyncBucks = BitConverter.ToInt32 (encrytData, nReadPos);
 		nReadPos += 4;
 				
-		int temp = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		int temp = BitConverter.ToInt32 (encrytData, nReadPos);
 		player.UseReelItem = temp == 0 ? false : true;
 		nReadPos += 4;
 				
-		temp = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		temp = BitConverter.ToInt32 (encrytData, nReadPos);
 		player.UsePeromon = temp == 0 ? false : true;
 		nReadPos += 4;
 				
-		temp = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		temp = BitConverter.ToInt32 (encrytData, nReadPos);
 		player.UseLuckyItem = temp == 0 ? false : true;
 		nReadPos += 4;
 				
-		player.MaxReelType = (int)BitConverter.ToInt32 (encrytData, nReadPos);
+		player.MaxReelType = BitConverter.ToInt32 (encrytData, nReadPos);
 		nReadPos += 4;
 				
 		if (!Support.B_GLU) {
@@ -1310,7 +1310,7 @@ public class FileIO : MonoBehaviour
 	
 	public Dictionary<string,object> loadJsonData (string path)
 	{
-		TextAsset textString = Resources.Load (path + GlobalData.langStrPath [(int)GlobalData.AppLanguage]) as TextAsset;
+		TextAsset textString = Resources.Load (path + GlobalData.langStrPath [GlobalData.AppLanguage]) as TextAsset;
 		Dictionary<string, object> dic = Json.Deserialize (textString.ToString ()) as Dictionary<string,object>;
 		return dic;
 	}

@@ -350,7 +350,7 @@ public class Fish_Preview : MonoBehaviour {
 		
 		try
 		{
-			if(b_Item == false && (Animation)trf_BatttleFish.GetChild(0).animation != null)
+			if(b_Item == false && trf_BatttleFish.GetChild(0).animation != null)
 			{
 				// Speed 10 makes the fish's own clip end quickly; ShowOffBattleFishOrItem puts it
 				// back to 1 before the object is destroyed.
@@ -364,11 +364,11 @@ public class Fish_Preview : MonoBehaviour {
 			
 				for(int i =0; i< fish_jumpAni.Length; i++)
 				{
-					orgAniName = ((AnimationClip)fish_jumpAni[i]).name.Split('_')[3];
+					orgAniName = fish_jumpAni[i].name.Split('_')[3];
 					if(strSelfAniName.Equals(orgAniName) == true)
 					{
-						trf_BatttleFish.GetChild(0).animation.AddClip(fish_jumpAni[i], ((AnimationClip)fish_jumpAni[i]).name);
-						strAniName2 = ((AnimationClip)fish_jumpAni[i]).name;
+						trf_BatttleFish.GetChild(0).animation.AddClip(fish_jumpAni[i], fish_jumpAni[i].name);
+						strAniName2 = fish_jumpAni[i].name;
 					}
 		
 				}
@@ -459,7 +459,7 @@ public class Fish_Preview : MonoBehaviour {
 			
 		for(int i =0; i< fish_resultAni.Length; i++)
 		{
-			strAniName = ((AnimationClip)fish_resultAni[i]).name.Split('_')[3];
+			strAniName = fish_resultAni[i].name.Split('_')[3];
 			if(strSelfAniName.Equals(strAniName) == true)
 			{
 				return fish_resultAni[i];

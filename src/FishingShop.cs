@@ -147,21 +147,21 @@ public class FishingShop : MonoBehaviour {
 	public void ChangeLang_Shop(){
         // Labels come in pairs that share one text key, likely the focused and unfocused versions
         // of each side tab.
-        labLocaliizeText[0].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)0);
-        labLocaliizeText[1].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)0);
-        labLocaliizeText[2].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)1);
-        labLocaliizeText[3].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)1);
-        labLocaliizeText[4].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)2);
-		labLocaliizeText[5].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)2);
-        labLocaliizeText[6].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)3);
-		labLocaliizeText[7].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)3);
-        labLocaliizeText[8].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)4);
-		labLocaliizeText[9].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)4);
+        labLocaliizeText[0].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(0);
+        labLocaliizeText[1].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(0);
+        labLocaliizeText[2].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(1);
+        labLocaliizeText[3].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(1);
+        labLocaliizeText[4].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(2);
+		labLocaliizeText[5].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(2);
+        labLocaliizeText[6].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(3);
+		labLocaliizeText[7].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(3);
+        labLocaliizeText[8].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(4);
+		labLocaliizeText[9].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(4);
 		
-        labLocaliizeText[10].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)12);	
+        labLocaliizeText[10].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(12);	
         labLocaliizeText[11].text = RF2UI_Control.instance().m_UI_SystemFont.GetStringByKey("IconName_0");	
-        labLocaliizeText[12].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)13);
-        labLocaliizeText[13].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip((int)16);
+        labLocaliizeText[12].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(13);
+        labLocaliizeText[13].text = RF2UI_Control.instance().m_UI_SystemFont.GetStore_Equip(16);
     }
 
 	public void ChangeShopTab(int kind){

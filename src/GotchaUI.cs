@@ -532,10 +532,10 @@ public class GotchaUI : MonoBehaviour
         // shows "74%".
         int nRemainPer = (int)Player.Instance().GaPoint;
 
-        int nGetBonusCnt = (int)(nRemainPer / 50);
-        nRemainPer = (int)(nRemainPer % 50);
+        int nGetBonusCnt = nRemainPer / 50;
+        nRemainPer = nRemainPer % 50;
 
-        float fRemainProgress = (float)nRemainPer / (float)50;
+        float fRemainProgress = (float)nRemainPer / 50;
 
         labBonusCount.text = nGetBonusCnt.ToString();
         labBonusPercent.text = (Mathf.RoundToInt(fRemainProgress * 100)).ToString() + "%";

@@ -46,49 +46,49 @@ public class ItemWindow : MonoBehaviour
 		{
 			Instance.UseReelItem = false;
 			RF2UI_Control.instance().SetBuffIcon(2,false);
-			Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID,index,Instance.UseReelItem);
+			Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID,index,Instance.UseReelItem);
 		} 
 		else if(index == 1&&Instance.UsePeromon)
 		{
 			Instance.UsePeromon = false;
 			RF2UI_Control.instance().SetBuffIcon(0,true);
-			Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID,index,Instance.UsePeromon);
+			Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID,index,Instance.UsePeromon);
 		}                                                           
 		else if(index == 2&&Instance.UseLuckyItem)
 		{
 			Instance.UseLuckyItem = false;
 			RF2UI_Control.instance().SetBuffIcon(1,true);
-			Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID,index,Instance.UseLuckyItem);
+			Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID,index,Instance.UseLuckyItem);
 		}
 		else if(index == 3&&Instance.UseFiveColoredSand)
 		{
 			Instance.UseFiveColoredSand = false;
-			Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID,index,Instance.UseFiveColoredSand);
+			Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID,index,Instance.UseFiveColoredSand);
 		}
 		else if(index == 4&&Instance.UseLineCoating)
 		{
 			Instance.UseLineCoating = false;
-			Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID,index,Instance.UseLineCoating);
+			Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID,index,Instance.UseLineCoating);
 		}
 		else if(index == 5&&Instance.UseStrengthBooster)
 		{
 			Instance.UseStrengthBooster = false;
-			Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID,index,Instance.UseStrengthBooster);
+			Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID,index,Instance.UseStrengthBooster);
 		}
 		else if(index == 6&&Instance.UseTensionBooster)
 		{
 			Instance.UseTensionBooster = false;
-			Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID,index,Instance.UseTensionBooster);
+			Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID,index,Instance.UseTensionBooster);
 		}
 		else if(index == 7&&Instance.UseEXPBooster)
 		{
 			Instance.UseEXPBooster = false;
-			Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID,index,Instance.UseEXPBooster);
+			Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID,index,Instance.UseEXPBooster);
 		}
 		else if(index == 8&&Instance.UseCoinBooster)
 		{
 			Instance.UseCoinBooster = false;
-			Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID,index,Instance.UseCoinBooster);
+			Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID,index,Instance.UseCoinBooster);
 		}
 	}
 	
@@ -318,7 +318,7 @@ public class ItemWindow : MonoBehaviour
 					RF2UI_Control.instance().SetBuffIcon(2,false);
 				}
                 // Reports the state after the flag has changed, so the value sent is the new one.
-                Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID, index, Instance.UseReelItem);
+                Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID, index, Instance.UseReelItem);
 				break;
 		case "item_slot_2":  //item_Pheromone
 				index = 1;
@@ -340,7 +340,7 @@ public class ItemWindow : MonoBehaviour
 						// though the slot still appears active.
 						if(item!=null&&item.Quantity>0)
 						{
-							Instance.RemoveItemFromID((int)409, 1); 
+							Instance.RemoveItemFromID(409, 1); 
 							RF2UI_Control.instance().facebook_json.UseUserItemType(409);
 							Instance.UseOnePeromon = true;
 						}	
@@ -363,7 +363,7 @@ public class ItemWindow : MonoBehaviour
 					if(!Instance.UseOnePeromon)
 						RF2UI_Control.instance().SetBuffIcon(0,false);
 				}
-                Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID, index, Instance.UsePeromon);
+                Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID, index, Instance.UsePeromon);
 				break;
 		case "item_slot_3":  //Item_Charm
 				index = 2;
@@ -378,7 +378,7 @@ public class ItemWindow : MonoBehaviour
 						item  = Instance.Inventory.GetItemDataFromID(410);
 						if( item!=null&&item.Quantity>0)
 						{
-							Instance.RemoveItemFromID((int)410, 1); 
+							Instance.RemoveItemFromID(410, 1); 
 							RF2UI_Control.instance().facebook_json.UseUserItemType(410);
 							Instance.UseOneLuckyItem = true;
 						}
@@ -399,7 +399,7 @@ public class ItemWindow : MonoBehaviour
 					if(!Instance.UseOneLuckyItem)
 					RF2UI_Control.instance().SetBuffIcon(1,false);
 				}
-                Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID, index, Instance.UseLuckyItem);
+                Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID, index, Instance.UseLuckyItem);
 				break;
 		case "item_slot_4":	//Sand
 				index = 3;
@@ -417,7 +417,7 @@ public class ItemWindow : MonoBehaviour
 					if( item!=null&&item.Quantity > 0&&!BattleUI.Instance().castSpot.transform.GetChild(0).gameObject.GetComponent<VFX_CastingSpotMgr>().IsAllPoint)
 					{
 						BattleUI.Instance().castSpot.transform.GetChild(0).gameObject.GetComponent<VFX_CastingSpotMgr>().IsAllPoint =true;
-						Instance.RemoveItemFromID((int)411, 1); 
+						Instance.RemoveItemFromID(411, 1); 
 						RF2UI_Control.instance().facebook_json.UseUserItemType(411);
 					}
 				}
@@ -426,7 +426,7 @@ public class ItemWindow : MonoBehaviour
 					Instance.UseFiveColoredSand = false;
 					Sprite_ItemColor[index].color = disEnableColor;
 				}
-                Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID, index, Instance.UseFiveColoredSand);
+                Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID, index, Instance.UseFiveColoredSand);
 				// This runs on both switching on and switching off, after the state has been
 				// reported.
 				BattleUI.Instance().castSpot.transform.GetChild(0).gameObject.GetComponent<VFX_CastingSpotMgr>().toggleSpotPoint();
@@ -446,7 +446,7 @@ public class ItemWindow : MonoBehaviour
 					Instance.UseLineCoating = false;
 					Sprite_ItemColor[index].color = disEnableColor;
 				}
-				Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID, index, Instance.UseLineCoating);
+				Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID, index, Instance.UseLineCoating);
 				break;
 		case "item_slot_6":	//Item_StrengthBooster
 				index = 5;
@@ -462,7 +462,7 @@ public class ItemWindow : MonoBehaviour
 					Instance.UseStrengthBooster = false;
 					Sprite_ItemColor[index].color = disEnableColor;
 				}
-				Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID, index, Instance.UseStrengthBooster);
+				Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID, index, Instance.UseStrengthBooster);
 				break;		
 		case "item_slot_7":	//Item_TensionBooster
 				index = 6;
@@ -478,7 +478,7 @@ public class ItemWindow : MonoBehaviour
 					Instance.UseTensionBooster = false;
 					Sprite_ItemColor[index].color = disEnableColor;
 				}
-                Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID, index, Instance.UseTensionBooster);
+                Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID, index, Instance.UseTensionBooster);
 				break;
 		case "item_slot_8":	//Item_Exp
 				index = 7;
@@ -494,7 +494,7 @@ public class ItemWindow : MonoBehaviour
 					Instance.UseEXPBooster = false;
 					Sprite_ItemColor[index].color = disEnableColor;
 				}
-                Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID, index, Instance.UseEXPBooster);
+                Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID, index, Instance.UseEXPBooster);
 				break;
 		case "item_slot_9":	//Item_Money
 				index = 8;
@@ -510,7 +510,7 @@ public class ItemWindow : MonoBehaviour
 					Instance.UseCoinBooster = false;
 					Sprite_ItemColor[index].color = disEnableColor;
 				}
-				Instance.ChangeUseItemState((int)GlobalData.Instance().UserIndexID, index, Instance.UseCoinBooster);
+				Instance.ChangeUseItemState(GlobalData.Instance().UserIndexID, index, Instance.UseCoinBooster);
 				break;		
 		}
 		

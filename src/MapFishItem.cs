@@ -61,7 +61,7 @@ public class MapFishItem : MonoBehaviour {
 		// Gravity is turned off on the first child so the model stays still. That child must have
 		// a Rigidbody.
 		Transform FishPrefab = AssetBundleMgr.LoadABPrefab("Assets/AB_Prefab/Fish_prefab/", fishData.prefabPath).transform;
-		((Rigidbody)FishPrefab.GetChild(0).gameObject.GetComponent<Rigidbody>()).useGravity = false;
+		FishPrefab.GetChild(0).gameObject.GetComponent<Rigidbody>().useGravity = false;
 		
 		FishPrefab.parent = FishPoint;
 		FishPrefab.localPosition = fishData.fishAlbumPosition;

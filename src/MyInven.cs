@@ -633,7 +633,7 @@ public class MyInven : MonoBehaviour
 		{
 			for(int i=0;i<RF2UI_Control.instance().facebook_json.result_Json_5002.data_rod.Length;i++)
 			{
-				if(RF2UI_Control.instance().facebook_json.result_Json_5002.data_rod[i].rID == (int)sltRod)
+				if(RF2UI_Control.instance().facebook_json.result_Json_5002.data_rod[i].rID == sltRod)
 					RF2UI_Control.instance().facebook_json.Equip_change(0,
 					long.Parse(RF2UI_Control.instance().facebook_json.result_Json_5002.data_rod[i].rIndex.ToString()));
 			}
@@ -656,7 +656,7 @@ public class MyInven : MonoBehaviour
 		{
 			for(int i=0;i<RF2UI_Control.instance().facebook_json.result_Json_5002.data_line.Length;i++)
 			{
-				if(RF2UI_Control.instance().facebook_json.result_Json_5002.data_line[i].rID == (int)sltLine)
+				if(RF2UI_Control.instance().facebook_json.result_Json_5002.data_line[i].rID == sltLine)
 					RF2UI_Control.instance().facebook_json.Equip_change(1,
 					long.Parse(RF2UI_Control.instance().facebook_json.result_Json_5002.data_line[i].rIndex.ToString()));
 			}
@@ -679,7 +679,7 @@ public class MyInven : MonoBehaviour
 		{
 			for(int i=0;i<RF2UI_Control.instance().facebook_json.result_Json_5002.data_lure.Length;i++)
 			{
-				if(RF2UI_Control.instance().facebook_json.result_Json_5002.data_lure[i].rID == (int)sltLure)
+				if(RF2UI_Control.instance().facebook_json.result_Json_5002.data_lure[i].rID == sltLure)
 					RF2UI_Control.instance().facebook_json.Equip_change(2,
 					long.Parse(RF2UI_Control.instance().facebook_json.result_Json_5002.data_lure[i].rIndex.ToString()));
 			}
@@ -714,7 +714,7 @@ public class MyInven : MonoBehaviour
 			int reelID = sltReel+800;
 			for(int i=0;i<RF2UI_Control.instance().facebook_json.result_Json_5002.data_reel.Length;i++)
 			{
-				if(RF2UI_Control.instance().facebook_json.result_Json_5002.data_reel[i].rID == (int)reelID)
+				if(RF2UI_Control.instance().facebook_json.result_Json_5002.data_reel[i].rID == reelID)
 					RF2UI_Control.instance().facebook_json.Equip_change(3,
 					long.Parse(RF2UI_Control.instance().facebook_json.result_Json_5002.data_reel[i].rIndex.ToString()));
 			}

@@ -3023,7 +3023,7 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 						temp.Add (new Result_6006.Result_6006_Data( facebook_Long_Id.ToString(), GameMain.Instance().NICKNAME, m_Fish_Lbs.ToString(), GlobalData.Instance().login_SocialID, GlobalData.Instance().login_SocialType ));
 						SetFishRankInfo ( mFriendEvent.mRF2UI_Control.BattleResult_grp.HighScore_grp, temp);
 					}else{
-						mFriendEvent.mRF2UI_Control.SetFishAlbumRank((List<Result_6006.Result_6006_Data>)null);
+						mFriendEvent.mRF2UI_Control.SetFishAlbumRank(null);
 					}
 				}
 				break;

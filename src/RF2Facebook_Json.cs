@@ -605,15 +605,15 @@ public partial class RF2Facebook_Json : MonoBehaviour
 
     private int CompareRodData(RodData x, RodData y)
     {
-        if ((UnityEngine.Object)x == (UnityEngine.Object)null)
+        if (x == null)
         {
-            if ((UnityEngine.Object)y == (UnityEngine.Object)null)
+            if (y == null)
             {
                 return 0;
             }
             return -1;
         }
-        if ((UnityEngine.Object)y == (UnityEngine.Object)null)
+        if (y == null)
         {
             return 1;
         }

@@ -105,10 +105,10 @@ public class RawFishData
         clone.recover = this.recover;
         clone.speed = this.speed;
         clone.guard = this.guard;
-        clone.scale = (ObscuredFloat)this.scale;
+        clone.scale = this.scale;
         // Size takes a plain float, so curSize is converted here and stored again by the setter.
         clone.Size = (float)this.curSize;
-        clone.ccStr = (ObscuredFloat)this.ccStr;
+        clone.ccStr = this.ccStr;
         clone.prefabPath = this.prefabPath;
 
         clone.dailyRType = dailyRType;

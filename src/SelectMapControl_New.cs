@@ -4,8 +4,8 @@ public class SelectMapControl_New : MonoBehaviour
 {		
 	int maxStage = 8;
 
-    int currStage = (int)0;
-    int currMode = (int)0;
+    int currStage = 0;
+    int currMode = 0;
 
 	int energyCode = 0;
 	//----------------------------------

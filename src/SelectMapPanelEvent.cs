@@ -57,7 +57,7 @@ public class SelectMapPanelEvent : MonoBehaviour {
 		for(int i = 0; i< mSelectmap_btn_grp.Length; i++){
 
 			mSelectmap_btn_grp[i].target = RF2UI_Control.instance().gameObject;
-			mSelectmap_btn_grp[i].functionName  = (string)"OnClickBTN";
+			mSelectmap_btn_grp[i].functionName  = "OnClickBTN";
 			
 		}
 		// Registers this group as the controller's current select-map group only after setup is

@@ -200,9 +200,9 @@ public class SetTheHookMgr : MonoBehaviour {
 			// before lure and reel bonuses.
 			kindValue = m_iCurrentKind + 3;
 		} 
-		kindValue = (int)kindValue + (int)LureManager.Instance().lureData.flickActionPlus + (int)RF2UI_Control.instance().GetReelPlus(2);
+		kindValue = kindValue + (int)LureManager.Instance().lureData.flickActionPlus + (int)RF2UI_Control.instance().GetReelPlus(2);
 
-		GameObject makeObj = (GameObject)AssetBundleMgr.LoadABPrefab("Assets/AB_Prefab/UI/", "VFX_SetTheHook_GauageGet_grp");
+		GameObject makeObj = AssetBundleMgr.LoadABPrefab("Assets/AB_Prefab/UI/", "VFX_SetTheHook_GauageGet_grp");
 		Transform parentObject = transform.parent;
         makeObj.transform.parent = parentObject;
         makeObj.transform.localPosition = Vector3.zero;
@@ -214,9 +214,9 @@ public class SetTheHookMgr : MonoBehaviour {
 
 	public void CreateBlockCrazyFever(Transform stTransform) {		
 		int kindValue = 3;
-		kindValue = (int)kindValue + (int)LureManager.Instance().lureData.flickActionPlus + (int)RF2UI_Control.instance().GetReelPlus(2);
+		kindValue = kindValue + (int)LureManager.Instance().lureData.flickActionPlus + (int)RF2UI_Control.instance().GetReelPlus(2);
 		
-		GameObject makeObj = (GameObject)AssetBundleMgr.LoadABPrefab("Assets/AB_Prefab/UI/", "VFX_SetTheHook_GauageGet_grp");
+		GameObject makeObj = AssetBundleMgr.LoadABPrefab("Assets/AB_Prefab/UI/", "VFX_SetTheHook_GauageGet_grp");
 		Transform parentObject = transform.parent;
         makeObj.transform.parent = parentObject;
         makeObj.transform.localPosition = Vector3.zero;

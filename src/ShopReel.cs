@@ -66,7 +66,7 @@ public class ShopReel : MonoBehaviour
 				// is always owned, and an index of 5 or more would overrun this table.
 				int[] ALL_REEL_TYPES = new int[] {0, 0x01, 0x02, 0x04, 0x08};
 
-				if( m_iSelectedIndex == 0 || (pl.MaxReelType & ALL_REEL_TYPES[(int)m_iSelectedIndex]) > 0 )
+				if( m_iSelectedIndex == 0 || (pl.MaxReelType & ALL_REEL_TYPES[m_iSelectedIndex]) > 0 )
 				{
 					isOwned = true;
 				}

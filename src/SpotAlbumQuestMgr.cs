@@ -65,10 +65,10 @@ public class SpotAlbumQuestMgr : MonoBehaviour {
 	public void ChangeCurrentQuest(SpotAlbumQuestData qData)
 	{
 		// Overwrites the stored quest in place, so the current reference stays in sync.
-		questList[m_iCurrnetMapIndex].qIndex = (int)qData.qIndex;
-		questList[m_iCurrnetMapIndex].qGoal = (int)qData.qGoal;
-		questList[m_iCurrnetMapIndex].rewardID = (int)qData.rewardID;
-		questList[m_iCurrnetMapIndex].rewardValue = (int)qData.rewardValue;
+		questList[m_iCurrnetMapIndex].qIndex = qData.qIndex;
+		questList[m_iCurrnetMapIndex].qGoal = qData.qGoal;
+		questList[m_iCurrnetMapIndex].rewardID = qData.rewardID;
+		questList[m_iCurrnetMapIndex].rewardValue = qData.rewardValue;
 
 		SetCurrentQuest(m_iCurrnetMapIndex);
 		// Needs ResetCatchCount sized to at least questList.Count, or this throws.
@@ -127,7 +127,7 @@ public class SpotAlbumQuestMgr : MonoBehaviour {
 			m_iCatchCount = null;
 
 		// All counts start at zero; earlier counts are discarded.
-		m_iCatchCount = new int[(int)count];
+		m_iCatchCount = new int[count];
 	}
 
 	public void SetCatchCount(int spotNum, int catchCount)
