@@ -17,7 +17,7 @@ namespace GameServerStandIn
 {
 	public sealed partial class StandInServer : IDisposable
 	{
-		/// <summary>The ports the client sends to, by code range (RF2Facebook_Json.3.cs).</summary>
+		/// <summary>The ports the client sends to, by code range (RF2Facebook_Json.Requests.cs).</summary>
 		public static readonly int[] Ports = { 13000, 13001, 13202, 13303, 13404, 13005, 13006, 13007 };
 
 		public const string Address = "127.0.0.1";
