@@ -1,4 +1,4 @@
-// The host's part for quests, missions, attendance and albums (jobs J28-J35): what the main prefab
+// The host's part for quests, missions, attendance and albums: what the main prefab
 // holds for them in the Inspector (the quest line, the daily mission rows, the attendance days,
 // the rank table, the fish locations) and the popup prefabs they load.
 using System;

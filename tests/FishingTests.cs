@@ -5,7 +5,7 @@ using static Tests.Play;
 
 namespace Tests
 {
-	/// <summary>Jobs J5-J12 (issue 4): the map select, setting off, and fishing.</summary>
+	/// <summary>The map select, setting off, and fishing.</summary>
 	public class FishingTests
 	{
 		static RF2UI_Control Hub { get { return RF2UI_Control.instance(); } }
@@ -132,7 +132,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J5_setting_off_from_the_prepare_window_loads_the_map_and_a_cast_takes_its_energy()
+		public void Setting_off_from_the_prepare_window_loads_the_map_and_a_cast_takes_its_energy()
 		{
 			ToBattle();
 			Assert.Equal(GameMain.SceneNum.Battle, GameMain.Instance().CurrentScene);
@@ -147,7 +147,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J7_a_fish_fought_in_is_landed_reported_and_released_back_to_idle()
+		public void A_fish_fought_in_is_landed_reported_and_released_back_to_idle()
 		{
 			ToBattle();
 			int exp = (int)Player.Instance().TotalExp;
@@ -165,7 +165,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J7_a_fish_landed_and_kept_goes_into_the_tank()
+		public void A_fish_landed_and_kept_goes_into_the_tank()
 		{
 			ToBattle();
 			// A grade 0 fish, as the starter tank takes.
@@ -178,7 +178,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J8_a_broken_line_loses_the_lure_wears_the_gear_and_the_lure_is_bought_back()
+		public void A_broken_line_loses_the_lure_wears_the_gear_and_the_lure_is_bought_back()
 		{
 			ToBattle();
 			int lures = Player.Instance().GetSelectLureData().Quantity;
@@ -198,7 +198,7 @@ namespace Tests
 		}
 	
 		[Fact]
-		public void J6_a_locked_map_opens_for_its_price_in_bucks_and_a_short_balance_is_refused()
+		public void A_locked_map_opens_for_its_price_in_bucks_and_a_short_balance_is_refused()
 		{
 			ToMapSelectVeteran();
 			Assert.False(Hub.CheckOpenMap(1, 0));
@@ -229,7 +229,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J9_a_paused_fight_is_revived_for_bucks_a_power_up_refused_for_want_of_them_then_abandoned_to_idle()
+		public void A_paused_fight_is_revived_for_bucks_a_power_up_refused_for_want_of_them_then_abandoned_to_idle()
 		{
 			// 40 of the 50 bucks spent on consumables: 10 left, the revive's price.
 			ToBattle(() => Host.Server.Handle(5006, "{\"userIndex\":1,\"type\":2,\"shopindex\":1000705,\"bcount\":4}"));
@@ -259,7 +259,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J12_a_catch_posted_earns_the_brag_reward()
+		public void A_catch_posted_earns_the_brag_reward()
 		{
 			ToBattle();
 			Land();
@@ -332,7 +332,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J10_a_pheromone_bought_in_the_prepare_window_is_switched_on_and_spent_by_the_cast()
+		public void A_pheromone_bought_in_the_prepare_window_is_switched_on_and_spent_by_the_cast()
 		{
 			ToMapSelectVeteran();
 			SelectMapPanel.Instance().OnClickGoNormal();
@@ -367,7 +367,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J11_a_treasure_chest_pays_its_reward_and_a_bottle_offers_a_sub_mission()
+		public void A_treasure_chest_pays_its_reward_and_a_bottle_offers_a_sub_mission()
 		{
 			ToBattle();
 			for (int attempt = 0; attempt < 12; attempt++)
@@ -408,7 +408,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J11_a_named_fish_appears_at_a_catch_s_result_on_an_expert_map_after_seven_fish_rolls()
+		public void A_named_fish_appears_at_a_catch_s_result_on_an_expert_map_after_seven_fish_rolls()
 		{
 			// Rank 3 (level 4) is the least a named fish appears to.
 			ToBattle(() => Host.Server.Handle(6004, "{\"userIndex\":1,\"gExp\":600}"), true);

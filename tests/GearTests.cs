@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Jobs J13-J21 (issue 5): the fish tank and its sale, the tank upgrade, the aquarium,
+	/// <summary>The fish tank and its sale, the tank upgrade, the aquarium,
 	/// the gear shop and the package deals, the inventory (equip, upgrade, repair, sell), and the
 	/// rules they rest on.</summary>
 	public class GearTests
@@ -109,7 +109,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J13_kept_fish_go_into_the_tank_and_are_sold_for_coins()
+		public void Kept_fish_go_into_the_tank_and_are_sold_for_coins()
 		{
 			Play.ToMapSelect();
 			Idle();
@@ -129,7 +129,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J13_a_tank_full_at_login_is_sold_at_the_map_select_through_its_own_button_then_the_swipe_casts()
+		public void A_tank_full_at_login_is_sold_at_the_map_select_through_its_own_button_then_the_swipe_casts()
 		{
 			FishingTests.ToMapSelectVeteran(() => { for (int i = 0; i < 5; i++) Host.Server.Handle(6007, "{\"userIndex\":1,\"fishid\":10,\"fishwe\":2}"); });
 			Assert.True(Host.RunUntil(() => Popups.Popup_General_Panel.Root.activeSelf, 5f));
@@ -152,7 +152,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J14_the_tank_upgrade_raises_capacity_and_grade_limit_for_its_shop_price()
+		public void The_tank_upgrade_raises_capacity_and_grade_limit_for_its_shop_price()
 		{
 			Play.ToMapSelect();
 			Idle();
@@ -170,7 +170,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J15_a_tank_fish_grows_in_the_aquarium_and_sells_there()
+		public void A_tank_fish_grows_in_the_aquarium_and_sells_there()
 		{
 			Play.ToMapSelect();
 			CultureInfo.CurrentCulture = new CultureInfo("de-DE");    // a device whose decimal separator is a comma
@@ -196,7 +196,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J16_lures_bought_in_the_shop_join_the_stack_for_their_price()
+		public void Lures_bought_in_the_shop_join_the_stack_for_their_price()
 		{
 			Play.ToMapSelect();
 			OpenShop(2);
@@ -218,7 +218,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J17_a_package_brings_a_rod_a_line_and_lures_for_bucks()
+		public void A_package_brings_a_rod_a_line_and_lures_for_bucks()
 		{
 			Play.ToMapSelect();
 			BuyPackage(true);
@@ -232,7 +232,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J18_the_inventory_equips_another_rod()
+		public void The_inventory_equips_another_rod()
 		{
 			Play.ToMapSelect();
 			BuyPackage(false);
@@ -253,7 +253,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J19_an_upgrade_raises_the_rod_one_level_for_coins()
+		public void An_upgrade_raises_the_rod_one_level_for_coins()
 		{
 			Play.ToMapSelect();
 			RodData rod = Me.GetSelectRodData();
@@ -268,7 +268,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J20_a_repair_restores_the_worn_rod_for_coins()
+		public void A_repair_restores_the_worn_rod_for_coins()
 		{
 			Play.ToMapSelect();
 			RodData rod = Me.GetSelectRodData();
@@ -285,7 +285,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J20_repair_all_in_battle_restores_the_worn_rod_and_line_at_once()
+		public void Repair_all_in_battle_restores_the_worn_rod_and_line_at_once()
 		{
 			// Earlier trips wore them down.
 			FishingTests.ToBattle(() => { Host.Server.SetDurability(1, 100, 40); Host.Server.SetDurability(1, 200, 80); });
@@ -306,7 +306,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J21_a_rod_sold_from_the_inventory_pays_back_a_share_of_its_price()
+		public void A_rod_sold_from_the_inventory_pays_back_a_share_of_its_price()
 		{
 			Play.ToMapSelect();
 			BuyPackage(false);

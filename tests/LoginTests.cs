@@ -6,14 +6,14 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Jobs J1-J4 (issue 3): the server gate, the terms, the login and nickname, the
+	/// <summary>The server gate, the terms, the login and nickname, the
 	/// account switch, and the rules of the reply envelope and the transport they rest on.</summary>
 	public class LoginTests
 	{
 		static RF2Facebook_Json Net { get { return RF2UI_Control.instance().facebook_json; } }
 
 		[Fact]
-		public void J1_server_gate_points_the_client_at_the_server_and_opens_the_login()
+		public void Server_gate_points_the_client_at_the_server_and_opens_the_login()
 		{
 			Play.ToLoginButtons();
 
@@ -23,7 +23,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J1_a_closed_server_forces_the_update_and_a_newer_one_only_offers_it()
+		public void A_closed_server_forces_the_update_and_a_newer_one_only_offers_it()
 		{
 			Play.ToTitle();
 
@@ -90,7 +90,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J2_the_login_waits_until_both_terms_are_agreed()
+		public void The_login_waits_until_both_terms_are_agreed()
 		{
 			Play.ToTitle();
 			TermPolicy terms = (TermPolicy)UnityEngine.Object.FindObjectOfType(typeof(TermPolicy));
@@ -106,7 +106,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J3_a_new_guest_picks_a_nickname_and_the_server_state_is_loaded()
+		public void A_new_guest_picks_a_nickname_and_the_server_state_is_loaded()
 		{
 			Play.ToMapSelect("Angler");
 
@@ -120,7 +120,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J3_a_bad_or_taken_nickname_is_refused()
+		public void A_bad_or_taken_nickname_is_refused()
 		{
 			Host.Fresh();
 			Host.Server.Handle(4021, "{\"facebookid\":\"someone\",\"idfa\":\"\"}");
@@ -143,7 +143,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J4_switching_account_clears_the_saved_login_and_restarts_at_the_login_buttons()
+		public void Switching_account_clears_the_saved_login_and_restarts_at_the_login_buttons()
 		{
 			Play.ToMapSelect();
 			Setting_Phone_Panel settings = Play.OpenSettings();

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Jobs J22-J27 (issue 6): bucks for money, the recharge shop, energy, membership,
+	/// <summary>Bucks for money, the recharge shop, energy, membership,
 	/// the gacha and free bucks, and the rules they rest on.</summary>
 	public class PurchaseTests
 	{
@@ -52,7 +52,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J22_bucks_for_money_go_to_the_store_which_reports_nothing_paid_and_the_server_refuses_the_receipt()
+		public void Bucks_for_money_go_to_the_store_which_reports_nothing_paid_and_the_server_refuses_the_receipt()
 		{
 			ToMapSelect();
 			BucksShopItem[] rows = OpenShop(Hub.ShowRechargeBucks);
@@ -89,7 +89,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J23_coins_bought_with_bucks_in_the_recharge_shop_take_the_servers_balances()
+		public void Coins_bought_with_bucks_in_the_recharge_shop_take_the_servers_balances()
 		{
 			ToMapSelect();
 			BucksShopItem[] rows = OpenShop(Hub.ShowRechargeCoin);
@@ -134,7 +134,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J24_energy_syncs_at_login_counts_down_to_the_next_point_and_is_asked_again_then()
+		public void Energy_syncs_at_login_counts_down_to_the_next_point_and_is_asked_again_then()
 		{
 			// The operator's hot time, set on the server before the login (shown past the tutorial).
 			ToMapSelect(true, () => Host.Server.HotTime = new GameServerStandIn.HotTime { endTime = Host.Server.Clock() + 3600000L, hotEnergy = 1, originalEnergy = 2, rareRatio = 3 });
@@ -185,7 +185,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J25_a_paid_membership_makes_the_player_a_member_for_30_days()
+		public void A_paid_membership_makes_the_player_a_member_for_30_days()
 		{
 			MembershipPopup popup = BuyMembership30();
 
@@ -244,7 +244,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J26_the_daily_free_draw_gives_a_prize_and_starts_the_wait_for_the_next()
+		public void The_daily_free_draw_gives_a_prize_and_starts_the_wait_for_the_next()
 		{
 			ToMapSelect();
 			Net.CheckMessageCount();
@@ -294,7 +294,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J27_the_tutorials_bucks_are_given_once_at_its_end_and_the_balance_synced()
+		public void The_tutorials_bucks_are_given_once_at_its_end_and_the_balance_synced()
 		{
 			Play.ToMapSelect();
 			Play.Tutorial(() => Play.Answered(2000) && (int)Me.Bucks == 60);

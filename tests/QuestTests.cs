@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>Jobs J28-J35 (issue 7): quests, daily missions, rank-up popups, tutorial help,
+	/// <summary>Quests, daily missions, rank-up popups, tutorial help,
 	/// attendance, the daily album, the fish album and the spot album, and the rules they rest on.</summary>
 	public class QuestTests
 	{
@@ -43,7 +43,7 @@ namespace Tests
 		static SubQuestItem FirstMapQuest { get { return Window.mGrid.transform.GetChild(0).GetComponent<SubQuestItem>(); } }
 
 		[Fact]
-		public void J28_the_first_main_quest_is_claimed_from_the_quest_window_and_the_next_one_shows()
+		public void The_first_main_quest_is_claimed_from_the_quest_window_and_the_next_one_shows()
 		{
 			SelectMapPanel panel = ToMapSelect();
 
@@ -107,7 +107,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J29_a_repair_counts_for_its_daily_mission_whose_reward_is_then_received()
+		public void A_repair_counts_for_its_daily_mission_whose_reward_is_then_received()
 		{
 			ToMapSelect();
 			DailyMissionItem row = Hub.mDailyMissionEvent.missionItem[0];
@@ -155,7 +155,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J30_a_quest_reward_that_raises_the_rank_in_battle_shows_the_rank_up_popup_back_on_the_map_select()
+		public void A_quest_reward_that_raises_the_rank_in_battle_shows_the_rank_up_popup_back_on_the_map_select()
 		{
 			ToMapSelect();
 			FishingTests.GoFishing();
@@ -211,7 +211,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J31_the_base_tutorial_talk_ends_through_the_server_which_remembers_it()
+		public void The_base_tutorial_talk_ends_through_the_server_which_remembers_it()
 		{
 			ToMapSelect(false);
 			HelpMgr help = HelpMgr.Instance();
@@ -229,7 +229,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J31_the_new_players_talks_lead_from_the_map_select_to_the_fishing_spot_and_its_first_cast()
+		public void The_new_players_talks_lead_from_the_map_select_to_the_fishing_spot_and_its_first_cast()
 		{
 			ToMapSelect(false);
 			Play.Tutorial(() => StateManager.Instance() != null && StateManager.Instance().gameState == eState.state_Cast);
@@ -239,7 +239,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J31_a_talk_before_the_base_tutorial_is_skipped_and_the_how_to_pages_open()
+		public void A_talk_before_the_base_tutorial_is_skipped_and_the_how_to_pages_open()
 		{
 			ToMapSelect(false);
 			HelpMgr help = HelpMgr.Instance();
@@ -252,7 +252,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J32_the_first_login_of_a_day_counts_its_attendance_day_and_the_calendar_shows_it()
+		public void The_first_login_of_a_day_counts_its_attendance_day_and_the_calendar_shows_it()
 		{
 			ToMapSelect();
 
@@ -289,7 +289,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J33_the_daily_album_is_completed_once_its_three_fish_are_caught()
+		public void The_daily_album_is_completed_once_its_three_fish_are_caught()
 		{
 			ToMapSelect();
 			DailyAlbum album = DailyAlbum.Instance;
@@ -336,7 +336,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J34_the_fish_album_pays_its_quest_every_ten_catches_of_a_fish()
+		public void The_fish_album_pays_its_quest_every_ten_catches_of_a_fish()
 		{
 			ToMapSelect();
 			for (int i = 0; i < 10; i++) Landed(0, 0);
@@ -362,7 +362,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void J35_the_spot_album_of_a_map_pays_once_enough_of_its_fish_were_caught()
+		public void The_spot_album_of_a_map_pays_once_enough_of_its_fish_were_caught()
 		{
 			SelectMapPanel panel = ToMapSelect();
 			int coins = (int)Player.Instance().Coins;

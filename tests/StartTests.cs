@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>The program's start (issue 2): splash, scene 1 with its data tables, logo, title.</summary>
+	/// <summary>The program's start: splash, scene 1 with its data tables, logo, title.</summary>
 	public class StartTests
 	{
 		[Fact]

@@ -1,4 +1,4 @@
-// Stand-in for the game's server: quests, daily missions, attendance and the albums (jobs J28-J35).
+// Stand-in for the game's server: quests, daily missions, attendance and the albums.
 // The quest lines and reward tables are the server's own; the client holds the same quest lines
 // in its scene (the host copies them from here). Catches (6004) reach these rules through Caught.
 using System;
@@ -93,7 +93,7 @@ namespace GameServerStandIn
 				main.questCnt = Math.Min(mq.goal, main.questCnt + 1);
 		}
 
-		// ---- J28 main and map quests, J29 daily missions (6019, 6020, 6012) ----
+		// ---- main and map quests, daily missions (6019, 6020, 6012) ----
 
 		/// <summary>A new player starts on the first main quest and step 1 of every map quest.</summary>
 		void Quests(Account a)
@@ -182,7 +182,7 @@ namespace GameServerStandIn
 			a.missionReward = new int[7];
 		}
 
-		// ---- J32 attendance (4012) ----
+		// ---- attendance (4012) ----
 
 		/// <summary>4012: the first check of a day counts one more login day, whose reward of the
 		/// calendar goes to the mailbox (one more mail); a later check the same day has nothing to
@@ -200,7 +200,7 @@ namespace GameServerStandIn
 				"fw_day", a.attendCount, "fw_flag", a.attendCount <= 7 ? 1 : 0, "Data", rewards));
 		}
 
-		// ---- J34 fish album (4015, 4016, 6006) ----
+		// ---- fish album (4015, 4016, 6006) ----
 
 		int Catches(Account a, int fish) { return a.catches.TryGetValue(fish.ToString(), out int n) ? n : 0; }
 
@@ -235,7 +235,7 @@ namespace GameServerStandIn
 				"fishrecord", o.records[fish.ToString()], "so_userid", o.socialID, "soType", o.socialType))));
 		}
 
-		// ---- J35 spot album (4017, 4019, 4018; the counts in 2070) ----
+		// ---- spot album (4017, 4019, 4018; the counts in 2070) ----
 
 		List<int> Spot(Account a, int map)
 		{
@@ -277,7 +277,7 @@ namespace GameServerStandIn
 			return new Reply(1, SpotQuest(a, map));
 		}
 
-		// ---- J33 daily album (6022, 6021) ----
+		// ---- daily album (6022, 6021) ----
 
 		/// <summary>The completions left start again each day.</summary>
 		void AlbumDay(Account a)

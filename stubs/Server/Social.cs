@@ -1,5 +1,5 @@
 // Stand-in for the game's server: tournaments, notices, NowPlay missions, friends, friend gifts and
-// the mailbox (jobs J36-J41). The tournament schedule, the prizes, the gift and the notices are the
+// the mailbox. The tournament schedule, the prizes, the gift and the notices are the
 // server's own; rankings, friends, gifts, mails and missions follow from what the players sent.
 using System;
 using System.Collections.Generic;
