@@ -352,7 +352,7 @@ public class ShopInvenMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Bucks are taken locally first; if the balance is short no request is sent and the recharge
+    /// The balance is checked locally first; if it is short no request is sent and the recharge
     /// prompt appears.
     /// </summary>
     public void BuyPackage(int packageIndex)
@@ -389,7 +389,7 @@ public class ShopInvenMgr : MonoBehaviour
         if (buyPackageResult.ret == Result_err.SUCCESS)
         {
             Player player = Player.Instance();
-            // Server balances replace the locally reduced ones.
+            // The server's balances replace the local ones.
             player.GetTempCoins = buyPackageResult.data.myCoin;
             player.GetTempBucks = buyPackageResult.data.myBucks;
             
