@@ -1048,7 +1048,6 @@ public class Support
 		if (Application.platform == RuntimePlatform.Android) {
 			jc.CallStatic ("GetCurrentNowPlayMission");
 		} else {
-		
 			// Off Android, the callback gets "-1" at once.
 			MonoSingleton<NowPlay>.Instance.OnMissionNumCallback ("-1"); 
 		}
