@@ -65,16 +65,16 @@ public class AquariumUI : MonoBehaviour
 
         // Per-slot marker: -2 means the slot is not yet bought, -1 means open but empty, and any
         // value of 0 or more is an index into aqua_list.
-        int[] array = new int[MAX_AQUA];
-        for(int i=0;i< array.Length; i++)
+        int[] slotListIndex = new int[MAX_AQUA];
+        for(int i=0;i< slotListIndex.Length; i++)
         {
             if(i >= aquaInfoData.data.aquaMax)
             {
-                array[i] = -2;
+                slotListIndex[i] = -2;
             }
             else
             {
-                array[i] = -1;
+                slotListIndex[i] = -1;
             }
         }
 
@@ -82,10 +82,10 @@ public class AquariumUI : MonoBehaviour
         int pos = 0;
         for (int i = 0; i < count; i++)
         {
-            // Server positions are 1-based; array index 0 holds position 1. A position above
+            // Server positions are 1-based; slotListIndex[0] holds position 1. A position above
             // MAX_AQUA would throw here.
             pos = aquaInfoData.data.aqua_list[i].position - 1;
-            array[pos] = i;
+            slotListIndex[pos] = i;
         }
 
         // One extra locked tile is shown after the last open slot so the player can buy it, e.g.
@@ -104,17 +104,17 @@ public class AquariumUI : MonoBehaviour
             AquariumItem item = prefab.GetComponent<AquariumItem>();
             mAquariumItemList.Add(item);
 
-            if (array[i] == -2)
+            if (slotListIndex[i] == -2)
             {
                 item.SetItemNoOpen(i+1);
             }
-            else if (array[i] == -1)
+            else if (slotListIndex[i] == -1)
             {
                 item.SetItemEmpty(i + 1);
             }
             else
             {
-                item.SetItemInfo(aquaInfoData.data.aqua_list[array[i]]);
+                item.SetItemInfo(aquaInfoData.data.aqua_list[slotListIndex[i]]);
             }
         }
 

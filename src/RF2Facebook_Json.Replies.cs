@@ -1069,14 +1069,14 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 					if( size > 0 ){
                         Result_3005.Result_3005_Data[] giftData = new Result_3005.Result_3005_Data[size];
 						for( int i = 0; i < size; i++ ){
-							Dictionary<string, object> array = obj[string.Empty + i] as Dictionary<string, object>;
+							Dictionary<string, object> gift = obj[string.Empty + i] as Dictionary<string, object>;
 							giftData[i] = new Result_3005.Result_3005_Data();
-							giftData[i].pIndex = long.Parse(array["pIndex"].ToString());
-							giftData[i].sender = array["sender"].ToString();
-							giftData[i].socialID = long.Parse(array["socialID"].ToString());
-							giftData[i].endTime = long.Parse(array["endTime"].ToString());
-							giftData[i].socialID2 = array["socialID2"].ToString();
-							giftData[i].socialType = int.Parse( array["socialType"].ToString() );
+							giftData[i].pIndex = long.Parse(gift["pIndex"].ToString());
+							giftData[i].sender = gift["sender"].ToString();
+							giftData[i].socialID = long.Parse(gift["socialID"].ToString());
+							giftData[i].endTime = long.Parse(gift["endTime"].ToString());
+							giftData[i].socialID2 = gift["socialID2"].ToString();
+							giftData[i].socialType = int.Parse( gift["socialType"].ToString() );
 						}
 
 						result_Json_3005.getCount	= m_iGetTodayPcount;
@@ -1950,10 +1950,10 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 							SettingData.Instance().reelSkinType 	= tIndex;
 							log = log + " Reel id = " + result_Json_5002.data_reel[i].rID;
 							
-							ReelSkin obj1			= (ReelSkin) UnityEngine.Object.FindObjectOfType(typeof(ReelSkin));
-							if( obj1 != null ) {
-								obj1.skinType		= SettingData.Instance().reelSkinType;
-								obj1.SetNomalSkin();
+							ReelSkin reelSkin			= (ReelSkin) UnityEngine.Object.FindObjectOfType(typeof(ReelSkin));
+							if( reelSkin != null ) {
+								reelSkin.skinType		= SettingData.Instance().reelSkinType;
+								reelSkin.SetNomalSkin();
 							}
 						}
 					}

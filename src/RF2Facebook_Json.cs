@@ -451,15 +451,13 @@ public partial class RF2Facebook_Json : MonoBehaviour
         m_qCount = qCount;
         m_qEnd = qEnd;
         m_qNext = qNext;
-        int num = 0;
-        num = 6020;
         if (qEnd == 1)
         {
-            SetJsonData(num, true);
+            SetJsonData(6020, true);
         }
         else
         {
-            SetJsonData(num, false);
+            SetJsonData(6020, false);
         }
     }
 
@@ -471,15 +469,13 @@ public partial class RF2Facebook_Json : MonoBehaviour
         m_qEnd = qEnd;
         m_qNext = qNext;
         m_dailyTypeKind = typeKind;
-        int num = 0;
-        num = 6020;
         if (qEnd == 1)
         {
-            SetJsonData(num, true);
+            SetJsonData(6020, true);
         }
         else
         {
-            SetJsonData(num, false);
+            SetJsonData(6020, false);
         }
     }
 
@@ -629,18 +625,17 @@ public partial class RF2Facebook_Json : MonoBehaviour
         TimeZone currentTimeZone = TimeZone.CurrentTimeZone;
         DateTime now = DateTime.Now;
         TimeSpan utcOffset = currentTimeZone.GetUtcOffset(now);
-        string[] array = utcOffset.ToString().Split(':');
-        int num = int.Parse(array[0]);
+        string[] offsetParts = utcOffset.ToString().Split(':');
+        int offsetHours = int.Parse(offsetParts[0]);
         orgTime /= 100;
-        int num2 = orgTime / 100 + (num - 9);
-        for (; num2 > 24; num2 -= 24)
+        int hour = orgTime / 100 + (offsetHours - 9);
+        for (; hour > 24; hour -= 24)
         {
         }
-        while (num2 < 0)
+        while (hour < 0)
         {
-            num2 += 24;
+            hour += 24;
         }
-        int result = num2 * 100 + orgTime % 100;
-        return result;
+        return hour * 100 + orgTime % 100;
     }
 }

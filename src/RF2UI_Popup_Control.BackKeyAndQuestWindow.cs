@@ -6,14 +6,14 @@ using System.Collections.Generic;
 public partial class RF2UI_Popup_Control : MonoBehaviour
 {
 	/// <summary>
-	/// Handles a button press on the general popup. The positive buttons set flag to true and the
-	/// negative buttons set it to false. Any other button name leaves flag false and sets no
-	/// result. The pressed name is only used to choose flag; after that, routing is by
+	/// Handles a button press on the general popup. The positive buttons set isYes to true and the
+	/// negative buttons set it to false. Any other button name leaves isYes false and sets no
+	/// result. The pressed name is only used to choose isYes; after that, routing is by
 	/// m_ibucks_sIndex first, then m_iGeneral_kind.
 	/// </summary>
 	public void SetPopup_KeyPressEvent(string name)
 	{
-		bool flag = false;
+		bool isYes = false;
 		switch (name)
 		{
 		case "2_negative_btn":
@@ -22,7 +22,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 			// Clearing bBucksSync here comes before the bucks-index check below, so a declined
 			// bucks popup is handled with the sync flag already off.
 			this.bBucksSync = false;
-			flag = false;
+			isYes = false;
 			if (this.mPopupManager.Enabled)
 			{
 				this.mPopupManager.result = 2;
@@ -31,7 +31,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 		case "2_positive_btn":
 		case "3_positive_btn_ok":
 		case "4_Rate_btn":
-			flag = true;
+			isYes = true;
 			if (this.mPopupManager.Enabled)
 			{
 				this.mPopupManager.result = 1;
@@ -49,7 +49,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 		// ClickEquipmentButton and ClickMapOpen store kinds at or above this threshold here.
 		if (this.m_ibucks_sIndex >= 1000000)
 		{
-			this.OnClickBucksYesNo(flag);
+			this.OnClickBucksYesNo(isYes);
 			return;
 		}
 		// These kinds belong to the account popup. The general panel is hidden first, and then the
@@ -58,7 +58,7 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 		if (this.m_iGeneral_kind == 10126 || this.m_iGeneral_kind == 10127)
 		{
 			Popup_General_Panel.Root.SetActive(false);
-			this.Popup_Account.GetComponent<AccountMgr>().OnPopupYes(flag);
+			this.Popup_Account.GetComponent<AccountMgr>().OnPopupYes(isYes);
 			return;
 		}
 		// These kinds are answered by the fish tank to aquarium panel, which also gets the raw yes
@@ -66,10 +66,10 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 		if (this.m_iGeneral_kind == 10129 || this.m_iGeneral_kind == 10130)
 		{
 			Popup_General_Panel.Root.SetActive(false);
-			RF2UI_Control.instance().FishTank_grp.goToAqua.GetComponent<FishTankToAquaPanel>().OnClickPoup(flag);
+			RF2UI_Control.instance().FishTank_grp.goToAqua.GetComponent<FishTankToAquaPanel>().OnClickPoup(isYes);
 			return;
 		}
-		if (flag)
+		if (isYes)
 		{
 			switch (this.m_iGeneral_kind)
 			{
@@ -561,15 +561,15 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 			// precedence.
 			if (RechargePurchase.Instance.IsActive)
 			{
-				RechargePurchase.Instance.OnYes(flag);
+				RechargePurchase.Instance.OnYes(isYes);
 			}
 			else if (GotchaUI.Instance != null && NGUITools.GetActive(GotchaUI.Instance.result))
 			{
-				GotchaUI.Instance.result.OnYes(flag);
+				GotchaUI.Instance.result.OnYes(isYes);
 			}
 			else if (NGUITools.GetActive(GetItemUI.Instance.result))
 			{
-				GetItemUI.Instance.result.OnYes(flag);
+				GetItemUI.Instance.result.OnYes(isYes);
 			}
 		}
 		else
@@ -600,17 +600,17 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 			}
 			if (RechargePurchase.Instance.IsActive)
 			{
-				RechargePurchase.Instance.OnYes(flag);
+				RechargePurchase.Instance.OnYes(isYes);
 			}
 			// Unlike the positive branch, this is not an else-if chain after recharge, so the
 			// gotcha or item result can also get the answer.
 			if (GotchaUI.Instance != null && NGUITools.GetActive(GotchaUI.Instance.result))
 			{
-				GotchaUI.Instance.result.OnYes(flag);
+				GotchaUI.Instance.result.OnYes(isYes);
 			}
 			else if (NGUITools.GetActive(GetItemUI.Instance.result))
 			{
-				GetItemUI.Instance.result.OnYes(flag);
+				GetItemUI.Instance.result.OnYes(isYes);
 			}
 		}
 	}
@@ -782,29 +782,29 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 		RF2UI_Control.instance().rankQuest_Mamanger.QuestCheck_Type6(0);
 		RF2UI_Control.instance().rankQuest_Mamanger.QuestCheck_Type7(this.mPlayer.Power);
 		RF2UI_Control.instance().ShowUpUI(true);
-		int num = -1;
+		int questSlot = -1;
 		// The quest slot index is mapIndex*2 + mode. For example, map 3 in mode 1 gives 7. In
 		// battle, when showKind gives no index, the current map selection is used instead.
 		if (showKind == 0 || showKind == 2)
 		{
-			num = m_mapIndex * 2 + m_mapMode;
+			questSlot = m_mapIndex * 2 + m_mapMode;
 		}
-		if (num == -1 && GameMain.Instance().CurrentScene == GameMain.SceneNum.Battle)
+		if (questSlot == -1 && GameMain.Instance().CurrentScene == GameMain.SceneNum.Battle)
 		{
-			num = RF2UI_Control.instance().selectMapControl.MapIndex * 2 + RF2UI_Control.instance().selectMapControl.CURR_MODE;
+			questSlot = RF2UI_Control.instance().selectMapControl.MapIndex * 2 + RF2UI_Control.instance().selectMapControl.CURR_MODE;
 		}
-		QuestWindow component = Popup_030_Queset_Panel.Root.GetComponent<QuestWindow>();
+		QuestWindow questWindow = Popup_030_Queset_Panel.Root.GetComponent<QuestWindow>();
 		if (!Popup_030_Queset_Panel.Root.activeSelf)
 		{
 			if (showKind == 0 || showKind == 2)
 			{
-				num = m_mapIndex * 2 + m_mapMode;
+				questSlot = m_mapIndex * 2 + m_mapMode;
 			}
-			component.ShowQuestWindow(m_mapIndex, m_mapMode, num);
+			questWindow.ShowQuestWindow(m_mapIndex, m_mapMode, questSlot);
 		}
 		else
 		{
-			component.ChangeInfo(m_mapIndex, m_mapMode, num);
+			questWindow.ChangeInfo(m_mapIndex, m_mapMode, questSlot);
 		}
 	}
 
@@ -814,18 +814,18 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 
 	public void Oclick_BattleUI_Pause_NotEnough(GameObject go)
 	{
-		bool flag = false;
+		bool ignorePause = false;
 		if (StateManager.Instance().gameState == eState.state_Failed)
 		{
-			flag = true;
+			ignorePause = true;
 		}
 		// The pause request is ignored after a failure, or in battle when the distance is within 1
 		// of the line-snap distance.
 		if (StateManager.Instance().gameState == eState.state_Battle && GameData.Instance().Distance >= MapManager.Instance().mapSetting.lineSnapDistance - 1f)
 		{
-			flag = true;
+			ignorePause = true;
 		}
-		if (!flag)
+		if (!ignorePause)
 		{
 			string name;
 			if ((name = go.name) != null)

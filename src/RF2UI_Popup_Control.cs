@@ -613,8 +613,8 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 		}
 		else if (m_ibucks_sIndex < 1000500)
 		{
-			int[] array = new int[5] { 0, 1, 2, 4, 8 };
-			mPlayer.MaxReelType |= array[m_iStore_Select_Index];
+			int[] reelTypeBits = new int[5] { 0, 1, 2, 4, 8 };
+			mPlayer.MaxReelType |= reelTypeBits[m_iStore_Select_Index];
 			SettingData.Instance().reelSkinType = m_iStore_Select_Index;
             StartCoroutine(FileIO.Instance().SaveDataAndOptionWait());
 			ShopInvenMgr.Instance.ChangeCurrentReelInfo();
@@ -691,9 +691,8 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 
 	private void SetReceiveBucksData()
 	{
-		int num = Ret;
 		int bucks = int.Parse(GetRetrunData());
-		switch (num)
+		switch (Ret)
 		{
 		case 0:
 			ShowGeneralPopup(32, PopupType.PB_OK);
@@ -892,8 +891,8 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 
 	public void SetRodUpgradeValue(RodData rd, int costValue)
 	{
-		int num = 1000000 + (int)rd.id;
-		SetBucksSync_TempValue(1, num, costValue, (int)rd.id, rd.UpgradeLevel, 0, 0);
+		int shopIndex = 1000000 + (int)rd.id;
+		SetBucksSync_TempValue(1, shopIndex, costValue, (int)rd.id, rd.UpgradeLevel, 0, 0);
 		rodData = rd;
 		m_iPopupComplete = 2;
 		ShowUpgradePopup(rd.UpgradeLevel, (int)rd.powerUpgrade[rd.UpgradeLevel], (int)rd.powerUpgrade[rd.UpgradeLevel + 1], costValue, true, true);
@@ -914,8 +913,8 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 		string text = RF2UI_Control.instance().m_SourceTextData.Get_Repair_Bucks(costValue);
 		Popup_General_Panel.text_Label.text = text;
 		int duration = Mathf.CeilToInt(rd.CurMaxDuration - rd.CurDuration);
-		int num = 1000000 + (int)rd.id;
-		SetBucksSync_TempValue(2, num, costValue, 0, 0, (int)rd.id, duration);
+		int shopIndex = 1000000 + (int)rd.id;
+		SetBucksSync_TempValue(2, shopIndex, costValue, 0, 0, (int)rd.id, duration);
 		rodData = rd;
 		m_iPopupComplete = 4;
 	}
@@ -935,8 +934,8 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 	{
 		string text = RF2UI_Control.instance().m_SourceTextData.Get_Purchase();
 		Popup_General_Panel.text_Label.text = text;
-		int num = 1000000 + (int)rd.id;
-		SetBucksSync_TempValue(0, num, costValue, 0, 0, 0, 0);
+		int shopIndex = 1000000 + (int)rd.id;
+		SetBucksSync_TempValue(0, shopIndex, costValue, 0, 0, 0, 0);
 		rodData = rd;
 		m_iStore_Select_Index = selectIndex;
 	}
@@ -954,8 +953,8 @@ public partial class RF2UI_Popup_Control : MonoBehaviour
 
 	public void SetLineUpgradeValue(LineData rd, int costValue)
 	{
-		int num = 1000000 + (int)rd.id;
-		SetBucksSync_TempValue(1, num, costValue, (int)rd.id, rd.UpgradeLevel, 0, 0);
+		int shopIndex = 1000000 + (int)rd.id;
+		SetBucksSync_TempValue(1, shopIndex, costValue, (int)rd.id, rd.UpgradeLevel, 0, 0);
 		lineData = rd;
 		m_iPopupComplete = 2;
 		ShowUpgradePopup(rd.UpgradeLevel, (int)rd.tensionUpgrade[rd.UpgradeLevel], (int)rd.tensionUpgrade[rd.UpgradeLevel + 1], costValue, false, true);

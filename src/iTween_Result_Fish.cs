@@ -447,8 +447,8 @@ public class iTween_Result_Fish : MonoBehaviour {
 		if(_isQuest) {
 			// The quest icon sprite name is built from the quest kind number, as "con_q" followed
 			// by that number.
-			int num = RF2UI_Control.instance().m_iIndeicateQKind;
-			_TransformTarget[18].GetComponent<UISprite>().spriteName = "con_q" + num;
+			int questKind = RF2UI_Control.instance().m_iIndeicateQKind;
+			_TransformTarget[18].GetComponent<UISprite>().spriteName = "con_q" + questKind;
 			iconPos.x += 24.0f;
 		}
 		_TransformTarget[10].transform.localPosition = iconPos;

@@ -131,10 +131,10 @@ namespace Analytics
 		// ios 프로모코드 처리
 		private void HandleIgaworksCouponValidationDidComplete(string result){
 			// 앱 안에서 처리한 코드 결과
-			string[] array = result.Split(',');
+			string[] fields = result.Split(',');
 // 			result code = 1 인 경우, 코드 적용 성공
 // result code = long 인 경우, 코드 적용 실패
-			int resultcode = int.Parse(array[0]);
+			int resultcode = int.Parse(fields[0]);
 			// Only the first comma-separated field is read, and 1 means success. int.Parse throws
 			// on a non-numeric field, and then no popup is shown.
 			if (resultcode == 1) {
