@@ -273,8 +273,6 @@ public class ShopInvenMgr : MonoBehaviour
 
         if (goInven != null)
         {
-            if (MyInven.Instance.IsPossClose() == false)
-                return;
             Destroy(goInven);
             goInven = null;
         }
