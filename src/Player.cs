@@ -39,6 +39,7 @@ public class Player : MonoBehaviour
 	public long EnergyTimeServer;			// server time (ms) at the last energy sync (4000)
 	public float EnergyDeltaTime;			// seconds since the last energy sync
 	public int EnergyReccoverMinute;		// minutes per energy point
+	public int EnergyReccoverSecond;		// and the seconds past them
 	public bool CheckEnergy;				// the energy timer runs (set after login)
 
 	// 소모 아이템
@@ -158,7 +159,7 @@ public class Player : MonoBehaviour
 
 		// When the next point is due, energy is asked from the server once; the 4000 reply clears
 		// bCheck_Energy and restarts the count.
-		if (CheckEnergy && Energy < MaxEnergy && EnergyReccoverMinute > 0 && GetEnergyRemainMilliseconds() <= 0)
+		if (CheckEnergy && Energy < MaxEnergy && EnergyPeriodMilliseconds > 0 && GetEnergyRemainMilliseconds() <= 0)
 		{
 			if (!RF2UI_Control.instance().bCheck_Energy)
 			{
@@ -323,12 +324,20 @@ public class Player : MonoBehaviour
 	//----------------------------------
 
 	/// <summary>
+	/// Milliseconds per energy point, as the last energy sync (4000) gave them.
+	/// </summary>
+	private long EnergyPeriodMilliseconds
+	{
+		get { return (EnergyReccoverMinute * 60L + EnergyReccoverSecond) * 1000L; }
+	}
+
+	/// <summary>
 	/// Milliseconds until the next energy point, counted on the server's clock from the last sync
 	/// (on the device's clock before the first one).
 	/// </summary>
 	private long GetEnergyRemainMilliseconds()
 	{
-		long period = EnergyReccoverMinute * 60000L;
+		long period = EnergyPeriodMilliseconds;
 		if (period <= 0)
 			return 0;
 		long serverNow = (EnergyTimeServer > 0) ? EnergyTimeServer + (long)(EnergyDeltaTime * 1000f) : GotchaUI.UtcNowMilliseconds;
@@ -341,12 +350,12 @@ public class Player : MonoBehaviour
 	/// </summary>
 	public void SetEnergyAlarm()
 	{
-		if (Energy >= MaxEnergy || EnergyReccoverMinute <= 0)
+		if (Energy >= MaxEnergy || EnergyPeriodMilliseconds <= 0)
 		{
 			Support.cancelAlarm(0);
 			return;
 		}
-		long remain = GetEnergyRemainMilliseconds() + (MaxEnergy - Energy - 1) * EnergyReccoverMinute * 60000L;
+		long remain = GetEnergyRemainMilliseconds() + (MaxEnergy - Energy - 1) * EnergyPeriodMilliseconds;
 		Support.setAlarm(0, (int)(System.Math.Max(0L, remain) / 1000), RF2UI_Control.instance().m_SourceTextData.GetAlarmMsg());
 	}
 

@@ -1224,8 +1224,8 @@ public partial class RF2Facebook_Json : MonoBehaviour {
 					
 					int nextTime = result_Json_4000.data.e_charge_time;
 					nextTime /= 1000;
-					Player.Instance ().EnergyReccoverMinute 	= (result_Json_4000.data.e_charge_time / 60);
-					Player.Instance ().EnergyReccoverMinute 	= (result_Json_4000.data.e_charge_time % 60);
+					Player.Instance ().EnergyReccoverMinute 	= (nextTime / 60);
+					Player.Instance ().EnergyReccoverSecond 	= (nextTime % 60);
 					
 					mFriendEvent.mRF2UI_Control.bCheck_Energy = false;
 					

@@ -91,14 +91,14 @@ namespace GameServerStandIn
 			return new Reply(1, Rows(rows));
 		}
 
-		/// <summary>4000: e_charge_time in minutes, as the client reads it (EnergyReccoverMinute).</summary>
+		/// <summary>4000: e_charge_time in milliseconds, like the other times.</summary>
 		Reply EnergySync(Account a)
 		{
 			long now = NowMs();
 			Rules.Recharge(a, now);
 			List<object> costs = new List<object>();
 			for (int i = 0; i < Rules.CastEnergy.Length; i++) costs.Add(D("code", i, "minusEnergy", Rules.CastEnergy[i]));
-			return new Reply(1, D("energy", a.energy, "energytime", a.energyTime, "curTime", now, "e_charge_time", Rules.EnergyChargeSeconds / 60, "energy_list", costs));
+			return new Reply(1, D("energy", a.energy, "energytime", a.energyTime, "curTime", now, "e_charge_time", Rules.EnergyChargeSeconds * 1000, "energy_list", costs));
 		}
 
 		Reply DailyMissions(Account a)
