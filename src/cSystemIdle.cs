@@ -498,10 +498,11 @@ public class cSystemIdle : GameSystem
 				// A repair costs 5 bucks, the same figure shown in the offer popup.
 				if( player.Bucks >= 5 )
 				{
-					// Only records the choice; the repair itself is done in BucksUseProc.
+					// Records the choice; BucksUseProc does the repair.
 					bucksUse = eBucksUse.instanceRepaierRod;
 					
 					bPopup = false;
+					BucksUseProc();
 				}
 				else
 				{
@@ -517,6 +518,7 @@ public class cSystemIdle : GameSystem
 					bucksUse = eBucksUse.instanceRepaierLine;
 					
 					bPopup = false;
+					BucksUseProc();
 				}
 				else
 				{
