@@ -100,22 +100,22 @@ public class LineData : MonoBehaviour, System.IComparable<LineData>
 	/// </summary>
 	public LineData CloneData()
 	{
-		return new LineData {
-			id = id,
-			index = index,
-			linename = linename,
-			coins = coins,
-			bucks = bucks,
-			tension = tension,
-			tensionUpgrade = tensionUpgrade,
-			prefabObject = prefabObject,
-			partNumber = partNumber,
-			curDuration = curDuration,
-			curMaxDuration = curMaxDuration,
-			bNewItem = bNewItem,
-			named = named,
-			maxUpgradeLevel = maxUpgradeLevel
-		};
+		LineData clone = new GameObject().AddComponent<LineData>();
+		clone.id = id;
+		clone.index = index;
+		clone.linename = linename;
+		clone.coins = coins;
+		clone.bucks = bucks;
+		clone.tension = tension;
+		clone.tensionUpgrade = tensionUpgrade;
+		clone.prefabObject = prefabObject;
+		clone.partNumber = partNumber;
+		clone.curDuration = curDuration;
+		clone.curMaxDuration = curMaxDuration;
+		clone.bNewItem = bNewItem;
+		clone.named = named;
+		clone.maxUpgradeLevel = maxUpgradeLevel;
+		return clone;
 	}
 
 	// 정렬 기준 정의.

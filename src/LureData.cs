@@ -76,26 +76,25 @@ public class LureData : MonoBehaviour, System.IComparable<LureData>
 	{
 		// Only the listed fields are copied; index, rangeIndex, rank, limitBuy, abPrefabPath and
 		// sales keep their defaults.
-		return new LureData {
-			id = id,
-			lurename = lurename,
-			coins = coins,
-			bucks = bucks,
-			mainTarget = mainTarget,
-			targetPercent = targetPercent,
-			powerPlus = powerPlus,
-			tensionPlus = tensionPlus,
-			flickActionPlus = flickActionPlus,
-			flickTimePlus = flickTimePlus,
-			reelPerfPlus = reelPerfPlus,
-			expGetPlus = expGetPlus,
-			prefabObject = prefabObject,
-			quantity = quantity,
-			bNewItem = bNewItem,
-			targetPercentNew = targetPercentNew,
-			description = description
-
-		};
+		LureData clone = new GameObject().AddComponent<LureData>();
+		clone.id = id;
+		clone.lurename = lurename;
+		clone.coins = coins;
+		clone.bucks = bucks;
+		clone.mainTarget = mainTarget;
+		clone.targetPercent = targetPercent;
+		clone.powerPlus = powerPlus;
+		clone.tensionPlus = tensionPlus;
+		clone.flickActionPlus = flickActionPlus;
+		clone.flickTimePlus = flickTimePlus;
+		clone.reelPerfPlus = reelPerfPlus;
+		clone.expGetPlus = expGetPlus;
+		clone.prefabObject = prefabObject;
+		clone.quantity = quantity;
+		clone.bNewItem = bNewItem;
+		clone.targetPercentNew = targetPercentNew;
+		clone.description = description;
+		return clone;
 	}
 
 	// Lure 테스트용 정렬 기준 정의.

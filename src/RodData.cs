@@ -92,22 +92,22 @@ public class RodData : MonoBehaviour, System.IComparable<RodData>
 	/// </summary>
 	public RodData CloneData()
 	{
-		return new RodData {
-			id = id,
-			index = index,
-			rodname = rodname,
-			coins = coins,
-			bucks = bucks,
-			power = power,
-			duration = duration,
-			partNumber = partNumber,
-			curDuration = curDuration,
-			curMaxDuration = curMaxDuration,
-			powerUpgrade = powerUpgrade,
-			named = named,
-			maxUpgradeLevel = maxUpgradeLevel,
-			bNewItem = bNewItem
-		};
+		RodData clone = new GameObject().AddComponent<RodData>();
+		clone.id = id;
+		clone.index = index;
+		clone.rodname = rodname;
+		clone.coins = coins;
+		clone.bucks = bucks;
+		clone.power = power;
+		clone.duration = duration;
+		clone.partNumber = partNumber;
+		clone.curDuration = curDuration;
+		clone.curMaxDuration = curMaxDuration;
+		clone.powerUpgrade = powerUpgrade;
+		clone.named = named;
+		clone.maxUpgradeLevel = maxUpgradeLevel;
+		clone.bNewItem = bNewItem;
+		return clone;
 	}
 
 	// 낚시대 정렬 기준 정의.
