@@ -58,12 +58,12 @@ namespace Tests
 			Assert.Equal("Catch 5 fish here.", FirstMapQuest.labQuestDesc.text);
 
 			// The map quest's go button sets off on its map; once five fish are landed there its
-			// row offers the reward.
+			// row offers the reward. Grade 0 fish, which the starter gear lands before it wears out.
 			FirstMapQuest.OnClickGo();
 			FishingTests.SetOff();
 			for (int i = 1; i <= 5; i++)
 			{
-				FishingTests.Land();
+				FishingTests.Land(69);
 				Reply(6004, i);
 				Hub.BattleResult_grp.TrReleaseBtn.SendMessage("OnClick");
 				Assert.True(Host.RunUntil(() => StateManager.Instance().gameState == eState.state_Idle, 5f));
